@@ -1,0 +1,9 @@
+using Sybase.PowerBuilder;
+
+/// <summary>
+/// This function group holds no members.
+/// </summary>
+[PBGroup("gf_evaluate", PBGroupType.PBFunction, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl", null)]
+public class c__gf_evaluate : PBFunction_Object
+{
+}
