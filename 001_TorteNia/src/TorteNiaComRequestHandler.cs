@@ -251,7 +251,7 @@ namespace TorteNia
 								{
                                     //If the CompanyFile is closed, 
                                     //the IMDesktop is stopped if it was running
-                                    procs = Process.GetProcessesByName( "IMDesktop" );
+                                    procs = Module1.getProcessesByName( "IMDesktop" );
 									// CloseMainWindow returns false when there is no main window
 									// to send the close request to. Kill is the fallback in that
 									// case.

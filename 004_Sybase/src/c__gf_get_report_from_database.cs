@@ -31,7 +31,7 @@ public class c__gf_get_report_from_database : PBFunction_Object
 			dswork.DataObject = new PBString("d_report_export");
 			dswork.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
 			
-			li_row = dswork.Retrieve(as_report_id);
+			li_row = (PBInt)dswork.Retrieve(as_report_id);
 			// The report row must exist, so fewer than one row ends the export. For the settings
 			// below only a retrieve error (negative count) ends it; zero settings is allowed.
 			if (li_row < new PBInt(1)) 
@@ -46,7 +46,7 @@ public class c__gf_get_report_from_database : PBFunction_Object
 			dssetting.DataObject = new PBString("d_report_settings_export");
 			dssetting.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
 			
-			li_row = dssetting.Retrieve(as_report_id);
+			li_row = (PBInt)dssetting.Retrieve(as_report_id);
 			if (li_row < new PBInt(0)) 
 			{
 				if (PBSystemFunctions.IsValid(dswork))

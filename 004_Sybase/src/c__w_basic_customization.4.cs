@@ -4,15 +4,6 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 //---------C sharp code for w_basic_customization----------------
 
-[PBGroup("w_basic_customization", PBGroupType.WINDOW, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl", null)]
-[PBFieldInfoCollection(new object[] {
-    "Width", 3767, typeof(PBInt),
-    "Height", 1964, typeof(PBInt),
-    "TitleBar", true, typeof(PBBoolean),
-    "Title", "Basic Customization", typeof(PBString),
-    "ControlMenu", true, typeof(PBBoolean),
-    "BackColor", 67108864, typeof(PBLong)
-    })]
 public partial class c__w_basic_customization : PBWindow
 {
 	[PBVariable(VariableTypeKind.INSTANCE, "is_templateid", null, "w_basic_customization", null, null, PBModifier.NONE, "")]

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 public partial class c__w_basic_customization : PBWindow
 {		//w_basic_customization

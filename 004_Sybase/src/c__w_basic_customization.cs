@@ -48,18 +48,6 @@ public partial class c__w_basic_customization : PBWindow
   /// </summary>
   [PBVariable((VariableTypeKind) 2, "is_colorlist", (string) null, "w_basic_customization", (object) null, (Type) null, (PBModifier) 0, "is_colorlist [ 7 , 2 ] = { \"Please select...\" , \"Black\" , \"Gray\" , \"Maroon\" , \"Green\" , \"Blue\" , \"Beige\" , \"\" , \"0\" , \"8421504\" , \"128\" , \"32768\" , \"16711680\" , \"87128164\" }"), PBArray(typeof (PBString), new int[] {1, 7, 1, 2})]
   public PBBoundedStringArray is_colorlist;
-  [PBVariable((VariableTypeKind) 2, "is_templateid", (string) null, "w_basic_customization", (object) null, (Type) null, (PBModifier) 0, "")]
-  public PBString is_templateid;
-  [PBVariable((VariableTypeKind) 2, "ib_changed", (string) null, "w_basic_customization", (object) false, typeof (PBBoolean), (PBModifier) 0, "ib_changed = false")]
-  public PBBoolean ib_changed;
-  [PBVariable((VariableTypeKind) 2, "ib_logo", (string) null, "w_basic_customization", (object) null, (Type) null, (PBModifier) 0, "")]
-  public PBBlob ib_logo;
-  /// <summary>
-  /// il_trans_cnt counts transactions this window has open. It is raised in ue_postopen and lowered
-  /// on every commit or rollback in ue_save.
-  /// </summary>
-  [PBVariable((VariableTypeKind) 2, "il_trans_cnt", (string) null, "w_basic_customization", (object) 0, typeof (PBInt), (PBModifier) 0, "il_trans_cnt = 0")]
-  public PBInt il_trans_cnt;
 
   [PBEvent("ue_postopen")]
   public virtual void ue_postopen()

@@ -3,13 +3,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 
 
-[PBGroup("w_customization", PBGroupType.window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl")]
-[PBFieldInfoCollection(
-  "Width", 4485, typeof(PBInt),
-  "Height", 1856, typeof(PBInt),
-  "TitleBar", true, typeof(PBBoolean),
-  "Title", "Customization", typeof(PBString),
-  "BackColor", 67108864, typeof(PBLong))]
 public partial class c__w_customization : PBWindow {
 
     [PBFieldInfoCollection(

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 [PBGroup("w_format", PBGroupType.SourceControlled, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\reports.pbl", null)]
 [PBFieldInfoCollection("Width", 1463, typeof(PBInt), "Height", 640, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Format", typeof(PBString), "ControlMenu", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "Center", true, typeof(PBBoolean))]

@@ -77,6 +77,24 @@ public class c__gf_getreportparameter : PBFunction_Object
 		// Always returns an empty string, whatever the arguments.
 		return new PBString("");
 	}
+
+	/// <summary>
+	/// The value of a report parameter in a datastore of the report's settings (columns name and
+	/// value, as d_report_settings_export); the name is matched without regard to case. An
+	/// unknown name gives "".
+	/// </summary>
+	[PBFunction("gf_getreportparameter", new string[] { "ref datastore", "string" }, PBModifier.Public, PBFunctionType.Function)]
+	public static PBString gf_getreportparameter<T>(ref T ads_parameter, PBString as_param)
+		where T : Sybase.PowerBuilder.PBDataStore
+	{
+		PBLong ll_row = PBLong.DefaultValue;
+		ll_row = ads_parameter.Find(new PBString("upper(name) = '") + Sybase.PowerBuilder.PBSystemFunctions.Upper(c__gf_replace.gf_replace(as_param, new PBString("'"), new PBString("~'"))) + new PBString("'"), new PBLong(1), ads_parameter.RowCount());
+		if (ll_row <= new PBLong(0))
+		{
+			return new PBString("");
+		}
+		return ads_parameter.GetItemString(ll_row, new PBString("value"));
+	}
 }
 
 [PBGroup("gf_getreportpreviewparameters", PBGroupType.Function, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl", null)]
@@ -143,11 +161,114 @@ public class c__gf_prepare_print : PBFunction_Object
 [PBGroup("gf_preview", PBGroupType.Function, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl", null)]
 public class c__gf_preview : PBFunction_Object
 {
+	/// <summary>
+	/// Shows a report template in a retrieved preview DataWindow: every stored setting of the
+	/// template ("object.property" = value) is applied with Modify, the values' references to
+	/// other settings resolved from the template's settings (gf_getevalstring), then the company
+	/// logo (gf_setcompanylogo) and the template's zoom. The settings that only drive the
+	/// customization lists (.screen, .noshow, .protect, .linkedTo, .order, .default_width) and the
+	/// report-level ones (report.*) are not DataWindow properties and are skipped. False when the
+	/// settings cannot be read.
+	/// </summary>
+	[PBFunction("gf_preview", new string[] { "ref datawindow", "string", "picture" }, PBModifier.Public, PBFunctionType.Function)]
+	public static PBBoolean gf_preview<T>(ref T adw_preview, PBString as_report_id, PBPicture ap_picture)
+		where T : PBDataWindow
+	{
+		c__uo_datastore lds_parameter = null;
+		PBLong ll_row = PBLong.DefaultValue;
+		PBString ls_name = PBString.DefaultValue;
+		PBString ls_value = PBString.DefaultValue;
+		lds_parameter = (c__uo_datastore)((IPBSession)PBSession.CurrentSession).CreateInstance(typeof(c__uo_datastore));
+		lds_parameter.DataObject = new PBString("d_report_settings_export");
+		lds_parameter.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
+		if (lds_parameter.Retrieve(as_report_id) < new PBLong(0))
+		{
+			((IPBSession)PBSession.CurrentSession).DestroyObject(lds_parameter);
+			return new PBBoolean(false);
+		}
+		ll_row = new PBLong(1);
+		while (ll_row <= lds_parameter.RowCount())
+		{
+			ls_name = lds_parameter.GetItemString(ll_row, new PBString("name"));
+			ls_value = lds_parameter.GetItemString(ll_row, new PBString("value"));
+			if (gf_isdatawindowsetting(ls_name, ls_value))
+			{
+				adw_preview.Modify(ls_name + new PBString("=") + c__gf_getevalstring.gf_getevalstring<c__uo_datastore, T>(ref lds_parameter, ref adw_preview, ls_value, as_report_id));
+			}
+			ll_row += new PBLong(1);
+		}
+		gf_setzoom(adw_preview, c__gf_getreportparameter.gf_getreportparameter<c__uo_datastore>(ref lds_parameter, new PBString("report.zoom")));
+		((IPBSession)PBSession.CurrentSession).DestroyObject(lds_parameter);
+		c__gf_setcompanylogo.gf_setcompanylogo(adw_preview, as_report_id, ap_picture);
+		return new PBBoolean(true);
+	}
+
+	/// <summary>Whether a stored setting is a DataWindow property that the preview applies.</summary>
+	public static PBBoolean gf_isdatawindowsetting(PBString as_name, PBString as_value)
+	{
+		PBString ls_property = PBString.DefaultValue;
+		if (c__gf_empty.gf_empty(as_name) || Sybase.PowerBuilder.PBSystemFunctions.IsNull(as_value) || Sybase.PowerBuilder.PBSystemFunctions.Pos(as_name, new PBString(".")) < new PBLong(1))
+		{
+			return new PBBoolean(false);
+		}
+		if (Sybase.PowerBuilder.PBSystemFunctions.Lower(c__gf_token.gf_token(as_name, new PBString("."), new PBInt(1))) == new PBString("report"))
+		{
+			return new PBBoolean(false);
+		}
+		ls_property = Sybase.PowerBuilder.PBSystemFunctions.Lower(Sybase.PowerBuilder.PBSystemFunctions.Mid(as_name, Sybase.PowerBuilder.PBSystemFunctions.Pos(as_name, new PBString(".")) + new PBLong(1)));
+		return new PBBoolean(!(ls_property == new PBString("screen") || ls_property == new PBString("noshow") || ls_property == new PBString("protect") || ls_property == new PBString("linkedto") || ls_property == new PBString("order") || ls_property == new PBString("default_width")));
+	}
+
+	/// <summary>Sets the preview's zoom to a stored percentage; a blank or non-numeric one leaves it.</summary>
+	public static void gf_setzoom(PBDataWindow adw_preview, PBString as_zoom)
+	{
+		if (!c__gf_empty.gf_empty(as_zoom) && Sybase.PowerBuilder.PBSystemFunctions.IsNumber(as_zoom))
+		{
+			adw_preview.Modify(new PBString("DataWindow.Zoom=") + as_zoom);
+		}
+	}
 }
 
 [PBGroup("gf_preview_full", PBGroupType.Function, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl", null)]
 public class c__gf_preview_full : PBFunction_Object
 {
+	/// <summary>
+	/// gf_preview for a template whose settings have changed since its layout was saved: the
+	/// same settings are applied, but every reference in a value is read afresh from the
+	/// database (gf_getevalstring_full) instead of from the settings loaded at the start.
+	/// </summary>
+	[PBFunction("gf_preview_full", new string[] { "ref datawindow", "string", "picture" }, PBModifier.Public, PBFunctionType.Function)]
+	public static PBBoolean gf_preview_full<T>(ref T adw_preview, PBString as_report_id, PBPicture ap_picture)
+		where T : PBDataWindow
+	{
+		c__uo_datastore lds_parameter = null;
+		PBLong ll_row = PBLong.DefaultValue;
+		PBString ls_name = PBString.DefaultValue;
+		PBString ls_value = PBString.DefaultValue;
+		lds_parameter = (c__uo_datastore)((IPBSession)PBSession.CurrentSession).CreateInstance(typeof(c__uo_datastore));
+		lds_parameter.DataObject = new PBString("d_report_settings_export");
+		lds_parameter.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
+		if (lds_parameter.Retrieve(as_report_id) < new PBLong(0))
+		{
+			((IPBSession)PBSession.CurrentSession).DestroyObject(lds_parameter);
+			return new PBBoolean(false);
+		}
+		ll_row = new PBLong(1);
+		while (ll_row <= lds_parameter.RowCount())
+		{
+			ls_name = lds_parameter.GetItemString(ll_row, new PBString("name"));
+			ls_value = lds_parameter.GetItemString(ll_row, new PBString("value"));
+			if (c__gf_preview.gf_isdatawindowsetting(ls_name, ls_value))
+			{
+				adw_preview.Modify(ls_name + new PBString("=") + c__gf_getevalstring_full.gf_getevalstring_full<T>(ref adw_preview, ls_value, as_report_id));
+			}
+			ll_row += new PBLong(1);
+		}
+		((IPBSession)PBSession.CurrentSession).DestroyObject(lds_parameter);
+		c__gf_preview.gf_setzoom(adw_preview, c__imdesktop.GetCurrentApplication().sqlca.getreportparameter(as_report_id, new PBString("report.zoom")));
+		c__gf_setcompanylogo.gf_setcompanylogo(adw_preview, as_report_id, ap_picture);
+		return new PBBoolean(true);
+	}
 }
 
 [PBGroup("gf_setcompanylogo", PBGroupType.Function, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\reports.pbl", null)]

@@ -1,6 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 public partial class c__w_basic_customization : PBWindow
 {

@@ -1241,6 +1241,30 @@ public class CDBInteraction
     }
 
     /// <summary>
+    /// Returns the "finish" mark of the last completed request of this type (the time the next
+    /// request loads changes from), or DateTime.MinValue when there is none.
+    /// </summary>
+    public DateTime getRequestTimestamp(string requestType)
+    {
+        object value = null;
+
+        cmd.Parameters.Clear();
+        cmd.CommandText = "select stmp_value from svs_timestamp where action = ? and stmp_type = 'finish'";
+        cmd.Parameters.Add(new OdbcParameter("action", "qb_" + requestType));
+        cmd.Connection = conn;
+        cmd.Transaction = trans;
+
+        this.cmd.Prepare();
+        value = this.cmd.ExecuteScalar();
+        if ((value == null) || (value is DBNull))
+        {
+            return DateTime.MinValue;
+        }
+
+        return Convert.ToDateTime(value);
+    }
+
+    /// <summary>
     /// Only fixed mark and request types are accepted because they are pasted into the SQL text.
     /// The action stored is "qb_" plus requestType; "download" with "start" gives the mark read by
     /// getMissedUnitOfMeasureSetsFromTransaction. "on existing update" overwrites an existing mark,

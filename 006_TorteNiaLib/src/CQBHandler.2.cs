@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Collections;
 using System.Runtime.Remoting;
 using System.Net.Sockets;
+using DataEntities;
 
 using Galbevex.Diagnostics.Logger;
 using Galbevex.Diagnostics.Exceptions;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Text;
 using System.Xml;
+using DataEntities;
 
 public partial class CQBHandler : IDisposable
 { 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Xml;
+using DataEntities;
 
 using RmtComp;
 using EventLogger;

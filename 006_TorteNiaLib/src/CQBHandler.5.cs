@@ -14,6 +14,8 @@ using System.Globalization;
 using System.Collections;
 using SYMENIARmtComp;
 using EventLogger;
+using Galbevex.QBInteraction;
+using Galbevex.Visual;
 
 
 
@@ -387,6 +389,7 @@ public partial class CQBHandler : IDisposable
                     {
                     	// Until now, data has been recovered without any exceptions.
                         instance.SetRecoveryTimeStamp(dwnldTimeElement);
+                        bool committed = false;
                         try
                         {
                             // The missing U/M set check is skipped when the stamp is more than 10
@@ -412,6 +415,7 @@ public partial class CQBHandler : IDisposable
                             // The commit happens after the U/M sets are stored, so transactions
                             // are never committed without the sets they refer to.
                             dbWrapper.commitTransaction();
+                            committed = true;
                             isDataRecoveryCompleted = true;
 
                             // Mark that inventory assembly item lines are downloaded.
@@ -445,6 +449,9 @@ public partial class CQBHandler : IDisposable
                         }
                         catch (Exception e)
                         {
+                            // A failure before the commit rolls the recovery back and frees the transaction.
+                            if (!committed)
+                                dbWrapper.rollbackTransaction();
                             logException(e);
                         }
                     }

@@ -10,12 +10,8 @@ using System.Text;
 using Interop.QBFC12;
 using System.Resources;
 using Galbevex;
+using Galbevex.QBInteraction;
 
-internal delegate void SetStatus(string sts);
-internal delegate void SetProgressRange(int min, int max);
-internal delegate void SetProgress(int step);
-internal delegate void StepProgressBar();
-internal delegate void CloseProgressWnd();
 
 public partial class CQBHandler : IDisposable
 {

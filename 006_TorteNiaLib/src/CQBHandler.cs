@@ -20,6 +20,7 @@ using EventLogger;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using Galbevex.Visual;
+using Galbevex.QBInteraction;
 
 using Galbevex.Visual.ItemsList;
 using Galbevex.Services.Components.ModulesHandlers;

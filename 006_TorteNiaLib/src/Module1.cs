@@ -23,7 +23,7 @@ using Interop.QBFC12;
 using Galbevex;
 using EventLogger;
 
-internal class Module1
+internal partial class Module1
 {
     [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString")]
     public static extern uint GetPrivateProfileString(

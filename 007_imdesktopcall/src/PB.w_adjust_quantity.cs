@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 public partial class c__w_adjust_quantity : PBWindow
 {

@@ -35,7 +35,7 @@ public partial class c__w_edit_locations {
                     // The -1 makes close() skip notifying the site list, since nothing was
                     // written.
                     lw_parent.il_location_id = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
-                    lw_parent.ib_close_it = new Sybase.PowerBuilder.PBBoolean(@true);
+                    lw_parent.ib_close_it = new Sybase.PowerBuilder.PBBoolean(true);
 
                     Sybase.PowerBuilder.Win.PBSystemFunctions.Close(lw_parent);
                 }
@@ -45,7 +45,7 @@ public partial class c__w_edit_locations {
             }
             else
             {
-                lw_parent.ib_close_it = new Sybase.PowerBuilder.PBBoolean(@true);
+                lw_parent.ib_close_it = new Sybase.PowerBuilder.PBBoolean(true);
                 lw_parent.il_location_id = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
 
                 Sybase.PowerBuilder.Win.PBSystemFunctions.Close(lw_parent);
@@ -68,7 +68,7 @@ public partial class c__w_edit_locations {
             FaceName = new Sybase.PowerBuilder.PBString(@"Tahoma");
             Text = new Sybase.PowerBuilder.PBString(@"Cancel");
             // Cancel=true makes the Esc key fire this button's clicked event.
-            Cancel = new Sybase.PowerBuilder.PBBoolean(@true);
+            Cancel = new Sybase.PowerBuilder.PBBoolean(true);
             ClickedEvent += new Sybase.PowerBuilder.PBM_EventHandler(this.clicked);
             OnInitialUpdate();
         }

@@ -22,7 +22,7 @@ public partial class c__w_edit_locations {
             else
             {
                 lw_parent.il_location_id = (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(-1);
-                lw_parent.ib_close_it = new Sybase.PowerBuilder.PBBoolean(@true);
+                lw_parent.ib_close_it = new Sybase.PowerBuilder.PBBoolean(true);
             }
 
             Sybase.PowerBuilder.Win.PBSystemFunctions.Close(lw_parent);

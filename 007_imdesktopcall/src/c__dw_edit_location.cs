@@ -31,11 +31,11 @@ public partial class c__w_edit_locations {
 
                 if ((bool)(le_status != new Sybase.PowerBuilder.PBDWItemStatusValue((Sybase.PowerBuilder.PBDWItemStatus)0) & le_status != new Sybase.PowerBuilder.PBDWItemStatusValue((Sybase.PowerBuilder.PBDWItemStatus)2)))
                 {
-                    return new Sybase.PowerBuilder.PBBoolean(@true);
+                    return new Sybase.PowerBuilder.PBBoolean(true);
                 }
             }
 
-            return new Sybase.PowerBuilder.PBBoolean(@false);
+            return new Sybase.PowerBuilder.PBBoolean(false);
         }
 
         // Rejects an empty name, the reserved name "main" (case and spaces ignored), and a name
@@ -66,7 +66,7 @@ public partial class c__w_edit_locations {
             {
                 ll_i = ll_row;
 
-                ls_val = GetItemString(ll_i, @"location_name", new Sybase.PowerBuilder.PBDWBufferValue(Sybase.PowerBuilder.PBDWBuffer.Primary), new Sybase.PowerBuilder.PBBoolean(@false));
+                ls_val = GetItemString(ll_i, @"location_name", new Sybase.PowerBuilder.PBDWBufferValue(Sybase.PowerBuilder.PBDWBuffer.Primary), new Sybase.PowerBuilder.PBBoolean(false));
 
                 if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_val))
                 {
@@ -81,7 +81,7 @@ public partial class c__w_edit_locations {
 
                     SetColumn(@"location_name");
 
-                    return new Sybase.PowerBuilder.PBBoolean(@false);
+                    return new Sybase.PowerBuilder.PBBoolean(false);
                 }
             }
 
@@ -91,7 +91,7 @@ public partial class c__w_edit_locations {
             {
                 ll_i = ll_row;
 
-                ls_val = GetItemString(ll_i, @"location_name", new Sybase.PowerBuilder.PBDWBufferValue(Sybase.PowerBuilder.PBDWBuffer.Primary), new Sybase.PowerBuilder.PBBoolean(@false));
+                ls_val = GetItemString(ll_i, @"location_name", new Sybase.PowerBuilder.PBDWBufferValue(Sybase.PowerBuilder.PBDWBuffer.Primary), new Sybase.PowerBuilder.PBBoolean(false));
 
                 if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_val))
                 {
@@ -103,7 +103,7 @@ public partial class c__w_edit_locations {
                 // The original value from the database, fetched with the final argument true, so
                 // an unchanged name in edit mode is not flagged as a duplicate of itself. For a
                 // new row it is null and becomes "".
-                ls_prefix = GetItemString(ll_i, @"location_name", new Sybase.PowerBuilder.PBDWBufferValue(Sybase.PowerBuilder.PBDWBuffer.Primary), new Sybase.PowerBuilder.PBBoolean(@true));
+                ls_prefix = GetItemString(ll_i, @"location_name", new Sybase.PowerBuilder.PBDWBufferValue(Sybase.PowerBuilder.PBDWBuffer.Primary), new Sybase.PowerBuilder.PBBoolean(true));
 
                 if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull(ls_prefix))
                 {
@@ -118,7 +118,7 @@ public partial class c__w_edit_locations {
 
                     SetColumn(@"location_name");
 
-                    return new Sybase.PowerBuilder.PBBoolean(@false);
+                    return new Sybase.PowerBuilder.PBBoolean(false);
                 }
 
                 // Duplicate check runs for every new site, and in edit mode only when the name was
@@ -135,12 +135,12 @@ public partial class c__w_edit_locations {
                     {
                         Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString(@"Error"), new Sybase.PowerBuilder.PBString(@"SetFilter is incorrect in the validation process."), new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)1));
 
-                        return new Sybase.PowerBuilder.PBBoolean(@false);
+                        return new Sybase.PowerBuilder.PBBoolean(false);
                     }
 
                     if ((bool)(lw_parent.ids_validate.Filter() != new Sybase.PowerBuilder.PBInt(1)))
                     {
-                        return new Sybase.PowerBuilder.PBBoolean(@false);
+                        return new Sybase.PowerBuilder.PBBoolean(false);
                     }
 
                     if ((bool)(lw_parent.ids_validate.RowCount() > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
@@ -149,12 +149,12 @@ public partial class c__w_edit_locations {
 
                         SetColumn(@"location_name");
 
-                        return new Sybase.PowerBuilder.PBBoolean(@false);
+                        return new Sybase.PowerBuilder.PBBoolean(false);
                     }
                 }
             }
 
-            return new Sybase.PowerBuilder.PBBoolean(@true);
+            return new Sybase.PowerBuilder.PBBoolean(true);
         }
 
         // Validates, marks a new site active, then updates, reads the identity and commits inside
@@ -169,9 +169,9 @@ public partial class c__w_edit_locations {
             Sybase.PowerBuilder.PBString ls_mode;
             ls_mode = Sybase.PowerBuilder.PBString.DefaultValue;
 
-            if ((bool)(ue_validate() == new Sybase.PowerBuilder.PBBoolean(@false)))
+            if ((bool)(ue_validate() == new Sybase.PowerBuilder.PBBoolean(false)))
             {
-                return new Sybase.PowerBuilder.PBBoolean(@false);
+                return new Sybase.PowerBuilder.PBBoolean(false);
             }
 
             ls_mode = lw_parent.is_mode;
@@ -183,20 +183,20 @@ public partial class c__w_edit_locations {
 
             if ((bool)(RowCount() <= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
             {
-                return new Sybase.PowerBuilder.PBBoolean(@false);
+                return new Sybase.PowerBuilder.PBBoolean(false);
             }
 
-            if ((bool)(c__imdesktop.GetCurrentApplication().sqlca.uf_begin_trans() == new Sybase.PowerBuilder.PBBoolean(@false)))
+            if ((bool)(c__imdesktop.GetCurrentApplication().sqlca.uf_begin_trans() == new Sybase.PowerBuilder.PBBoolean(false)))
             {
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString(@"Error"), new Sybase.PowerBuilder.PBString(@"Failed to save data."), new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)1));
 
-                return new Sybase.PowerBuilder.PBBoolean(@false);
+                return new Sybase.PowerBuilder.PBBoolean(false);
             }
 
             // Update is called with its second argument false, so update flags stay set until
             // ResetUpdate after the identity read. A rollback therefore leaves the rows still
             // pending for a retry.
-            ll_ret = Update(new Sybase.PowerBuilder.PBBoolean(@true), new Sybase.PowerBuilder.PBBoolean(@false));
+            ll_ret = Update(new Sybase.PowerBuilder.PBBoolean(true), new Sybase.PowerBuilder.PBBoolean(false));
 
             if ((bool)(ll_ret != new Sybase.PowerBuilder.PBInt(1)))
             {
@@ -204,7 +204,7 @@ public partial class c__w_edit_locations {
 
                 c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
 
-                return new Sybase.PowerBuilder.PBBoolean(@false);
+                return new Sybase.PowerBuilder.PBBoolean(false);
             }
 
             if ((bool)(lw_parent.is_mode == new Sybase.PowerBuilder.PBString(@"new")))
@@ -219,7 +219,7 @@ public partial class c__w_edit_locations {
 
                     c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
 
-                    return new Sybase.PowerBuilder.PBBoolean(@false);
+                    return new Sybase.PowerBuilder.PBBoolean(false);
                 }
             }
 
@@ -229,17 +229,17 @@ public partial class c__w_edit_locations {
 
                 c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
 
-                return new Sybase.PowerBuilder.PBBoolean(@false);
+                return new Sybase.PowerBuilder.PBBoolean(false);
             }
 
-            if ((bool)(c__imdesktop.GetCurrentApplication().sqlca.uf_commit() == new Sybase.PowerBuilder.PBBoolean(@false)))
+            if ((bool)(c__imdesktop.GetCurrentApplication().sqlca.uf_commit() == new Sybase.PowerBuilder.PBBoolean(false)))
             {
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString(@"Error"), new Sybase.PowerBuilder.PBString(@"Failed to save data."), new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)1));
 
-                return new Sybase.PowerBuilder.PBBoolean(@false);
+                return new Sybase.PowerBuilder.PBBoolean(false);
             }
 
-            return new Sybase.PowerBuilder.PBBoolean(@true);
+            return new Sybase.PowerBuilder.PBBoolean(true);
         }
 
         [Sybase.PowerBuilder.PBEventTokenAttribute((Sybase.PowerBuilder.PBEventTokens)76)]
@@ -263,8 +263,8 @@ public partial class c__w_edit_locations {
             TabOrder = new Sybase.PowerBuilder.PBInt(10);
             Title = new Sybase.PowerBuilder.PBString(@"none");
             DataObject = new Sybase.PowerBuilder.PBString(@"d_edit_location");
-            Border = new Sybase.PowerBuilder.PBBoolean(@false);
-            LiveScroll = new Sybase.PowerBuilder.PBBoolean(@true);
+            Border = new Sybase.PowerBuilder.PBBoolean(false);
+            LiveScroll = new Sybase.PowerBuilder.PBBoolean(true);
             ConstructorEvent += new Sybase.PowerBuilder.PBM_EventHandler(this.constructor);
             OnInitialUpdate();
         }

@@ -5,6 +5,7 @@ using static c__gf_replace;
 using static c__gf_empty;
 using static c__gf_token;
 using static c__gf_getreportparameter;
+using PBDataStore = Sybase.PowerBuilder.PBDataStore;
 
 [PBGroup("gf_getevalstring", PBGroupType.Function, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl")]
 public class c__gf_getevalstring : PBFunction_Object

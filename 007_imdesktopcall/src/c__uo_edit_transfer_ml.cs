@@ -6,6 +6,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Win;
 using PB = Sybase.PowerBuilder;
+using PBDataStore = Sybase.PowerBuilder.Win.PBDataStore;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 [PB.PBFieldInfoCollection("Width", 3840, typeof(PBInt), "Height", 2264, typeof(PBInt), "BackColor", unchecked((int)(0x04000000)), typeof(PBLong), "Text", "none", typeof(PBString), "TabTextColor", 0x02000000, typeof(PBLong), "PictureMaskColor", 0x20000000, typeof(PBLong))]
 [PB.PBGroup("uo_edit_transfer_ml", PB.PBGroupType.UserObject, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
 public partial class c__uo_edit_transfer_ml : PBUserObject {

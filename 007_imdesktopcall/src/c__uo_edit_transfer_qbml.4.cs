@@ -4,13 +4,11 @@ using Sybase.PowerBuilder.Win;
 using System;
 using System.ComponentModel;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
+using PBDataStore = Sybase.PowerBuilder.PBDataStore;
 
-[PBFieldInfoCollection(new object[] { "Width", 3840, typeof(PBInt), "Height", 2264, typeof(PBInt), "BackColor", 67108864, typeof(PBLong), "Text", "none", typeof(PBString), "TabTextColor", 33554432, typeof(PBLong), "PictureMaskColor", 536870912, typeof(PBLong) })]
-[PBGroup("uo_edit_transfer_qbml", PBGroupType.UserObject, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
-public class c__uo_edit_transfer_qbml : PBUserObject
+public partial class c__uo_edit_transfer_qbml : PBUserObject
 {
-    [PBFieldInfoCollection(new object[] { "Y", 248, typeof(PBInt), "Width", 3831, typeof(PBInt), "Height", 1408, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "BringToTop", true, typeof(PBBoolean), "Title", "none", typeof(PBString), "Border", false, typeof(PBBoolean), "LiveScroll", true, typeof(PBBoolean) })]
-    public class c__dw_details : PBDataWindow
+    public partial class c__dw_details : PBDataWindow
     {
         // Opens the current-availability window for one transfer line. Returns 0 when the editor
         // is read-only, -1 when any check fails, 1 once the window is opened. Item, unit and bin

@@ -4,6 +4,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.DB;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
+using PBDataStore = Sybase.PowerBuilder.Win.PBDataStore;
 
 [PBGroup("uo_edit_transfer_qbml", PBGroupType.UserObject, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]
 [PBFieldInfoCollection("Width", 3840, typeof(PBInt), "Height", 2264, typeof(PBInt), "BackColor", 67108864, typeof(PBLong), "Text", "none", typeof(PBString), "TabTextColor", 33554432, typeof(PBLong), "PictureMaskColor", 536870912, typeof(PBLong))]
@@ -34,7 +35,7 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
 	[PBEvent("ue_print")]
 	public virtual void ue_print()
 	{
-		this.Parent.TriggerEvent("ue_print");
+		((PBPowerObject)this.Parent).TriggerEvent("ue_print");
 	}
 
 

@@ -140,7 +140,7 @@ public partial class c__uo_label_selection_items : PBUserObject
                 cuodatastore.Modify("ab.X= '0'");
                 cuodatastore.Modify("ab.Width= '1010'");
             }
-            PBString[] values = new PBString[] { pBString4 };
+            IPBValue[] values = new IPBValue[] { pBString4 };
             IPBValue[] ivaluearray1 = values;
             nint value10 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
             // The company name comes from the first Company row, with null turned into an empty
@@ -148,7 +148,7 @@ public partial class c__uo_label_selection_items : PBUserObject
             string[] sqlstatement = new string[] { "select first isnull (\"CompanyName\",'')    from \"Company\"    " };
             PBDataType[] pbtypes = new PBDataType[] { PBDataType.PBString };
             PBSQL.Select(value10, new DBStatement(new DBStatement(sqlstatement, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, ivaluearray1, pbtypes, c__imdesktop.GetCurrentApplication().sqlca);
-            pBString4 = values[0];
+            pBString4 = (PBString)values[0];
             ((PBExtObject)cuodatastore.Object["t_company_name", PBBoolean.False].Value)["text"] = (PBAny)pBString4;
             num7 = ids_param.RowCount();
             // If the print job fails to open (a negative number), the method returns before any
@@ -289,13 +289,13 @@ public partial class c__uo_label_selection_items : PBUserObject
         cuodatastore = (c__uo_datastore)this.CreateInstance(typeof(c__uo_datastore));
         cuodatastore.DataObject = "d_barcodes_csv";
         cuodatastore.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
-        PBString[] values = new PBString[] { pBString1 };
+        IPBValue[] values = new IPBValue[] { pBString1 };
         IPBValue[] ivaluearray1 = values;
         nint value11 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         string[] sqlstatement = new string[] { "select first isnull (\"CompanyName\",'')    from \"Company\" " };
         PBDataType[] pbtypes = new PBDataType[] { PBDataType.PBString };
         PBSQL.Select(value11, new DBStatement(new DBStatement(sqlstatement, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, ivaluearray1, pbtypes, c__imdesktop.GetCurrentApplication().sqlca);
-        pBString1 = values[0];
+        pBString1 = (PBString)values[0];
         num4 = ids_param.RowCount();
         for (num2 = new PBInt(1); num2 <= num4; num2 += 1)
         {
@@ -445,13 +445,13 @@ public partial class c__uo_label_selection_items : PBUserObject
     public virtual PBInt uf_set_size()
     {
         PBString s = PBString.DefaultValue;
-        PBString[] values = new PBString[] { s };
+        IPBValue[] values = new IPBValue[] { s };
         IPBValue[] ivaluearray1 = values;
         nint value21 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         string[] sqlstatement = new string[] { "select value     from Config    where \"Name\" ='Item.Label.Size'    " };
         PBDataType[] pbtypes = new PBDataType[] { PBDataType.PBString };
         PBSQL.Select(value21, new DBStatement(new DBStatement(sqlstatement, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), null, ivaluearray1, pbtypes, c__imdesktop.GetCurrentApplication().sqlca);
-        s = values[0];
+        s = (PBString)values[0];
         if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode < new PBInt(0))
         {
             PBWinFunctions.MessageBox("SQL error", c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
@@ -471,8 +471,8 @@ public partial class c__uo_label_selection_items : PBUserObject
     public virtual PBInt uf_save_size()
     {
         c__imdesktop.GetCurrentApplication().sqlca.uf_begin_trans();
-        PBString[] values = new PBString[] { ddlb_size.Text };
-        PBString[] ivaluearray1 = values;
+        IPBValue[] values = new IPBValue[] { ddlb_size.Text };
+        IPBValue[] ivaluearray1 = values;
         IPBValue[] ivaluearray2 = values;
         nint value29 = ((PBSessionBase)PBSession.CurrentSession).rtthis;
         // The dropdown text is bound as the single host value between the two statement fragments.

@@ -1,5 +1,6 @@
 using Sybase.PowerBuilder;
 using System.Windows.Forms;
+using PBSession = Sybase.PowerBuilder.Win.PBSession;
 
 [PBGroup("uo_status", PBGroupType.UserObject, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
 [PBFieldInfoCollection(

@@ -11,7 +11,7 @@ using PBSession = Sybase.PowerBuilder.Win.PBSession;
 /// box, while the procedure wrappers leave SQLCode for the caller to check.
 /// </summary>
 [PBGroupAttribute("uo_trans_database", PBGroupType.PBTransaction, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
-public class c__uo_trans_database : PBTransaction
+public partial class c__uo_trans_database : PBTransaction
 {
 
 	#region functions

@@ -1,8 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 
-[Sybase.PowerBuilder.PBGroupAttribute("w_adjust_quantity", PBGroupType.Application, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl")]
-[Sybase.PowerBuilder.PBFieldInfoCollectionAttribute("Width", 2190, typeof(PBInt), "Height", 1728, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Adjust Quantity", typeof(PBString), "ControlMenu", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "Center", true, typeof(PBBoolean))]
 public partial class c__w_adjust_quantity : PBWindow
 {
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 [PBFieldInfoCollection(new object[] { "Width", 2752, typeof(PBInt), "Height", 1772, typeof(PBInt), "Title", "Barcodes List", typeof(PBString), "Icon", "main.ico", typeof(PBString) })]
 [PBGroup("w_barcode_list", PBGroupType.Window, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
 public partial class c__w_barcode_list : c__uo_window

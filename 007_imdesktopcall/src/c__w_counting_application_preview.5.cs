@@ -4,13 +4,11 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.Interop;
 using QBXMLRP2Lib;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
-[PBGroup("w_counting_application_preview", PBGroupType.Window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]
-[PBFieldInfoCollection(new object[] { "Width", 3328, typeof(PBInt), "Height", 2348, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Apply Counting Sessions", typeof(PBString), "ControlMenu", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "Center", true, typeof(PBBoolean) })]
 
 public partial class c__w_counting_application_preview : PBWindow
 {
-    [PBFieldInfoCollection(new object[] { "X", 9, typeof(PBInt), "Y", 528, typeof(PBInt), "Width", 3296, typeof(PBInt), "Height", 1184, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "Title", "none", typeof(PBString), "DataObject", "d_inventory_counting_appl_preview_locations", typeof(PBString), "VScrollBar", true, typeof(PBBoolean), "LiveScroll", true, typeof(PBBoolean) })]
     public partial class c__dw_details : PBDataWindow
     {
         [PBEvent("ue_retrieve_by_location")]

@@ -4,17 +4,10 @@ using System.Drawing;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using RmtComp;
+using static Sybase.PowerBuilder.PBSystemFunctions;
 
-[Sybase.PowerBuilder.PBGroup("w_counting_application_preview", PBGroupType.Window)]
-[Sybase.PowerBuilder.PBFieldInfoCollection(new object[] 
-{"Width", 3328, typeof(Sybase.PowerBuilder.PBInt), "Height", 2348, typeof(Sybase.PowerBuilder.PBInt), "TitleBar", true, typeof(Sybase.PowerBuilder.PBBoolean), "Title", "Apply Counting Sessions", typeof(Sybase.PowerBuilder.PBString), "ControlMenu", true, typeof(Sybase.PowerBuilder.PBBoolean), "BackColor", 67108864, typeof(Sybase.PowerBuilder.PBLong), "Icon", "AppIcon!", typeof(Sybase.PowerBuilder.PBString), "Center", true, typeof(Sybase.PowerBuilder.PBBoolean)
-}
-)]
 public partial class c__w_counting_application_preview : Sybase.PowerBuilder.Win.PBWindow
 {
-	[Sybase.PowerBuilder.PBFieldInfoCollection(new object[] 
-	{"X", 9, typeof(Sybase.PowerBuilder.PBInt), "Y", 528, typeof(Sybase.PowerBuilder.PBInt), "Width", 3296, typeof(Sybase.PowerBuilder.PBInt), "Height", 1184, typeof(Sybase.PowerBuilder.PBInt), "TabOrder", 10, typeof(Sybase.PowerBuilder.PBInt), "Title", "none", typeof(Sybase.PowerBuilder.PBString), "DataObject", "d_inventory_counting_appl_preview_locations", typeof(Sybase.PowerBuilder.PBString), "VScrollBar", true, typeof(Sybase.PowerBuilder.PBBoolean), "LiveScroll", true, typeof(Sybase.PowerBuilder.PBBoolean)}
-	)]
 	public partial class c__dw_details : Sybase.PowerBuilder.Win.PBDataWindow
 	{
 		[Sybase.PowerBuilder.PBEvent("clicked")]

@@ -21,33 +21,6 @@ public partial class c__w_counting_application_preview : PBWindow
 
 	public c__dw_header dw_header;
 
-	[PBVariable(VariableTypeKind.Instance, "is_adjustment_account_id", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBString is_adjustment_account_id;
-
-	[PBVariable(VariableTypeKind.Instance, "is_adjustment_account_name", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBString is_adjustment_account_name;
-
-	[PBVariable(VariableTypeKind.Instance, "qb_location_id", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBString qb_location_id;
-
-	[PBVariable(VariableTypeKind.Instance, "is_user_name", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBString is_user_name;
-
-	[PBVariable(VariableTypeKind.Instance, "is_refnumber", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBString is_refnumber;
-
-	[PBVariable(VariableTypeKind.Instance, "st_parameters", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public c__st_param st_parameters;
-
-	[PBVariable(VariableTypeKind.Instance, "ib_isquickbooksmlenabled", null, "w_counting_application_preview", false, typeof(PBBoolean), PBModifier.None, "ib_isquickbooksmlenabled = false")]
-	public PBBoolean ib_isquickbooksmlenabled;
-
-	[PBVariable(VariableTypeKind.Instance, "is_list_id", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBString is_list_id;
-
-	[PBVariable(VariableTypeKind.Instance, "ib_qbtrackbinlocations", null, "w_counting_application_preview", null, null, PBModifier.None, "")]
-	public PBBoolean ib_qbtrackbinlocations;
-
 	[PBEvent("ue_postopen")]
 	public virtual void ue_postopen()
 	{

@@ -110,7 +110,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 				}
 				// Only a SQLCode of -1 counts as failure; on the first failure the loop stops and
 				// the whole batch is rolled back, so no partial set of targets is committed.
-				if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt) - 1) {
+				if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode == (PBLong)(PBInt)(-1)) {
 					PBSystemFunctions.MessageBox((PBString)"Error", (PBString)("Failed to update desired quantity on hand." + "\r\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText));
 					lb_update = (PBBoolean)false;
 					break;
@@ -426,7 +426,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)256;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)20;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -457,7 +457,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)453;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)40;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -488,7 +488,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)453;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)40;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -519,7 +519,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)453;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)30;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -578,7 +578,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)453;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)30;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -609,7 +609,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)453;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)30;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -662,7 +662,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Y = (PBInt)1452;
 			Width = (PBInt)576;
 			Height = (PBInt)80;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -922,7 +922,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)238;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)30;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1035,7 +1035,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)256;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)20;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1059,7 +1059,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)645;
 			Height = (PBInt)800;
 			TabOrder = (PBInt)10;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1084,7 +1084,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Y = (PBInt)160;
 			Width = (PBInt)101;
 			Height = (PBInt)80;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1110,7 +1110,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)677;
 			Height = (PBInt)112;
 			TabOrder = (PBInt)20;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1162,7 +1162,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Width = (PBInt)891;
 			Height = (PBInt)400;
 			TabOrder = (PBInt)10;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1186,7 +1186,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Y = (PBInt)160;
 			Width = (PBInt)375;
 			Height = (PBInt)80;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;
@@ -1211,7 +1211,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			Y = (PBInt)28;
 			Width = (PBInt)270;
 			Height = (PBInt)80;
-			TextSize = (PBInt) - 10;
+			TextSize = (PBInt)(-10);
 			Weight = (PBInt)400;
 			FontCharSet = PBFontCharSetValue.ANSI_CHARSET;
 			FontPitch = PBFontPitchValue.PBVariable;

@@ -6,7 +6,7 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
 [PBFieldInfoCollection(new object[] { "Width", 3849, typeof(Sybase.PowerBuilder.PBInt), "Height", 2344, typeof(Sybase.PowerBuilder.PBInt), "TitleBar", true, typeof(Sybase.PowerBuilder.PBBoolean), "Title", "Untitled", typeof(Sybase.PowerBuilder.PBString), "ControlMenu", true, typeof(Sybase.PowerBuilder.PBBoolean), "BackColor", 67108864, typeof(Sybase.PowerBuilder.PBLong), "Icon", "AppIcon!", typeof(Sybase.PowerBuilder.PBString), "Center", true, typeof(Sybase.PowerBuilder.PBBoolean) })]
 [PBGroup("w_edit_fill_transfer_qbml", PBGroupType.Window, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
-public class c__w_edit_fill_transfer_qbml : PBWindow {
+public partial class c__w_edit_fill_transfer_qbml : PBWindow {
 	public c__uo_transfer uo_transfer;
 	[PBEvent("ue_postopen")]
 	public virtual void ue_postopen()
@@ -754,7 +754,7 @@ public class c__w_edit_fill_transfer_qbml : PBWindow {
 		this._init();
 	}
 	[PBFieldInfoCollection(new object[] { "Width", 3831, typeof(Sybase.PowerBuilder.PBInt), "TabOrder", 20, typeof(Sybase.PowerBuilder.PBInt) })]
-	public class c__uo_transfer : c__uo_edit_transfer_qbml 
+	public partial class c__uo_transfer : c__uo_edit_transfer_qbml 
 	{
 		[PBEvent("destroy")]
 		public override void destroy()

@@ -126,14 +126,14 @@ public partial class c__w_edit_locations : Sybase.PowerBuilder.Win.PBWindow {
                 il_location_id = il_identity;
             }
 
-            ib_close_it = new Sybase.PowerBuilder.PBBoolean(@true);
+            ib_close_it = new Sybase.PowerBuilder.PBBoolean(true);
         }
         else
         {
-            return new Sybase.PowerBuilder.PBBoolean(@false);
+            return new Sybase.PowerBuilder.PBBoolean(false);
         }
 
-        return new Sybase.PowerBuilder.PBBoolean(@true);
+        return new Sybase.PowerBuilder.PBBoolean(true);
     }
 
     [Sybase.PowerBuilder.PBEventAttribute("create")]

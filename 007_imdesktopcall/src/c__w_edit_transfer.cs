@@ -8,8 +8,6 @@ using PBDataStore = Sybase.PowerBuilder.Win.PBDataStore;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using PBWinFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
  
-[PBFieldInfoCollection(new object[]{"Width",3675,typeof(PBInt),"Height",2368,typeof(PBInt),"TitleBar",true,typeof(PBBoolean),"Title","Untitled",typeof(PBString),"ControlMenu",true,typeof(PBBoolean),"BackColor",67108864,typeof(PBLong),"Icon","AppIcon!",typeof(PBString),"Center",true,typeof(PBBoolean)})]
-[PBGroup("w_edit_transfer", PBGroupType.Window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]
 public partial class c__w_edit_transfer : PBWindow
 {
 	public c__w_edit_transfer.c__cbx_receiveall cbx_receiveall;

@@ -60,9 +60,9 @@ public partial class c__w_edit_user_manager :
         // A failed save leaves the window open so the user's edits are not lost.
         if ((bool) !this.uf_save())
           return;
-        // The list window is refreshed before closing, with is_list_id passed by ref, so it can
-        // see the id of the saved user.
-        c__imdesktop.GetCurrentApplication().w_user_manager.uf_refresh_(ref this.is_list_id);
+        // The list window is refreshed before closing, with is_list_id, so it can show the
+        // saved user.
+        c__imdesktop.GetCurrentApplication().w_user_manager.uf_refresh(this.is_list_id);
       }
       else if ((bool) (pbInt == new PBInt(2)))
         this.is_list_id = new PBString("");

@@ -2,6 +2,7 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.Common;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 ///<summary>
 ///<para>Generate Purchase Order.</para>

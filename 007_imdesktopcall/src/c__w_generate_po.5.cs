@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 #endregion
 
 

@@ -3,6 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Interop;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 
 public partial class c__w_generate_po:c__uo_window {

@@ -1,5 +1,6 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBDataStore = Sybase.PowerBuilder.Win.PBDataStore;
 
 [PBFieldInfoCollection("Width", 4827, typeof(PBInt), "Height", 2216, typeof(PBInt), "Title", "Generate Purchase Order", typeof(PBString), "Icon", "main.ico", typeof(PBString), "ClientEdge", true, typeof(PBBoolean))]
 [PBGroup("w_generate_po", PBGroupType.Window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]

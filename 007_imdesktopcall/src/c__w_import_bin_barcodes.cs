@@ -28,7 +28,7 @@ public partial class c__w_import_bin_barcodes : PBWindow
 		PBOleObject lo_workbook = null;
 		PBExtObject lo_workbooks = null;
 		PBExtObject lo_sheet = null;
-		PBAny la_cell = null;
+		PBAny la_cell = PBAny.DefaultValue;
 		PBLong ll_connect = PBLong.DefaultValue;
 		PBLong ll_xlsrow = PBLong.DefaultValue;
 		PBLong ll_newrow = PBLong.DefaultValue;

@@ -2,10 +2,11 @@ using System;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
+using PBDataStore = Sybase.PowerBuilder.PBDataStore;
 
 [PBFieldInfoCollectionAttribute(new object[] {"Width", 1161, typeof(PBInt), "Height", 1144, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Print Barcode Label", typeof(PBString), "MinBox", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "Center", true, typeof(PBBoolean)})]
 [PBGroupAttribute("w_label_selection", PBGroupType.Application, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]
-public class c__w_label_selection : PBWindow
+public partial class c__w_label_selection : PBWindow
 {
 	public c__w_label_selection.c__uo_bins uo_bins;
 	public c__w_label_selection.c__uo_items uo_items;
@@ -430,7 +431,7 @@ public class c__w_label_selection : PBWindow
 	}
 
 	[PBFieldInfoCollectionAttribute(new object[] {"Visible", false, typeof(PBBoolean), "X", 64, typeof(PBInt), "TabOrder", 20, typeof(PBInt)})]
-	public class c__uo_bins : c__uo_label_selection_bins
+	public partial class c__uo_bins : c__uo_label_selection_bins
 	{
 		[PBEventAttribute("destroy")]
 		public override void destroy()
@@ -445,7 +446,7 @@ public class c__w_label_selection : PBWindow
 	}
 
 	[PBFieldInfoCollectionAttribute(new object[] {"X", 64, typeof(PBInt), "TabOrder", 10, typeof(PBInt)})]
-	public class c__uo_items : c__uo_label_selection_items
+	public partial class c__uo_items : c__uo_label_selection_items
 	{
 		[PBEventAttribute("destroy")]
 		public override void destroy()

@@ -109,7 +109,7 @@ public partial class c__w_reservation:c__uo_window
 			this.FaceName = new Sybase.PowerBuilder.PBString("Tahoma");
 			this.TextColor = new Sybase.PowerBuilder.PBLong(33554432);
 			this.BackColor = new Sybase.PowerBuilder.PBLong(12632256);
-			((PBButton)(this)).ClickedEvent += new Sybase.PowerBuilder.PBM_EventHandler(clicked);
+			this.ClickedEvent += new Sybase.PowerBuilder.PBM_EventHandler(clicked);
 			this.OnInitialUpdate();
 		}
 

@@ -4,22 +4,8 @@ using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 using PBCoreFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
-[PBGroup("w_reservation", PBGroupType.Window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]
-[PBFieldInfoCollection(new object[] {"Width",1655,typeof(PBInt),"Height",1088,typeof(PBInt),"Title","Export/Import",typeof(PBString)})]
-public class c__w_reservation : c__uo_window
+public partial class c__w_reservation : c__uo_window
 {
-	public c__w_reservation.c__uo_progressctrl uo_progressctrl;
-	public c__w_reservation.c__lb_filename lb_filename;
-	// Folder that all import file names are appended to with a backslash.
-	[PBVariable((VariableTypeKind)2, "is_path_for_import", null, "w_reservation", "", typeof(PBString), (PBModifier)0, "is_path_for_import = ''")]
-	public PBString is_path_for_import;
-	[PBVariable((VariableTypeKind)2, "is_bin_barcodes", null, "w_reservation", @"Bin location barcodes", typeof(PBString), (PBModifier)0, "is_bin_barcodes = \"Bin location barcodes\"")]
-	public PBString is_bin_barcodes;
-	[PBVariable((VariableTypeKind)2, "is_desired_qoh", null, "w_reservation", @"Desired QOH by site", typeof(PBString), (PBModifier)0, "is_desired_qoh = \"Desired QOH by site\"")]
-	public PBString is_desired_qoh;
-	// Set from the import dialog's returned mode: false for "import", true otherwise.
-	[PBVariable((VariableTypeKind)2, "ib_onlyclosed", null, "w_reservation", false, typeof(PBBoolean), (PBModifier)0, "ib_onlyclosed = false")]
-	public PBBoolean ib_onlyclosed;
 
 	[PBFunction("uf_import_bin_barcodes", new string[] {}, (PBModifier)0, (PBFunctionType)4)]
 	public virtual PBBoolean uf_import_bin_barcodes()

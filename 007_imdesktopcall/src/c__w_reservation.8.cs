@@ -6,8 +6,8 @@ using Sybase.PowerBuilder.Interop;
 using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using PBWinFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
+using PBDataStore = Sybase.PowerBuilder.PBDataStore;
 
-[PBGroupAttribute("w_reservation",PBGroupType.Window,"d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl",null), PBFieldInfoCollectionAttribute(new object[]{"Width",1655,typeof(PBInt), "Height",1088,typeof(PBInt), "Title","Export/Import",typeof(PBString)})]
 public partial class c__w_reservation : c__uo_window {
 	// Imports sites, devices, transaction prefixes and transaction numbering from XML files in
 	// is_path_for_import into the open sqlca database, and returns true only if every stage

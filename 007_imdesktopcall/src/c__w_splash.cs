@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.Interop;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 using System.IO; // for directory
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
 [PBFieldInfoCollection("Width", 3831, typeof(PBInt), "Height", 2252, typeof(PBInt))]
 [PBGroup("w_transfer_discrepancy", PBGroupType.Window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl")]

@@ -3,6 +3,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.DB;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
+using PBDataStore = Sybase.PowerBuilder.PBDataStore;
 
 [PBFieldInfoCollection(new object[] { "Width", 3561, typeof(PBInt), "Height", 2236, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Transfer Discrepancy Report", typeof(PBString), "ControlMenu", true, typeof(PBBoolean), "MinBox", true, typeof(PBBoolean), "MaxBox", true, typeof(PBBoolean), "Resizable", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "Center", true, typeof(PBBoolean) })]
 [PBGroup("w_transfer_discrepancy_qbml", PBGroupType.Object, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl")]

@@ -6,6 +6,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Win;
 using PB = Sybase.PowerBuilder;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 public partial class c__uo_edit_transfer_ml {
 
 [PB.PBFieldInfoCollection("Y", 248, typeof(PBInt), "Width", 3831, typeof(PBInt), "Height", 1408, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "BringToTop", true, typeof(PBBoolean), "Title", "none", typeof(PBString), "Border", false, typeof(PBBoolean), "LiveScroll", true, typeof(PBBoolean))]

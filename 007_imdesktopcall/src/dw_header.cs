@@ -6,6 +6,7 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Win;
 using PB = Sybase.PowerBuilder;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 public partial class c__uo_edit_transfer_ml {
 
 [PB.PBFieldInfoCollection("X", 32, typeof(PBInt), "Width", 3794, typeof(PBInt), "Height", 2044, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "Title", "none", typeof(PBString), "DataObject", "d_transfer_header_qbml", typeof(PBString), "Border", false, typeof(PBBoolean), "LiveScroll", true, typeof(PBBoolean))]

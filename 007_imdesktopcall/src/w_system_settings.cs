@@ -9,15 +9,7 @@ using Sybase.PowerBuilder.Graphics;
 using Sybase.Remoting;
 using System.Windows.Forms;
 
-[PBFieldInfoCollection( new Object[] { "Width",1760,typeof(PBInt),
-"Height",2504,typeof(PBInt),
-"Title","Settings",typeof(PBString),
-"Icon","main.ico",typeof(PBString),
-"ToolbarVisible",false,typeof(PBBoolean),
-})]
-[PBGroup( "w_system_settings", PBGroupType.Data,
-"d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
-public partial class w_system_settings : uo_window
+public partial class c__w_system_settings : c__uo_window
 {
 [PBEvent("open")]
 [PBEventToken( PBEventTokens.Window_Open)]
@@ -102,7 +94,7 @@ if( (bool)( !(imdesktop.GetCurrentApplication().gs_torteniaversion == new PBStri
 } else {
 		// In the ML version, the multi-location config value decides the location options. It is
 		// kept in an instance variable for later use.
-		is_qbmultilocationenabled = gf_getconfigvalue.gf_getconfigvalue( new PBString("QB.Multi.Location.Enabled"));
+		is_qbmultilocationenabled = c__gf_getconfigvalue.gf_getconfigvalue( new PBString("QB.Multi.Location.Enabled"));
 
 
 		// An empty value means multi-location is not set up, so the location options are disabled
@@ -131,7 +123,7 @@ if( (bool)( !(imdesktop.GetCurrentApplication().gs_torteniaversion == new PBStri
 
 // The tooltip is attached to the file group box. The tooltip subclass flag lets it receive the
 // mouse messages it needs to show.
-iuo_tooltip.of_addtool(tab_settings.tabpage_general.gb_qbfile, new PBString("0 1 2 3 4 5 6 8 9 0 1 2 3 4 5 6 7 8 9"),uo_tooltip.ttf_subclass);
+iuo_tooltip.of_addtool(tab_settings.tabpage_general.gb_qbfile, new PBString("0 1 2 3 4 5 6 8 9 0 1 2 3 4 5 6 7 8 9"),c__uo_tooltip.ttf_subclass);
 
 // This is posted rather than called, so ue_postopen runs only after open has returned and the
 // window is fully built. Work placed there can rely on the controls being initialised.
@@ -242,7 +234,7 @@ public PBString is_qbmultilocationenabled = PBString.DefaultValue;
 [PBVariable(VariableTypeKind.Instance,"warnsettingvalue",null,"w_system_settings",null,null,PBModifier.None,"")]
 public PBString warnsettingvalue = PBString.DefaultValue;
 // All control layout and defaults are applied in _init at construction, before open runs.
-public w_system_settings()
+public c__w_system_settings()
 {
 _init();
  }
@@ -251,7 +243,7 @@ _init();
 "Y",456,typeof(PBInt),
 "TabOrder",70,typeof(PBInt),
 })]
-public partial class c__uo_progressctl : uo_progress
+public partial class c__uo_progressctl : c__uo_progress
 {
 [PBEvent("destroy")]
 public override void destroy()
@@ -284,13 +276,13 @@ PBLong	ll_pospoint = PBLong.DefaultValue;
 
 // The window closes only when the save succeeds. On failure it stays open so the user can correct
 // the input.
-if( (bool)( ((w_system_settings)this.Parent).uf_save() ) ) 
+if( (bool)( ((c__w_system_settings)this.Parent).uf_save() ) ) 
 {
-		((w_system_settings)this.Parent).ib_current_close = new PBBoolean(true);
+		((c__w_system_settings)this.Parent).ib_current_close = new PBBoolean(true);
 					
 		// ib_current_close is set before Close, so it is already true when closequery runs during
 		// the close.
-		Sybase.PowerBuilder.Win.PBSystemFunctions.Close((w_system_settings)this.Parent);
+		Sybase.PowerBuilder.Win.PBSystemFunctions.Close((c__w_system_settings)this.Parent);
 			
 }
 return new PBLong(0);
@@ -335,10 +327,10 @@ public partial class c__cb_cancel : PBCommandButton
 [PBEventToken( PBEventTokens.Clicked)]
 public override PBLong clicked()
 {
-((w_system_settings)this.Parent).ib_current_close = new PBBoolean(true);
+((c__w_system_settings)this.Parent).ib_current_close = new PBBoolean(true);
 					
 // ib_current_close is set first for the same reason as in OK.
-Sybase.PowerBuilder.Win.PBSystemFunctions.Close((w_system_settings)this.Parent);
+Sybase.PowerBuilder.Win.PBSystemFunctions.Close((c__w_system_settings)this.Parent);
 
 return new PBLong(0);
 }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
-public class WindowWrapper : System.Windows.Forms.IWin32Window
+[Serializable] public class WindowWrapper : System.Windows.Forms.IWin32Window
 {
     public WindowWrapper(IntPtr handle)
     {

@@ -5,8 +5,6 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
-namespace ValviNix
-{
 	public partial class c__w_basic_customization : PBWindow
 	{
 		#region Controls
@@ -470,4 +468,3 @@ namespace ValviNix
 
 		#endregion
 	}	// c__w_basic_customization class
-}

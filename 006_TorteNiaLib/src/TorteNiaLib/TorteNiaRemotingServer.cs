@@ -6,7 +6,7 @@ namespace TorteNiaLib
     /// Forwards each remoting call to the CQBHandler singleton; the channel and uri constructor
     /// arguments are ignored.
     /// </summary>
-    public class TorteNiaRemotingServer : Interop.TorteNiaRemotingInterface
+    public class TorteNiaRemotingServer : global::TorteNiaRemotingInterface
     {
      #region construct    
     public TorteNiaRemotingServer()

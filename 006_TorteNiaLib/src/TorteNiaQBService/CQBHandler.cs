@@ -28,8 +28,6 @@ using Galbevex.Licensing;
 using Galbevex.QBInteraction;
 using Galbevex.DeviceManager;
 using Microsoft.Win32;
-namespace TorteNiaQBService
-{
     public partial class CQBHandler : IDisposable
     {
         #region public stuff
@@ -1616,4 +1614,3 @@ namespace TorteNiaQBService
             return ret;
         }
     };
-}

@@ -1,7 +1,5 @@
 using System;
 using Sybase.PowerBuilder;
-namespace Test
-{
 
 public partial class c__w_reservation : c__uo_window
 {
@@ -332,5 +330,4 @@ ls_isexported_tohh}, blb_data, (Sybase.PowerBuilder.PBTransaction)c__imdesktop.G
 		return new Sybase.PowerBuilder.PBBoolean(true);
 	}
 	#endregion
-}
 }

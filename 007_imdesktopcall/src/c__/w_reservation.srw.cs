@@ -1,5 +1,3 @@
-namespace c__
-{
 	using System;
 	using System.Collections;
 	using Sybase.PowerBuilder;
@@ -198,4 +196,3 @@ namespace c__
 			return true;
 		}
 	}
-}

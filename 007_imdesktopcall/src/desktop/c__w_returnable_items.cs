@@ -1,4 +1,3 @@
-namespace desktop {
 using System;
 [Sybase.PowerBuilder.PBFieldInfoCollection(new object[] {"Width", 3040, typeof(Sybase.PowerBuilder.PBInt), "Height", 1856, typeof(Sybase.PowerBuilder.PBInt), "TitleBar", true, typeof(Sybase.PowerBuilder.PBBoolean), "Title", "Untitled", typeof(Sybase.PowerBuilder.PBString), "ControlMenu", true, typeof(Sybase.PowerBuilder.PBBoolean), "MinBox", true, typeof(Sybase.PowerBuilder.PBBoolean), "MaxBox", true, typeof(Sybase.PowerBuilder.PBBoolean), "Resizable", true, typeof(Sybase.PowerBuilder.PBBoolean), "BackColor", 67108864, typeof(Sybase.PowerBuilder.PBLong), "Icon", "AppIcon!", typeof(Sybase.PowerBuilder.PBString), "Center", true, typeof(Sybase.PowerBuilder.PBBoolean)})]
 [Sybase.PowerBuilder.PBGroupAttribute("w_returnable_items", Sybase.PowerBuilder.PBGroupType.Window, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
@@ -550,5 +549,4 @@ public partial class c__w_returnable_items : Sybase.PowerBuilder.Win.PBWindow
 			_init();
 		}
 	}
-}
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 
-namespace imdesktop{
 	#pragma warning disable 219, 612
 
 	public partial class c__w_generate_po : c__uo_window
@@ -149,7 +148,7 @@ namespace imdesktop{
 						((c__w_generate_po)(System.Windows.Forms.Control)this.Parent).uf_assign_taxcode((PBInt)row);
 						// Item rates are adjusted to include taxes only when the config value is
 						// exactly the string "true".
-						if(((bool)(imdesktop.c__gf_getconfigvalue.gf_getconfigvalue(new PBString("Is.Tax.Included.By.Default")) == new PBString("true")))){
+						if(((bool)(c__gf_getconfigvalue.gf_getconfigvalue(new PBString("Is.Tax.Included.By.Default")) == new PBString("true")))){
 							((c__w_generate_po)(System.Windows.Forms.Control)this.Parent).uf_set_item_rate_with_taxes((PBInt)row);
 						}
 					}
@@ -366,4 +365,3 @@ namespace imdesktop{
 			}
 		}
 	}
-}

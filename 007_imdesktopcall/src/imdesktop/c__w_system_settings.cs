@@ -3,9 +3,8 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 using Sybase.PowerBuilder.DB;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
-namespace IMDesktop
-{
 	public partial class c__w_system_settings : c__uo_window
 	{
 		// User-Defined Functions
@@ -260,4 +259,3 @@ namespace IMDesktop
 			return new PBLong(0);
 		}
 	}
-}

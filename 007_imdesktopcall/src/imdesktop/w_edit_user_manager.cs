@@ -4,16 +4,15 @@ using Sybase.PowerBuilder.DB;
 using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
-namespace imdesktop {
 
-	public partial class w_edit_user_manager:PBWindow {
+	public partial class c__w_edit_user_manager:PBWindow {
 
 		/// <exclude/>
 		public virtual PBBoolean uf_validate_name() {
 			PBString ls_name_tmp = PBString.DefaultValue;
 			ls_name_tmp = sle_name.Text;
 			if ((PBSystemFunctions.Upper(ls_name_tmp) != PBSystemFunctions.Upper(is_name))) {
-				if (ds_user_manager.Find(new PBString("upper(name) = upper('") + gf_preparestringforsearching.gf_preparestringforsearching(ls_name_tmp) + new PBString("')"), new PBLong(1), ds_user_manager.RowCount()) > new PBInt(0)) {
+				if (ds_user_manager.Find(new PBString("upper(name) = upper('") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_name_tmp) + new PBString("')"), new PBLong(1), ds_user_manager.RowCount()) > new PBInt(0)) {
 					Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("The selected user name already exists! Please select another user name"), new PBIconValue(PBIcon.StopSign));
 					sle_name.SetFocus();
 					sle_name.SelectText(new PBInt(1), PBSystemFunctions.Len(ls_name_tmp));
@@ -31,7 +30,7 @@ namespace imdesktop {
 
 		/// <exclude/>
 		public virtual PBBoolean uf_validate_login() {
-			if ((PBSystemFunctions.Upper(sle_login.Text) != PBSystemFunctions.Upper(is_login)) && (ds_user_manager.Find(new PBString("upper(login) = upper('") + gf_preparestringforsearching.gf_preparestringforsearching(sle_login.Text) + new PBString("')"), new PBLong(1), ds_user_manager.RowCount()) > new PBInt(0))) {
+			if ((PBSystemFunctions.Upper(sle_login.Text) != PBSystemFunctions.Upper(is_login)) && (ds_user_manager.Find(new PBString("upper(login) = upper('") + c__gf_preparestringforsearching.gf_preparestringforsearching(sle_login.Text) + new PBString("')"), new PBLong(1), ds_user_manager.RowCount()) > new PBInt(0))) {
 				Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("The selected user login already exists! Please select another user login"), new PBIconValue(PBIcon.StopSign));
 				sle_login.SetFocus();
 				sle_login.SelectText(new PBInt(1), PBSystemFunctions.Len(sle_login.Text));
@@ -59,13 +58,13 @@ namespace imdesktop {
 			if (PBSystemFunctions.IsNull(as_name)) {
 				return new PBString("");
 			}
-			ll_token = (PBLong) gf_numtoken.gf_numtoken(as_name, new PBString(" "));
+			ll_token = (PBLong) c__gf_numtoken.gf_numtoken(as_name, new PBString(" "));
 			i = (PBLong) new PBInt(1);
 			for (; ((PBLong)i) <= ((PBLong)ll_token); i = ((PBLong)i) + ((PBLong)(1))) {
 				if ((ls_string != new PBString(""))) {
 					ls_string = ls_string + new PBString(" ");
 				}
-				ls_string = ls_string + gf_token.gf_token(as_name, new PBString(" "), (PBInt) i);
+				ls_string = ls_string + c__gf_token.gf_token(as_name, new PBString(" "), (PBInt) i);
 			}
 			return ls_string;
 		}
@@ -102,8 +101,8 @@ namespace imdesktop {
 			}
 			if (imdesktop.GetCurrentApplication().gs_torteniaversion == new PBString("ML")) {
 				ib_usual_transfer = (PBBoolean) uf_systemusersettings(new PBString("Transfer"), is_list_id, new PBString("boolean"));
-				ib_quick_transfer = (PBBoolean) uf_systemusersettings(new PBString("Quick.Transfer"), is_list_id, new PBString("boolean")) & !gf_getqbtrackbinlocation.gf_getqbtrackbinlocation();
-				cbx_quick_transfers.Enabled = ib_usual_transfer & !gf_getqbtrackbinlocation.gf_getqbtrackbinlocation();
+				ib_quick_transfer = (PBBoolean) uf_systemusersettings(new PBString("Quick.Transfer"), is_list_id, new PBString("boolean")) & !c__gf_getqbtrackbinlocation.gf_getqbtrackbinlocation();
+				cbx_quick_transfers.Enabled = ib_usual_transfer & !c__gf_getqbtrackbinlocation.gf_getqbtrackbinlocation();
 			}
 			ib_admin = (PBBoolean) uf_systemusersettings(new PBString("Admin"), is_list_id, new PBString("boolean"));
 			ib_reports = (PBBoolean) uf_systemusersettings(new PBString("Admin:Reports"), is_list_id, new PBString("boolean")) & imdesktop.GetCurrentApplication().gs_functionality != new PBString("INV");
@@ -168,7 +167,7 @@ namespace imdesktop {
 
 		/// <exclude/>
 		public virtual void uf_set_filter_customers() {
-			if (!gf_empty.gf_empty((PBString) ((PBExtObject) dw_sales_rep.Object)[new PBString("str_val"), new PBUInt((ushort) 1), new PBUnboundedLongArray(new PBLong[] { new PBLong(1) }), PBBoolean.True]) & cbx_sales.Checked) {
+			if (!c__gf_empty.gf_empty((PBString) ((PBExtObject) dw_sales_rep.Object)[new PBString("str_val"), new PBUInt((ushort) 1), new PBUnboundedLongArray(new PBLong[] { new PBLong(1) }), PBBoolean.True]) & cbx_sales.Checked) {
 				cbx_filter_customers.Enabled = new PBBoolean(true);
 			}
 			else {
@@ -184,4 +183,3 @@ namespace imdesktop {
 			}
 		}
 	}
-}

@@ -5,8 +5,6 @@ using Sybase.PowerBuilder.Win;
 using Galbevex.Visual;
 using RmtComp;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
-namespace ns_lorvira_6_9_0
-{
 	public partial class c__w_adjust_quantity : PBWindow
 {
 #region "PowerBuilder Functions Code"
@@ -234,4 +232,3 @@ namespace ns_lorvira_6_9_0
 #endregion
 #endregion
 	}
-}

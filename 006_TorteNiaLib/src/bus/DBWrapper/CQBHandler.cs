@@ -15,8 +15,6 @@ using Galbevex.Visual;
 using SYMENIARmtComp;
 using Interop.QBFC12;
 
-namespace bus.DBWrapper
-{
 	public partial class CQBHandler : IDisposable
 	{
 		public void logException( Exception ex )
@@ -431,8 +429,9 @@ namespace bus.DBWrapper
 			}
 		}
 
-		public void getSalesRepByCustomer( ArrayList custNames )
+		public SalesRepDetails[] getSalesRepByCustomer( ArrayList custNames )
 		{
+			ArrayList details = new ArrayList();
 			string reqXml = null;
 			XmlDocument doc = null;
 			string code = null;
@@ -485,6 +484,13 @@ namespace bus.DBWrapper
 									"_HH_COPY', \"FullName\" = '" + quoteSqlValue(code) + "_HH_COPY' WHERE \"Name\" = '" +
 									quoteSqlValue(code) + "';";
 								dbWrapper.execSqlCommand(query);
+								SalesRepDetails rep = new SalesRepDetails();
+								rep.entityType = "Customer";
+								rep.customerFullName = code + "_HH_COPY";
+								rep.entityId = node.SelectSingleNode("SalesRepEntityRef/ListID") == null ? null : node.SelectSingleNode("SalesRepEntityRef/ListID").InnerText;
+								rep.ativeStatus = (node.SelectSingleNode("IsActive") != null && node.SelectSingleNode("IsActive").InnerText == "false") ? "Inactive" : "Active";
+								rep.errorMsg = "Sales rep of customer " + rep.customerFullName + " has no entity ID.";
+								details.Add(rep);
 							}
 						}
 					}
@@ -500,6 +506,7 @@ namespace bus.DBWrapper
 				getInstance().logMessage("Failed to get information about SalesRep", SeverityStatus.Error);
 				logException(ex);				
 			}
+			return (SalesRepDetails[]) details.ToArray( typeof( SalesRepDetails ) );
 		}
 
 		public ArrayList getEmployeeByCustomer( ArrayList custNames )
@@ -1116,4 +1123,3 @@ namespace bus.DBWrapper
 		}
 		#endregion Methods
 	}
-}

@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace GALBEVEX.Inventory {
 
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 
@@ -10,8 +9,6 @@ using Sybase.PowerBuilder.Win;
 
 using System;
 
-[PBGroupAttribute("w_adjust_quantity", PBGroupType.Window, @"d:\galbevex\tortenia\ml\lorvira\desktop\6.9.0\imdesktop.pbl", null)]
-[PBFieldInfoCollectionAttribute("Width", 2190, typeof(PBInt), "Height", 1728, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Adjust Quantity", typeof(PBString), "ControlMenu", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "Center", true, typeof(PBBoolean))]
 public partial class c__w_adjust_quantity : PBWindow
 {
 	#region  All Controls 
@@ -315,7 +312,6 @@ public partial class c__w_adjust_quantity : PBWindow
 		#endregion
 	}
 	#endregion
-}
 }
 
 #pragma warning restore 1591

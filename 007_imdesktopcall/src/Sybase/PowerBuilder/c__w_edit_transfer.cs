@@ -1,7 +1,7 @@
 using System;
 using Sybase.PowerBuilder;
+using DB = Sybase.PowerBuilder.DB;
 
-namespace Sybase.PowerBuilder {
 	public partial class c__w_edit_transfer : Sybase.PowerBuilder.Win.PBWindow {
 		public partial class c__dw_header : Sybase.PowerBuilder.Win.PBDataWindow {
 			[PBEventAttribute("ue_set_data")]
@@ -261,4 +261,3 @@ namespace Sybase.PowerBuilder {
 			}
 		}
 	}
-}

@@ -1,4 +1,3 @@
-namespace Velnonia.PowerBuilder {
     using Sybase.PowerBuilder;
     using Sybase.PowerBuilder.Win;
     
@@ -400,4 +399,3 @@ namespace Velnonia.PowerBuilder {
         }
 
 	}
-}

@@ -1,5 +1,3 @@
-namespace csimdesktop.win {
-	using _root;
 	using System;
 	using Sybase.PowerBuilder;
 	using Sybase.PowerBuilder.Win;
@@ -812,4 +810,3 @@ namespace csimdesktop.win {
 		}
 		//}}
 	}
-}

@@ -1,6 +1,5 @@
-namespace lorvira.imdesktop {
 
-public partial class c__w_generate_po : lorvira.imdesktop.c__uo_window {
+public partial class c__w_generate_po : c__uo_window {
 
 	[Sybase.PowerBuilder.PBEventTokenAttribute(Sybase.PowerBuilder.PBEventTokens.resize)]
 	[Sybase.PowerBuilder.PBEventAttribute("resize")]
@@ -274,7 +273,7 @@ public class c__cb_export : Sybase.PowerBuilder.Win.PBCommandButton
 	public override Sybase.PowerBuilder.PBLong clicked()
 	{
 		Sybase.PowerBuilder.PBLong result = Sybase.PowerBuilder.PBLong.DefaultValue;
-		((lorvira.imdesktop.c__w_generate_po)this.Parent).uf_export();
+		((c__w_generate_po)this.Parent).uf_export();
 		return new Sybase.PowerBuilder.PBLong(0);
 	}
 
@@ -317,7 +316,7 @@ public partial class c__cbx_checkall : Sybase.PowerBuilder.Win.PBCheckBox
 	public override Sybase.PowerBuilder.PBLong clicked()
 	{
 		Sybase.PowerBuilder.PBLong result = Sybase.PowerBuilder.PBLong.DefaultValue;
-		((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Win.PBSession.CurrentSession).PostMethod((object)(lorvira.imdesktop.c__w_generate_po)(object)this.Parent, "uf_set_checkall", new Sybase.PowerBuilder.PBArgument[0]);
+		((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Win.PBSession.CurrentSession).PostMethod((object)(c__w_generate_po)(object)this.Parent, "uf_set_checkall", new Sybase.PowerBuilder.PBArgument[0]);
 		return new Sybase.PowerBuilder.PBLong(0);
 	}
 
@@ -325,4 +324,3 @@ public partial class c__cbx_checkall : Sybase.PowerBuilder.Win.PBCheckBox
 
 }
 
-}

@@ -268,7 +268,7 @@ namespace Galbevex.Licensing {
       try {
         // Any failure in Base64 decoding, decryption or signature checking is reported as -2, the
         // same as invalid content.
-        fileContent = Module.c(Convert.FromBase64String(header),
+        fileContent = Module.DecryptPayload(Convert.FromBase64String(header),
            decript_key, signature_key);
         header = enc.GetString(fileContent);
       }

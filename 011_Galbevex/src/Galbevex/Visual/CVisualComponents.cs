@@ -30,6 +30,7 @@ namespace Galbevex.Visual
             if (null == progressWnd)
             {
                 new Thread(runProgressWndMessageLoop).Start(setTimer);
+                SpinWait.SpinUntil(() => null != progressWnd, 5000);   // the window is made on its own thread; the status below needs it
             }
             // sometimes progress window is a part of the QB process
             // and it is visible in QB only 
@@ -386,7 +387,7 @@ namespace Galbevex.Visual
             try
             {
                 timeGenerated = DateTime.Now;
-                remotingSrv.LogMessage(msgText, timeGenerated, ENEventType.evtError);
+                remotingSrv.LogMessage(msgText, timeGenerated, (int)ENEventType.evtError);
             }
             catch (Exception)
             { 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
 
-namespace Sybase.ML.Global {
     /// <summary>
     /// PowerBuilder window: w_customization
     /// </summary>
@@ -392,4 +391,3 @@ namespace Sybase.ML.Global {
 
     }
 
-}

@@ -1,9 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
-namespace Sybase.PowerBuilder.Win
-{
-[Sybase.PowerBuilder.PBGroup("uo_datastore", Sybase.PowerBuilder.PBGroupType.Datastore, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
 public partial class c__uo_datastore : Sybase.PowerBuilder.Win.PBDataStore
 {
 	/// <summary>
@@ -70,5 +68,4 @@ public c__uo_datastore() { _init(); }
 /// null; any other value is cast directly.
 /// </summary>
 public static explicit operator c__uo_datastore(Sybase.PowerBuilder.PBAny v) { if (v.Value is Sybase.PowerBuilder.PBUnboundedAnyArray) { Sybase.PowerBuilder.PBUnboundedAnyArray tmp = (Sybase.PowerBuilder.PBUnboundedAnyArray)v.Value; c__uo_datastore val = new c__uo_datastore(); return val.FromUnboundedAnyArray(tmp) <= 0 ? (c__uo_datastore)null : val; } else return (c__uo_datastore)v.Value; }
-}
 }

@@ -1,8 +1,7 @@
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
-namespace Sybase.PowerBuilder.Win
-{
 [Sybase.PowerBuilder.PBGroup("uo_datawindow", Sybase.PowerBuilder.PBGroupType.Datastore, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
 public partial class c__uo_datawindow : Sybase.PowerBuilder.Win.PBDataWindow
 {
@@ -145,5 +144,4 @@ public partial class c__uo_datawindow : Sybase.PowerBuilder.Win.PBDataWindow
                   }
 
 public c__uo_datawindow() { _init(); }
-}
 }

@@ -5,9 +5,8 @@ using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 
 using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 
-namespace Sybase.PowerBuilder.Win
-{
 	public partial class c__w_counting_application_preview : PBWindow
 	{
 		/// <summary>
@@ -469,4 +468,3 @@ namespace Sybase.PowerBuilder.Win
 			return leo_current;
 		}
 	}
-}

@@ -1,10 +1,10 @@
-namespace Syrano.Callarel.Desktop.Android {
 	using System;
 	using Sybase.PowerBuilder;
 	using Sybase.PowerBuilder.Win;
+	using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 	[PBFieldInfoCollectionAttribute(new object[] {"Width", 1646, typeof(Sybase.PowerBuilder.PBInt), "Height", 520, typeof(Sybase.PowerBuilder.PBInt), "TitleBar", true, typeof(Sybase.PowerBuilder.PBBoolean), "Title", "Additional settings for Serial/Lot numbers", typeof(Sybase.PowerBuilder.PBString), "ControlMenu", true, typeof(Sybase.PowerBuilder.PBBoolean), "BackColor", 67108864, typeof(Sybase.PowerBuilder.PBLong), "Icon", "AppIcon!", typeof(Sybase.PowerBuilder.PBString), "Center", true, typeof(Sybase.PowerBuilder.PBBoolean)})]
 	[PBGroupAttribute("w_additional_serial_lot_settings", Sybase.PowerBuilder.PBGroupType.Window, "d:\\galbevex\\tortenia\\ml\\lorvira\\desktop\\6.9.0\\imdesktop.pbl", null)]
-	public class c__w_additional_serial_lot_settings : PBWindow {
+	public partial class c__w_additional_serial_lot_settings : PBWindow {
 		public c__st_2 st_2;
 		public c__st_1 st_1;
 		public c__ddlb_serial_warning ddlb_serial_warning;
@@ -290,4 +290,3 @@ namespace Syrano.Callarel.Desktop.Android {
 		}
 
 	}
-}

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The event logger service publishes Galbevex.TorteNiaEvtMsgHdl, an internal class of this library.
+[assembly: InternalsVisibleTo("TorteNiaEvtSrv")]

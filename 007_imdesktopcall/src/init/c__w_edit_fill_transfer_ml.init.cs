@@ -1,0 +1,29 @@
+// _init of w_edit_fill_transfer_ml: sets the initial properties from the class attributes and hooks up its events.
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Win;
+
+partial class c__w_edit_fill_transfer_ml
+{
+	private void _init()
+	{
+		this.Width = new PBInt(3849);
+		this.Height = new PBInt(2344);
+		this.TitleBar = new PBBoolean(true);
+		this.Title = new PBString("Untitled");
+		this.ControlMenu = new PBBoolean(true);
+		this.BackColor = new PBLong(67108864);
+		this.Icon = new PBString("AppIcon!");
+		this.Center = new PBBoolean(true);
+		this.OnInitialUpdate();
+	}
+
+	partial class c__uo_transfer
+	{
+		private void _init()
+		{
+			this.Width = new PBInt(3831);
+			this.TabOrder = new PBInt(20);
+			this.OnInitialUpdate();
+		}
+	}
+}

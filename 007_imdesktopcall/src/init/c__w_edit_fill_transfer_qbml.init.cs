@@ -1,0 +1,29 @@
+// _init of w_edit_fill_transfer_qbml: sets the initial properties from the class attributes and hooks up its events.
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Win;
+
+partial class c__w_edit_fill_transfer_qbml
+{
+	private void _init()
+	{
+		this.Width = new Sybase.PowerBuilder.PBInt(3849);
+		this.Height = new Sybase.PowerBuilder.PBInt(2344);
+		this.TitleBar = new Sybase.PowerBuilder.PBBoolean(true);
+		this.Title = new Sybase.PowerBuilder.PBString("Untitled");
+		this.ControlMenu = new Sybase.PowerBuilder.PBBoolean(true);
+		this.BackColor = new Sybase.PowerBuilder.PBLong(67108864);
+		this.Icon = new Sybase.PowerBuilder.PBString("AppIcon!");
+		this.Center = new Sybase.PowerBuilder.PBBoolean(true);
+		this.OnInitialUpdate();
+	}
+
+	partial class c__uo_transfer
+	{
+		private void _init()
+		{
+			this.Width = new Sybase.PowerBuilder.PBInt(3831);
+			this.TabOrder = new Sybase.PowerBuilder.PBInt(20);
+			this.OnInitialUpdate();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+// _init of w_view_invoice: sets the initial properties from the class attributes and hooks up its events.
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Win;
+
+partial class c__w_view_invoice
+{
+	private void _init()
+	{
+		this.Width = new PBInt(3689);
+		this.Height = new PBInt(2752);
+		this.TitleBar = new PBBoolean(true);
+		this.Title = new PBString("View Invoice");
+		this.ControlMenu = new PBBoolean(true);
+		this.BackColor = new PBLong(67108864);
+		this.Icon = new PBString("AppIcon!");
+		this.Center = new PBBoolean(true);
+		this.OnInitialUpdate();
+	}
+}

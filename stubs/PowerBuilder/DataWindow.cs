@@ -1,0 +1,270 @@
+// Stands in for the PowerBuilder .NET runtime (Sybase.PowerBuilder): the DataWindow family.
+// PBDataStore holds the data engine (DataWindowEngine.cs); Win.PBDataStore and PBDataWindowChild
+// derive from it, and Win.PBDataWindow (a control) shows one in a grid and hands every call on to it.
+using System;
+using System.Linq;
+using WF = System.Windows.Forms;
+
+namespace Sybase.PowerBuilder
+{
+    /// <summary>The dwo argument of DataWindow events: the object (column, text, button) under the pointer.</summary>
+    public class PBDWObject : PBPowerObject
+    {
+        internal string DWName = "datawindow";
+        internal PBDataStore Owner;
+        public static implicit operator PBDWObject(PBExtObject e) => e?.Target is DWObjectProperties p ? p.AsDWObject() : e?.Target as PBDWObject;
+        /// <summary>A property of the object (dwo.name, dwo.type, …).</summary>
+        public PBAny this[PBString name, PBBoolean flag] { get => ((PBExtObject)this)[name, flag]; set => ((PBExtObject)this)[name, flag] = value; }
+        public PBAny this[PBString name] { get => ((PBExtObject)this)[name]; set => ((PBExtObject)this)[name] = value; }
+        public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows, PBBoolean original] => ((PBExtObject)this)[column, buffer, rows, original];
+        public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows] { get => ((PBExtObject)this)[column, buffer, rows]; set => ((PBExtObject)this)[column, buffer, rows] = value; }
+        public static explicit operator PBExtObject(PBDWObject d) => d == null ? null : new PBExtObject(d.Owner != null ? (object)new DWObjectProperties(d.Owner, d.DWName) : d);
+    }
+
+    public partial class PBDataStore : PBNonVisualObject
+    {
+        public PBInt SetTrans(PBTransaction trans) => SetTransObject(trans);
+        /// <summary>Fills the datastore from a structure's any-array form; gives the number of values taken.</summary>
+        public PBLong FromUnboundedAnyArray(PBUnboundedAnyArray values) => new PBLong(values == null ? 0 : values.UpperBound);
+        public PBInt TriggerEvent(string name) => base.TriggerEvent(new PBString(name));
+    }
+
+    public class PBDataWindowChild : PBDataStore
+    {
+    }
+}
+
+namespace Sybase.PowerBuilder.Win
+{
+    public class PBDataStore : Sybase.PowerBuilder.PBDataStore
+    {
+        public PBDataStore() { DbError = (code, text, sql) => dberror(new PBLong(code), new PBString(text), new PBString(sql), PBDWBuffer.Primary, new PBLong(0)).v == 1; }
+        public virtual PBLong dberror(PBLong sqldbcode, PBString sqlerrtext, PBString sqlsyntax, PBDWBufferValue buffer, PBLong row) => new PBLong(0);
+        public virtual PBLong resize(PBULong sizetype, PBInt newwidth, PBInt newheight) => new PBLong(0);
+    }
+}
+
+namespace Sybase.PowerBuilder.Win
+{
+    /// <summary>A DataWindow control: a grid showing the rows of its data (a DataStore) and raising
+    /// the DataWindow events; every data call goes to the data.</summary>
+    public class PBDataWindow : PBDragObject
+    {
+        internal readonly Sybase.PowerBuilder.PBDataStore data = new Sybase.PowerBuilder.PBDataStore();
+        internal readonly WF.DataGridView grid = new WF.DataGridView { ReadOnly = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
+            SelectionMode = WF.DataGridViewSelectionMode.CellSelect, MultiSelect = false, AllowUserToResizeRows = false };
+        bool refreshing, dirty, pending;
+        string pointerObject = "", pointerBand = "";
+
+        public PBDataWindow()
+        {
+            Attach(grid);
+            data.Changed = () =>
+            {
+                dirty = true;
+                if (!IsHandleCreated || pending) return;
+                pending = true;
+                BeginInvoke((Action)(() => { pending = false; if (dirty) ShowRows(); }));
+            };
+            data.RowFocusChanged = r => { RowFocusChangedEvent?.Invoke(new PBLong(r)); ShowCurrent(); };
+            data.RetrieveEnd = n => RetrieveEndEvent?.Invoke(new PBLong(n));
+            data.DbError = (code, text, sql) => dberror(new PBLong(code), new PBString(text), new PBString(sql), PBDWBuffer.Primary, new PBLong(0)).v == 1;
+            grid.CurrentCellChanged += (s, e) =>
+            {
+                if (refreshing || grid.CurrentCell == null) return;
+                data.SetRow(new PBLong(grid.CurrentCell.RowIndex + 1));
+                data.SetColumn(new PBAny(new PBString(grid.Columns[grid.CurrentCell.ColumnIndex].Name)));
+            };
+            grid.CellMouseMove += (s, e) => Pointer(e.RowIndex, e.ColumnIndex);
+            grid.CellMouseClick += (s, e) =>
+            {
+                Pointer(e.RowIndex, e.ColumnIndex);
+                ClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
+            };
+            grid.CellMouseDoubleClick += (s, e) =>
+            {
+                Pointer(e.RowIndex, e.ColumnIndex);
+                DoubleClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
+            };
+            grid.CellValidating += (s, e) =>
+            {
+                if (refreshing || !grid.IsCurrentCellDirty) return;
+                string text = Convert.ToString(e.FormattedValue);
+                PBDWObject dwo = new PBDWObject { Owner = data, DWName = grid.Columns[e.ColumnIndex].Name };
+                long action = ItemChangedEvent?.Invoke(new PBLong(e.RowIndex + 1), dwo, new PBString(text)).v ?? 0;
+                if (action == 0) data.SetItem(new PBLong(e.RowIndex + 1), new PBAny(new PBString(dwo.DWName)), new PBString(text));
+                else { grid.CancelEdit(); if (action == 1) e.Cancel = true; }
+            };
+            grid.EditingControlShowing += (s, e) => e.Control.TextChanged += (x, y) =>
+            {
+                if (grid.CurrentCell != null) EditChangedEvent?.Invoke(new PBLong(grid.CurrentCell.RowIndex + 1), new PBDWObject { Owner = data, DWName = grid.Columns[grid.CurrentCell.ColumnIndex].Name }, new PBString(e.Control.Text));
+            };
+            grid.Scroll += (s, e) => { if (e.ScrollOrientation == WF.ScrollOrientation.VerticalScroll) ScrollVerticalEvent?.Invoke(new PBLong(e.NewValue)); };
+        }
+
+        /// <summary>Remembers what is under the mouse: a column cell (name, row) or a header text (name_t, 0).</summary>
+        void Pointer(int row, int col)
+        {
+            string name = col >= 0 && col < grid.Columns.Count ? grid.Columns[col].Name : "";
+            if (row < 0) { pointerObject = name.Length > 0 ? name + "_t\t0" : ""; pointerBand = "header\t0"; }
+            else { pointerObject = name + "\t" + (row + 1); pointerBand = "detail\t" + (row + 1); }
+        }
+
+        PBDWObject DWO()
+        {
+            string o = pointerObject, name = o.Contains("\t") ? o.Substring(0, o.IndexOf('\t')) : o;
+            return new PBDWObject { Owner = data, DWName = name.Length == 0 ? "datawindow" : name };
+        }
+
+        /// <summary>Shows the primary buffer in the grid: one column per visible column (header from
+        /// its name_t text), selected rows highlighted, the current row focused.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (dirty) ShowRows();
+        }
+
+        void ShowRows()
+        {
+            if (refreshing) return;
+            refreshing = true;
+            dirty = false;
+            try
+            {
+                DataWindowDefinition d = data.Def;
+                grid.Rows.Clear();
+                grid.Columns.Clear();
+                if (d == null) return;
+                grid.ReadOnly = string.Equals(data.Property("DataWindow", "ReadOnly"), "yes", StringComparison.OrdinalIgnoreCase);
+                foreach (DWColumn c in d.Columns)
+                {
+                    int k = grid.Columns.Add(c.Name, d.Texts.TryGetValue(c.Name + "_t", out string h) ? h : c.Name);
+                    WF.DataGridViewColumn col = grid.Columns[k];
+                    col.Visible = data.Property(c.Name, "visible") != "0";
+                    col.ReadOnly = data.Property(c.Name, "protect") == "1";
+                    col.SortMode = WF.DataGridViewColumnSortMode.NotSortable;
+                    if (int.TryParse(data.Property(c.Name, "width"), out int w) && w > 0) col.Width = Math.Max(20, UnitsToPixelsX(w));
+                }
+                for (int r = 1; r <= data.Primary.Count; r++)
+                {
+                    int k = grid.Rows.Add(Enumerable.Range(0, d.Columns.Count).Select(i => (object)(PBConvert.ToText(data.LookupDisplay(r, i)) ?? "")).ToArray());
+                    if (data.Primary[r - 1].Selected) grid.Rows[k].DefaultCellStyle.BackColor = System.Drawing.SystemColors.Highlight;
+                }
+            }
+            finally { refreshing = false; }
+            ShowCurrent();
+        }
+
+        void ShowCurrent()
+        {
+            int r = data.GetRow().v - 1;
+            if (r < 0 || r >= grid.Rows.Count) return;
+            WF.DataGridViewCell cell = grid.Rows[r].Cells.Cast<WF.DataGridViewCell>().Where(x => x.Visible)
+                .OrderBy(x => x.ColumnIndex == data.CurrentColumn - 1 ? 0 : 1).FirstOrDefault();
+            if (cell == null) return;
+            refreshing = true;
+            try { grid.CurrentCell = cell; }
+            catch (InvalidOperationException) { }
+            finally { refreshing = false; }
+        }
+
+        public PBString DataObject { get => data.DataObject; set => data.DataObject = value; }
+        public dynamic Object => data.Object;
+        public PBInt SetTransObject(PBTransaction trans) => data.SetTransObject(trans);
+        public PBInt SetTrans(PBTransaction trans) => data.SetTransObject(trans);
+        public PBLong Retrieve() => data.Retrieve();
+        public PBLong Retrieve(PBAny first, params PBAny[] rest) => data.Retrieve(first, rest);
+        public PBLong RowCount() => data.RowCount();
+        public PBLong FilteredCount() => data.FilteredCount();
+        public PBLong DeletedCount() => data.DeletedCount();
+        public PBLong ModifiedCount() => data.ModifiedCount();
+        public PBLong InsertRow(PBLong row) => data.InsertRow(row);
+        public PBInt DeleteRow(PBLong row) => data.DeleteRow(row);
+        public PBInt Reset() => data.Reset();
+        public PBInt ResetUpdate() => data.ResetUpdate();
+        public PBInt AcceptText() => data.AcceptText();
+        public PBInt Update() => data.Update();
+        public PBInt Update(PBBoolean accept, PBBoolean resetFlags) => data.Update(accept, resetFlags);
+        public PBString GetItemString(PBLong row, PBAny column) => data.GetItemString(row, column);
+        public PBString GetItemString(PBLong row, PBAny column, PBDWBufferValue buffer, PBBoolean original) => data.GetItemString(row, column, buffer, original);
+        public PBDouble GetItemNumber(PBLong row, PBAny column) => data.GetItemNumber(row, column);
+        public PBDouble GetItemNumber(PBLong row, PBAny column, PBDWBufferValue buffer, PBBoolean original) => data.GetItemNumber(row, column, buffer, original);
+        public PBDecimal GetItemDecimal(PBLong row, PBAny column) => data.GetItemDecimal(row, column);
+        public PBDecimal GetItemDecimal(PBLong row, PBAny column, PBDWBufferValue buffer, PBBoolean original) => data.GetItemDecimal(row, column, buffer, original);
+        public PBDate GetItemDate(PBLong row, PBAny column) => data.GetItemDate(row, column);
+        public PBDateTime GetItemDateTime(PBLong row, PBAny column) => data.GetItemDateTime(row, column);
+        public PBInt SetItem(PBLong row, PBAny column, object value) => data.SetItem(row, column, value);
+        public PBDWItemStatusValue GetItemStatus(PBLong row, PBAny column, PBDWBufferValue buffer) => data.GetItemStatus(row, column, buffer);
+        public PBInt SetItemStatus(PBLong row, PBAny column, PBDWBufferValue buffer, PBDWItemStatusValue status) => data.SetItemStatus(row, column, buffer, status);
+        public PBString Modify(PBString modification) => data.Modify(modification);
+        public PBString Describe(PBString properties) => data.Describe(properties);
+        public PBInt SetSort(PBString sort) => data.SetSort(sort);
+        public PBInt Sort() => data.Sort();
+        public PBInt SetFilter(PBString filter) => data.SetFilter(filter);
+        public PBInt Filter() => data.Filter();
+        public PBLong Find(PBString expression, PBLong start, PBLong end) => data.Find(expression, start, end);
+        public PBLong FindGroupChange(PBLong row, PBInt level) => data.FindGroupChange(row, level);
+        public PBInt SelectRow(PBLong row, PBBoolean select) => data.SelectRow(row, select);
+        public PBBoolean IsSelected(PBLong row) => data.IsSelected(row);
+        public PBLong GetSelectedRow(PBLong after) => data.GetSelectedRow(after);
+        public PBLong GetRow() => data.GetRow();
+        public PBInt SetRow(PBLong row) => data.SetRow(row);
+        public PBInt ScrollToRow(PBLong row) => data.ScrollToRow(row);
+        public PBInt SetColumn(PBAny column) => data.SetColumn(column);
+        public PBString GetText() => data.GetText();
+        public PBInt GetChild(PBString column, ref PBDataWindowChild child) => data.GetChild(column, ref child);
+        public PBInt GetChild<T>(PBString column, ref T child) where T : PBDataWindowChild => data.GetChild<T>(column, ref child);
+        public PBInt RowsCopy(PBLong start, PBLong end, PBDWBufferValue from, PBPowerObject target, PBLong before, PBDWBufferValue to) => data.RowsCopy(start, end, from, target, before, to);
+        public PBInt SaveAs(PBString file, PBSaveAsTypeValue type, PBBoolean headings) => data.SaveAs(file, type, headings);
+        public PBLong ImportFile(PBSaveAsTypeValue type, PBString file, params PBAny[] args) => data.ImportFile(type, file, args);
+        public PBLong ImportString(PBSaveAsTypeValue type, PBString text, params PBAny[] args) => data.ImportString(type, text, args);
+        public PBString GetSQLSelect() => data.GetSQLSelect();
+        public PBInt SetSQLSelect(PBString sql) => data.SetSQLSelect(sql);
+        public PBInt Create(PBString syntax, ref PBString error) => data.Create(syntax, ref error);
+
+        public static PBBoolean Match(PBString s, PBString pattern) => PBSystemFunctions.Match(s, pattern);
+        /// <summary>"name\trow" of the object under the mouse (a header text gives row 0).</summary>
+        public PBString GetObjectAtPointer() => new PBString(pointerObject);
+        public PBString GetBandAtPointer() => new PBString(pointerBand);
+        public PBInt SelectText(PBLong start, PBLong length)
+        {
+            if (!(grid.EditingControl is WF.TextBox t)) return new PBInt(0);
+            int st = Math.Max(0, Math.Min(start.v - 1, t.TextLength));
+            t.Select(st, Math.Max(0, Math.Min(length.v, t.TextLength - st)));
+            return new PBInt(t.SelectionLength);
+        }
+
+        public PBBoolean LiveScroll { get; set; }
+        public PBBoolean VScrollBar { get => grid.ScrollBars.HasFlag(WF.ScrollBars.Vertical); set => grid.ScrollBars = value ? grid.ScrollBars | WF.ScrollBars.Vertical : grid.ScrollBars & ~WF.ScrollBars.Vertical; }
+        public PBBoolean HScrollBar { get => grid.ScrollBars.HasFlag(WF.ScrollBars.Horizontal); set => grid.ScrollBars = value ? grid.ScrollBars | WF.ScrollBars.Horizontal : grid.ScrollBars & ~WF.ScrollBars.Horizontal; }
+        public PBString Title { get; set; } = PBString.DefaultValue;
+        public PBString Icon { get; set; } = PBString.DefaultValue;
+        public PBRichTextToolbarActivationValue RichTextToolbarActivation { get; set; }
+
+        public event PBM_EventHandler_dwn_iildw ClickedEvent;
+        public event PBM_EventHandler_dwn_iildw DoubleClickedEvent;
+        public event PBM_EventHandler_dwn_ldws ItemChangedEvent;
+        public event PBM_EventHandler_dwn_ldws ItemErrorEvent;
+        public event PBM_EventHandler_dwn_ldws EditChangedEvent;
+        public event PBM_EventHandler_l RowFocusChangedEvent;
+        public event PBM_EventHandler_dwn_lldw ButtonClickedEvent;
+        public event PBM_EventHandler_dwn_ldw ItemFocusChangedEvent;
+        public event PBM_EventHandler_l RetrieveEndEvent;
+        public event PBM_EventHandler_l ScrollVerticalEvent;
+        public event PBM_EventHandler DropDownEvent;
+        public event PBM_EventHandler_ulii ResizeEvent;
+
+        public virtual PBLong clicked(PBInt xpos, PBInt ypos, PBLong row, PBDWObject dwo) => new PBLong(0);
+        public virtual PBLong doubleclicked(PBInt xpos, PBInt ypos, PBLong row, PBDWObject dwo) => new PBLong(0);
+        public virtual PBLong itemchanged(PBLong row, PBDWObject dwo, PBString data) => new PBLong(0);
+        public virtual PBLong itemerror(PBLong row, PBDWObject dwo, PBString data) => new PBLong(0);
+        public virtual PBLong editchanged(PBLong row, PBDWObject dwo, PBString data) => new PBLong(0);
+        public virtual PBLong rowfocuschanged(PBLong currentrow) => new PBLong(0);
+        public virtual PBLong buttonclicked(PBLong row, PBLong actionreturncode, PBDWObject dwo) => new PBLong(0);
+        public virtual PBLong itemfocuschanged(PBLong row, PBDWObject dwo) => new PBLong(0);
+        public virtual PBLong retrieveend(PBLong rowcount) => new PBLong(0);
+        public virtual PBLong scrollvertical(PBLong scrollpos) => new PBLong(0);
+        public virtual PBLong dberror(PBLong sqldbcode, PBString sqlerrtext, PBString sqlsyntax, PBDWBufferValue buffer, PBLong row) => new PBLong(0);
+        public virtual PBLong resize(PBULong sizetype, PBInt newwidth, PBInt newheight) => new PBLong(0);
+    }
+}

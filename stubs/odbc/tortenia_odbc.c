@@ -1,0 +1,445 @@
+/* Stand-in for the SQL Anywhere ODBC driver: the DSN TorteNia names this library. It forwards every ODBC call
+ * to the MariaDB ODBC driver (libmaodbc.so, found at run time) and changes only the statement text given to
+ * SQLPrepare/SQLExecDirect (and their W forms), outside string literals, quoted names and comments, from the
+ * SQL Anywhere dialect the given SQL uses to MariaDB's:
+ *   :name markers -> ?                      count() -> count(*)
+ *   isnull(a,b) -> ifnull(a,b)              select first ... -> select ... limit 1
+ *   if c then a else b endif -> case when c then a else b end
+ *   insert ... on existing update ... -> insert ... on duplicate key update c = values(c), ...
+ *   insert ... on existing skip ... -> insert ignore ...
+ *   current timestamp/date/time -> current_timestamp(3)/current_date/current_time
+ *   convert(int, x) -> convert(x, signed)
+ *   update t set ... from u where ... -> update t, u set ... where ...
+ *   create local temporary table ... not transactional -> create temporary table ...
+ * An upsert reports one affected row for an updated row, as SQL Anywhere does. */
+#include <dlfcn.h>
+#include <glob.h>
+#include <pthread.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <ctype.h>
+
+typedef short SQLRETURN;
+typedef long L; /* every ODBC argument is an integer or a pointer: passed on unchanged in its register/slot;
+                   one read here is cast to its own type first (the upper bits of a narrower one are undefined) */
+typedef unsigned short WCH;
+#define SQL_ERROR (-1)
+#define SQL_NTS (-3)
+
+static void *target;
+static void *sym(const char *name)
+{
+    if (!target) {
+        glob_t g;
+        const char *pats[] = { "/usr/lib/*/odbc/libmaodbc.so", "/usr/lib*/odbc/libmaodbc.so", "/usr/lib*/libmaodbc.so",
+                               "/usr/local/lib*/libmaodbc.so" };
+        for (size_t i = 0; !target && i < sizeof pats / sizeof *pats; i++) {
+            if (glob(pats[i], 0, NULL, &g) == 0 && g.gl_pathc)
+                target = dlopen(g.gl_pathv[0], RTLD_NOW | RTLD_LOCAL);
+            globfree(&g);
+        }
+        if (!target) return NULL;
+    }
+    return dlsym(target, name);
+}
+
+#define A1 L a
+#define A2 A1, L b
+#define A3 A2, L c
+#define A4 A3, L d
+#define A5 A4, L e
+#define A6 A5, L f
+#define A7 A6, L g
+#define A8 A7, L h
+#define A9 A8, L i
+#define A10 A9, L j
+#define A11 A10, L k
+#define A13 A11, L l, L m
+#define V1 a
+#define V2 V1, b
+#define V3 V2, c
+#define V4 V3, d
+#define V5 V4, e
+#define V6 V5, f
+#define V7 V6, g
+#define V8 V7, h
+#define V9 V8, i
+#define V10 V9, j
+#define V11 V10, k
+#define V13 V11, l, m
+#define F(n, name) SQLRETURN name(A##n) { static SQLRETURN (*p)(A##n); \
+    p = p ? p : (SQLRETURN (*)(A##n))sym(#name); return p ? p(V##n) : SQL_ERROR; }
+#define FW(n, name) F(n, name) F(n, name##W)
+
+F(2, SQLAllocConnect) F(1, SQLAllocEnv) F(3, SQLAllocHandle) F(2, SQLAllocStmt) F(6, SQLBindCol)
+F(10, SQLBindParameter) FW(6, SQLBrowseConnect) F(2, SQLBulkOperations) F(1, SQLCancel) F(1, SQLCloseCursor)
+FW(7, SQLColAttribute) FW(7, SQLColAttributes) FW(9, SQLColumnPrivileges) FW(9, SQLColumns) FW(7, SQLConnect)
+F(2, SQLCopyDesc) FW(9, SQLDescribeCol) F(6, SQLDescribeParam) F(1, SQLDisconnect) FW(8, SQLDriverConnect)
+F(3, SQLEndTran) FW(8, SQLError) F(1, SQLExecute) F(5, SQLExtendedFetch) F(1, SQLFetch) F(3, SQLFetchScroll)
+FW(13, SQLForeignKeys) F(1, SQLFreeConnect) F(1, SQLFreeEnv) F(2, SQLFreeHandle) F(2, SQLFreeStmt)
+FW(5, SQLGetConnectAttr) FW(3, SQLGetConnectOption) FW(4, SQLGetCursorName) F(6, SQLGetData) FW(6, SQLGetDescField)
+FW(11, SQLGetDescRec) FW(7, SQLGetDiagField) FW(8, SQLGetDiagRec) F(5, SQLGetEnvAttr) F(3, SQLGetFunctions)
+FW(5, SQLGetInfo) FW(5, SQLGetStmtAttr) F(3, SQLGetStmtOption) FW(2, SQLGetTypeInfo) F(1, SQLMoreResults)
+FW(6, SQLNativeSql) F(2, SQLNumParams) F(2, SQLNumResultCols) F(2, SQLParamData) F(3, SQLParamOptions)
+FW(7, SQLPrimaryKeys) FW(9, SQLProcedureColumns) FW(7, SQLProcedures) F(3, SQLPutData) FW(4, SQLSetConnectAttr)
+FW(3, SQLSetConnectOption) FW(3, SQLSetCursorName) FW(5, SQLSetDescField) FW(10, SQLSetDescRec) F(4, SQLSetEnvAttr)
+F(8, SQLSetParam) F(4, SQLSetPos) F(4, SQLSetScrollOptions) FW(4, SQLSetStmtAttr) F(3, SQLSetStmtOption)
+FW(10, SQLSpecialColumns) FW(9, SQLStatistics) FW(7, SQLTablePrivileges) FW(9, SQLTables) F(3, SQLTransact)
+
+/* ---- the rewrite ---- */
+
+typedef struct { size_t pos, del, seq; char *ins; } edit_t;
+typedef struct { const char *s; size_t n; edit_t *e; size_t ne, cap; int upsert; } rw_t;
+
+static void edit(rw_t *r, size_t pos, size_t del, const char *ins, size_t len)
+{
+    if (r->ne == r->cap) r->e = realloc(r->e, (r->cap = r->cap * 2 + 8) * sizeof *r->e);
+    char *t = malloc(len + 1);
+    memcpy(t, ins, len);
+    t[len] = 0;
+    r->e[r->ne] = (edit_t){ pos, del, r->ne, t };
+    r->ne++;
+}
+
+static int wc(char c) { return isalnum((unsigned char)c) || c == '_' || (c & 0x80); }
+
+/* Past a string literal, quoted name or comment starting at i; i itself when none starts there. */
+static size_t skip(const char *s, size_t n, size_t i)
+{
+    char q = s[i];
+    if (q == '\'' || q == '"' || q == '`') {
+        for (i++; i < n; i++) {
+            if (s[i] == '\\' && q == '\'') i++;
+            else if (s[i] == q) { if (i + 1 < n && s[i + 1] == q) i++; else return i + 1; }
+        }
+        return n;
+    }
+    if (q == '-' && i + 1 < n && s[i + 1] == '-') { while (i < n && s[i] != '\n') i++; return i; }
+    if (q == '/' && i + 1 < n && s[i + 1] == '*') {
+        const char *e = strstr(s + i + 2, "*/");
+        return e ? (size_t)(e - s) + 2 : n;
+    }
+    return i;
+}
+
+/* Past whatever starts at i: a literal, quoted name or comment, else one character. */
+static size_t step(const char *s, size_t n, size_t i) { size_t k = skip(s, n, i); return k != i ? k : i + 1; }
+
+/* The next token at or after i (past blanks and comments). */
+static size_t next(const char *s, size_t n, size_t i)
+{
+    for (;;) {
+        while (i < n && isspace((unsigned char)s[i])) i++;
+        if (i < n && (s[i] == '-' || s[i] == '/') && skip(s, n, i) != i) i = skip(s, n, i);
+        else return i;
+    }
+}
+
+static int word(const char *s, size_t n, size_t i, const char *w)
+{
+    size_t l = strlen(w);
+    return i + l <= n && strncasecmp(s + i, w, l) == 0 && (i + l == n || !wc(s[i + l])) && (i == 0 || !wc(s[i - 1]));
+}
+
+/* Scans from i at bracket depth 0 to the first of: a word in ws (returns its position), a ';' or a ')' that closes
+ * an enclosing bracket, or the end (returns that position, *hit = -1). */
+static size_t scan(const char *s, size_t n, size_t i, const char **ws, int *hit)
+{
+    int depth = 0;
+    *hit = -1;
+    while (i < n) {
+        size_t k = skip(s, n, i);
+        if (k != i) { i = k; continue; }
+        if (s[i] == '(') depth++;
+        else if (s[i] == ')' && --depth < 0) return i;
+        else if (s[i] == ';' && depth == 0) return i;
+        else if (depth == 0 && ws)
+            for (int w = 0; ws[w]; w++)
+                if (word(s, n, i, ws[w])) { *hit = w; return i; }
+        i++;
+    }
+    return n;
+}
+
+static size_t trimback(const char *s, size_t from, size_t e)
+{
+    while (e > from && isspace((unsigned char)s[e - 1])) e--;
+    return e;
+}
+
+/* update t set ... from u where ...  ->  update t, u set ... where ... */
+static void update_from(rw_t *r, size_t i)
+{
+    const char *s = r->s; size_t n = r->n; int hit;
+    const char *set[] = { "set", NULL }, *from[] = { "from", NULL }, *where[] = { "where", NULL };
+    size_t ps = scan(s, n, i, set, &hit);
+    if (hit != 0) return;
+    size_t pf = scan(s, n, ps + 3, from, &hit);
+    if (hit != 0) return;
+    size_t pw = scan(s, n, pf + 4, where, &hit);
+    size_t e = trimback(s, pf, pw);
+    char *t = malloc(e - pf + 4);
+    size_t l = (size_t)sprintf(t, ", %.*s ", (int)(e - pf - 4), s + pf + 4);
+    edit(r, ps, 0, t, l);
+    edit(r, pf, pw - pf, " ", 1);
+    free(t);
+}
+
+/* insert [into] t (c1, c2) on existing update|skip values (...) */
+static void insert_on_existing(rw_t *r, size_t i)
+{
+    const char *s = r->s; size_t n = r->n; int hit;
+    const char *on[] = { "on", NULL };
+    size_t p = i + 6;
+    for (;;) {
+        p = scan(s, n, p, on, &hit);
+        if (hit != 0) return;
+        size_t k = next(s, n, p + 2);
+        if (word(s, n, k, "existing")) break;
+        p += 2;
+    }
+    size_t k = next(s, n, next(s, n, p + 2) + 8), kend = k;
+    while (kend < n && wc(s[kend])) kend++;
+    if (word(s, n, k, "skip")) edit(r, i + 6, 0, " ignore", 7);
+    else if (!word(s, n, k, "update")) return;
+    edit(r, p, kend - p, " ", 1);
+    if (!word(s, n, k, "update")) return;
+    /* the column list: the first bracket after the table name, before "on existing" */
+    size_t c = i + 6;
+    while (c < p && s[c] != '(') c = step(s, n, c);
+    if (c >= p) return;
+    size_t end = scan(s, n, kend, NULL, &hit), len = 0;
+    char *t = malloc(32 + 16 * (p - c));
+    len += (size_t)sprintf(t, " on duplicate key update ");
+    for (size_t a = c + 1, b; ; a = b + 1) {
+        b = scan(s, n, a, NULL, &hit); /* the closing bracket */
+        for (size_t x = a; x < b; x = step(s, n, x))
+            if (s[x] == ',') { b = x; break; }
+        size_t x = next(s, n, a), y = trimback(s, x, b);
+        if (y > x) len += (size_t)sprintf(t + len, "%s%.*s = values(%.*s)", len > 25 ? ", " : "",
+                                           (int)(y - x), s + x, (int)(y - x), s + x);
+        if (s[b] != ',') break;
+    }
+    edit(r, trimback(s, kend, end), 0, t, len);
+    free(t);
+    r->upsert = 1;
+}
+
+static void rules(rw_t *r, int pass)
+{
+    const char *s = r->s; size_t n = r->n; int hit;
+    for (size_t i = 0; i < n;) {
+        size_t k = skip(s, n, i);
+        if (k != i) { i = k; continue; }
+        if (pass == 1 && s[i] == ':' && i + 1 < n && (isalpha((unsigned char)s[i + 1]) || s[i + 1] == '_')
+            && (i == 0 || !wc(s[i - 1]))) {
+            size_t j = i + 1;
+            while (j < n && wc(s[j])) j++;
+            edit(r, i, j - i, "?", 1);
+            i = j;
+            continue;
+        }
+        if (!wc(s[i]) || (i > 0 && wc(s[i - 1]))) { i++; continue; }
+        size_t j = i;
+        while (j < n && wc(s[j])) j++;
+        if (pass == 0) {
+            if (word(s, n, i, "update")) update_from(r, j);
+        } else if (word(s, n, i, "count")) {
+            k = next(s, n, j);
+            if (k < n && s[k] == '(' && next(s, n, k + 1) < n && s[next(s, n, k + 1)] == ')') edit(r, k + 1, 0, "*", 1);
+        } else if (word(s, n, i, "isnull")) {
+            k = next(s, n, j);
+            if (k < n && s[k] == '(') {
+                int commas = 0, depth = 0;
+                for (size_t x = k + 1; x < n && depth >= 0; x = step(s, n, x))
+                    if (s[x] == '(') depth++;
+                    else if (s[x] == ')') depth--;
+                    else if (s[x] == ',' && depth == 0) commas++;
+                if (commas) edit(r, i, j - i, commas == 1 ? "ifnull" : "coalesce", commas == 1 ? 6 : 8);
+            }
+        } else if (word(s, n, i, "select")) {
+            k = next(s, n, j);
+            if (word(s, n, k, "first")) {
+                edit(r, k, 5, "", 0);
+                size_t e = scan(s, n, k + 5, NULL, &hit);
+                edit(r, trimback(s, k + 5, e), 0, " limit 1", 8);
+            }
+        } else if (word(s, n, i, "if")) {
+            const char *ws[] = { "if", "endif", NULL };
+            int nest = 0;
+            for (size_t x = j; ; x++) {
+                x = scan(s, n, x, ws, &hit);
+                if (hit < 0) break;
+                if (hit == 0) nest++;
+                else if (nest-- == 0) { edit(r, i, 2, "case when", 9); edit(r, x, 5, "end", 3); break; }
+            }
+        } else if (word(s, n, i, "convert")) { /* convert(int, x) -> convert(x, signed) */
+            k = next(s, n, j);
+            size_t t = k < n && s[k] == '(' ? next(s, n, k + 1) : n, c = next(s, n, t + 3);
+            if (word(s, n, t, "int") && c < n && s[c] == ',') {
+                edit(r, t, c + 1 - t, "", 0);
+                edit(r, trimback(s, c, scan(s, n, c + 1, NULL, &hit)), 0, ", signed", 8);
+            }
+        } else if (word(s, n, i, "insert")) {
+            insert_on_existing(r, i);
+        } else if (word(s, n, i, "current")) {
+            k = next(s, n, j);
+            const char *w[] = { "timestamp", "date", "time" }, *to[] = { "current_timestamp(3)", "current_date", "current_time" };
+            for (int x = 0; x < 3; x++)
+                if (word(s, n, k, w[x])) { edit(r, i, k + strlen(w[x]) - i, to[x], strlen(to[x])); j = k + strlen(w[x]); break; }
+        } else if (word(s, n, i, "local") && word(s, n, next(s, n, j), "temporary")) {
+            edit(r, i, j - i, "", 0);
+        } else if (word(s, n, i, "not") && word(s, n, next(s, n, j), "transactional")) {
+            edit(r, i, next(s, n, j) + 13 - i, "", 0);
+            j = next(s, n, j) + 13;
+        }
+        i = j;
+    }
+}
+
+static int cmp(const void *a, const void *b)
+{
+    const edit_t *x = a, *y = b;
+    return x->pos != y->pos ? (x->pos < y->pos ? -1 : 1) : (x->seq < y->seq ? -1 : 1);
+}
+
+/* Applies the edits to r->s; returns the new text (malloc'd) or NULL when nothing changed. */
+static char *apply(rw_t *r)
+{
+    if (!r->ne) return NULL;
+    qsort(r->e, r->ne, sizeof *r->e, cmp);
+    size_t len = r->n + 1;
+    for (size_t x = 0; x < r->ne; x++) len += strlen(r->e[x].ins);
+    char *o = malloc(len), *p = o;
+    size_t at = 0;
+    for (size_t x = 0; x < r->ne; x++) {
+        edit_t *e = &r->e[x];
+        if (e->pos < at) { free(e->ins); continue; } /* overlaps an earlier edit */
+        memcpy(p, r->s + at, e->pos - at); p += e->pos - at;
+        p = stpcpy(p, e->ins);
+        at = e->pos + e->del;
+        free(e->ins);
+    }
+    memcpy(p, r->s + at, r->n - at); p += r->n - at;
+    *p = 0;
+    r->ne = 0;
+    return o;
+}
+
+/* The statement in MariaDB's words (malloc'd), or NULL when it needs no change. */
+char *tortenia_rewrite(const char *sql, size_t n, int *upsert)
+{
+    rw_t r = { sql, n, NULL, 0, 0, 0 };
+    char *a = NULL, *b;
+    rules(&r, 0);
+    if ((a = apply(&r))) { r.s = a; r.n = strlen(a); }
+    rules(&r, 1);
+    b = apply(&r);
+    free(r.e);
+    *upsert = r.upsert;
+    if (b) { free(a); return b; }
+    return a;
+}
+
+/* ---- the statement entry points ---- */
+
+#define MARKS 256
+static L marks[MARKS];
+static pthread_mutex_t mlock = PTHREAD_MUTEX_INITIALIZER;
+
+static void mark(L stmt, int on)
+{
+    pthread_mutex_lock(&mlock);
+    int freei = -1, i;
+    for (i = 0; i < MARKS && marks[i] != stmt; i++)
+        if (!marks[i] && freei < 0) freei = i;
+    if (i < MARKS && !on) marks[i] = 0;
+    else if (i == MARKS && on && freei >= 0) marks[freei] = stmt;
+    pthread_mutex_unlock(&mlock);
+}
+
+static int marked(L stmt)
+{
+    int i;
+    pthread_mutex_lock(&mlock);
+    for (i = 0; i < MARKS && marks[i] != stmt; i++) {}
+    pthread_mutex_unlock(&mlock);
+    return i < MARKS;
+}
+
+static SQLRETURN text_a(const char *name, L stmt, L text, L len)
+{
+    SQLRETURN (*p)(L, L, L) = (SQLRETURN (*)(L, L, L))sym(name);
+    if (!p) return SQL_ERROR;
+    if (!text) return p(stmt, text, len);
+    size_t n = (int)len == SQL_NTS ? strlen((const char *)text) : (size_t)(int)len; /* an SQLINTEGER */
+    char *s = strndup((const char *)text, n);
+    int up = 0;
+    char *o = tortenia_rewrite(s, n, &up);
+    free(s);
+    mark(stmt, up);
+    SQLRETURN rc = o ? p(stmt, (L)o, SQL_NTS) : p(stmt, text, len);
+    free(o);
+    return rc;
+}
+
+static SQLRETURN text_w(const char *name, L stmt, L text, L len)
+{
+    SQLRETURN (*p)(L, L, L) = (SQLRETURN (*)(L, L, L))sym(name);
+    if (!p) return SQL_ERROR;
+    const WCH *w = (const WCH *)text;
+    if (!w) return p(stmt, text, len);
+    size_t n = 0;
+    if ((int)len == SQL_NTS) while (w[n]) n++;
+    else n = (size_t)(int)len;
+    char *u = malloc(4 * n + 1), *q = u; /* UTF-16 -> UTF-8 */
+    for (size_t i = 0; i < n; i++) {
+        uint32_t c = w[i];
+        if (c >= 0xD800 && c < 0xDC00 && i + 1 < n && w[i + 1] >= 0xDC00 && w[i + 1] < 0xE000)
+            c = 0x10000 + ((c - 0xD800) << 10) + (w[++i] - 0xDC00);
+        if (c < 0x80) *q++ = (char)c;
+        else if (c < 0x800) { *q++ = (char)(0xC0 | c >> 6); *q++ = (char)(0x80 | (c & 63)); }
+        else if (c < 0x10000) { *q++ = (char)(0xE0 | c >> 12); *q++ = (char)(0x80 | (c >> 6 & 63)); *q++ = (char)(0x80 | (c & 63)); }
+        else { *q++ = (char)(0xF0 | c >> 18); *q++ = (char)(0x80 | (c >> 12 & 63)); *q++ = (char)(0x80 | (c >> 6 & 63)); *q++ = (char)(0x80 | (c & 63)); }
+    }
+    *q = 0;
+    int up = 0;
+    char *o = tortenia_rewrite(u, (size_t)(q - u), &up);
+    free(u);
+    mark(stmt, up);
+    if (!o) return p(stmt, text, len);
+    size_t m = strlen(o), k = 0;
+    WCH *ow = malloc((m + 1) * sizeof *ow); /* UTF-8 -> UTF-16 */
+    for (const unsigned char *c = (const unsigned char *)o; *c;) {
+        uint32_t v; int extra;
+        if (*c < 0x80) { v = *c; extra = 0; }
+        else if (*c < 0xE0) { v = *c & 31; extra = 1; }
+        else if (*c < 0xF0) { v = *c & 15; extra = 2; }
+        else { v = *c & 7; extra = 3; }
+        for (c++; extra-- > 0 && *c; c++) v = v << 6 | (*c & 63);
+        if (v >= 0x10000) { v -= 0x10000; ow[k++] = (WCH)(0xD800 + (v >> 10)); ow[k++] = (WCH)(0xDC00 + (v & 1023)); }
+        else ow[k++] = (WCH)v;
+    }
+    ow[k] = 0;
+    free(o);
+    SQLRETURN rc = p(stmt, (L)ow, SQL_NTS);
+    free(ow);
+    return rc;
+}
+
+SQLRETURN SQLPrepare(L stmt, L text, L len) { return text_a("SQLPrepare", stmt, text, len); }
+SQLRETURN SQLExecDirect(L stmt, L text, L len) { return text_a("SQLExecDirect", stmt, text, len); }
+SQLRETURN SQLPrepareW(L stmt, L text, L len) { return text_w("SQLPrepareW", stmt, text, len); }
+SQLRETURN SQLExecDirectW(L stmt, L text, L len) { return text_w("SQLExecDirectW", stmt, text, len); }
+
+/* MariaDB counts an upserted row that existed as 2. */
+SQLRETURN SQLRowCount(L stmt, L count)
+{
+    SQLRETURN (*p)(L, L) = (SQLRETURN (*)(L, L))sym("SQLRowCount");
+    if (!p) return SQL_ERROR;
+    SQLRETURN rc = p(stmt, count);
+    if (rc >= 0 && count && *(long *)count == 2 && marked(stmt)) *(long *)count = 1;
+    return rc;
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.DB;
+using Xunit;
+
+// IMDesktop's DataWindow objects (007_imdesktopcall/datawindows, copied to bin/datawindows) through the PowerBuilder
+// runtime stand-in, connected as c__uo_trans_database.uf_connect connects sqlca (DSN TorteNia, AutoCommit off).
+public class DataWindowTests
+{
+    private static PBTransaction Sqlca()
+    {
+        PBTransaction t = new PBTransaction { DBMS = "ODBC", DBParm = "ConnectString='DSN=TorteNia'", Lock = "RC" };
+        PBSQL.Start(IntPtr.Zero, t);
+        Assert.True(0L == (long)t.SQLCode, "connect: " + t.SQLErrText);
+        return t;
+    }
+
+    private static readonly Lazy<PBTransaction> shared = new Lazy<PBTransaction>(Sqlca);
+
+    public static IEnumerable<object[]> DataWindowObjects()
+        => Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "datawindows"), "*.dwd")
+            .Select(f => new object[] { Path.GetFileNameWithoutExtension(f) }).OrderBy(o => (string)o[0]);
+
+    // Every definition loads, names the drop-down objects it links to, and its SELECT runs (retrieval arguments
+    // null) with one result column a definition column. d_exclude_inventory reads the temporary tables
+    // w_generate_po makes before it retrieves.
+    [Theory]
+    [MemberData(nameof(DataWindowObjects))]
+    public void DefinitionLoadsAndItsSelectRuns(string name)
+    {
+        PBTransaction sqlca = shared.Value;
+        Sybase.PowerBuilder.Win.PBDataStore lds = new Sybase.PowerBuilder.Win.PBDataStore();
+        lds.DataObject = name;
+        int columns = (int)PBSystemFunctions.Integer(lds.Describe("DataWindow.Column.Count"));
+        Assert.True(columns > 0, name + " defines no columns");
+        lds.SetTransObject(sqlca);
+        for (int i = 1; i <= columns; i++)
+        {
+            string column = lds.Describe("#" + i + ".name");
+            if ((string)lds.Describe(column + ".edit.style") != "dddw") continue;
+            PBDataWindowChild child = null;
+            Assert.Equal(1, (int)lds.GetChild(column, ref child));
+            Assert.True((int)PBSystemFunctions.Integer(child.Describe("DataWindow.Column.Count")) > 0, name + "." + column + ": no drop-down definition");
+        }
+        if (((string)lds.GetSQLSelect()).Length == 0) return;
+        if (name == "d_exclude_inventory")
+            foreach (string sql in new[] { "CREATE LOCAL TEMPORARY TABLE TMP_INVENTORYITEM (inventoryitem varchar(100)) NOT TRANSACTIONAL",
+                                           "CREATE LOCAL TEMPORARY TABLE TMP_DATE (tr_date date) NOT TRANSACTIONAL" })
+                PBSQL.ExecuteDynamically1(IntPtr.Zero, sql, sqlca);
+        long rows = (long)lds.Retrieve();
+        Assert.True(rows >= 0, name + ": " + sqlca.SQLErrText);
+        if (name == "d_exclude_inventory")
+            foreach (string table in new[] { "TMP_INVENTORYITEM", "TMP_DATE" })
+                PBSQL.ExecuteDynamically1(IntPtr.Zero, "DROP TABLE " + table, sqlca);
+    }
+
+    private static void Exec(PBTransaction t, string sql, params IPBValue[] values)
+    {
+        PBSQL.Insert(IntPtr.Zero, new DBStatement(sql.Split('?'), values), values, t);
+        Assert.True(0L == (long)t.SQLCode, sql + ": " + t.SQLErrText);
+    }
+
+    private static object Scalar(PBTransaction t, string sql, params IPBValue[] values)
+    {
+        IPBValue[] into = new IPBValue[1];
+        PBSQL.Select(IntPtr.Zero, new DBStatement(new DBStatement(sql.Split('?'), values), new[] { new DBOutputVarInfo(false) }), values, into, new[] { PBDataType.String }, t);
+        return (long)t.SQLCode == 100 ? null : (object)(string)(PBString)into[0];
+    }
+
+    // Issue 14: retrieve, filter, sort, find and update through d_qoh_reservation_desiredqoh (w_reservation's
+    // quantities per item and site), on rows of its own that are rolled back at the end.
+    [Fact]
+    public void RetrieveFilterSortFindAndUpdateThroughAnImDesktopObject()
+    {
+        PBTransaction sqlca = Sqlca();
+        string s = "DWT" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        try
+        {
+            foreach (var item in new[] { Tuple.Create("A", 5.0), Tuple.Create("B", 12.0), Tuple.Create("C", 7.0) })
+                Exec(sqlca, "insert into \"Inventory\" (\"InventoryItem\", \"LocationID\", \"QuantityOnHand\", \"DesiredQOH\") values (?, 1, ?, null)",
+                     new PBString(s + item.Item1), new PBDouble(item.Item2));
+            Sybase.PowerBuilder.Win.PBDataStore lds = new Sybase.PowerBuilder.Win.PBDataStore();
+            lds.DataObject = "d_qoh_reservation_desiredqoh";
+            lds.SetTransObject(sqlca);
+            Assert.True((long)lds.Retrieve() >= 3, sqlca.SQLErrText);
+            // Only this test's rows stay; the others go to the filter buffer.
+            lds.SetFilter("left(inventoryitem, " + s.Length + ") = '" + s + "'");
+            lds.Filter();
+            Assert.Equal(3, (int)lds.RowCount());
+            lds.SetSort("quantityonhand D");
+            lds.Sort();
+            Assert.Equal(s + "B", (string)lds.GetItemString(1, "inventoryitem"));
+            Assert.Equal("Main", (string)lds.GetItemString(1, "location_name"));
+            long row = (long)lds.Find("inventoryitem = '" + s + "C' and quantityonhand between 6 and 8", 1, lds.RowCount());
+            Assert.Equal(2, row);
+            // A changed row is updated by its key, a deleted one deleted, a new one inserted.
+            lds.SetItem(row, "desiredqoh", 20);
+            Assert.Equal(1, (int)lds.DeleteRow(lds.Find("inventoryitem = '" + s + "A'", 1, lds.RowCount())));
+            long added = (long)lds.InsertRow(0);
+            lds.SetItem(added, "inventoryitem", s + "D");
+            lds.SetItem(added, "locationid", 1);
+            lds.SetItem(added, "quantityonhand", 3);
+            Assert.Equal(1, (int)lds.Update());
+            Assert.Equal("20", Scalar(sqlca, "select cast(\"DesiredQOH\" as char) from \"Inventory\" where \"InventoryItem\" = ? and \"LocationID\" = 1", new PBString(s + "C")));
+            Assert.Null(Scalar(sqlca, "select \"InventoryItem\" from \"Inventory\" where \"InventoryItem\" = ?", new PBString(s + "A")));
+            Assert.Equal("3", Scalar(sqlca, "select cast(\"QuantityOnHand\" as char) from \"Inventory\" where \"InventoryItem\" = ?", new PBString(s + "D")));
+            Assert.Equal(0, (int)lds.ModifiedCount());
+            Assert.Equal(0, (int)lds.DeletedCount());
+        }
+        finally
+        {
+            PBSQL.Rollback(IntPtr.Zero, sqlca);
+            PBSQL.Stop(IntPtr.Zero, sqlca);
+        }
+    }
+}
