@@ -249,6 +249,7 @@ CREATE TABLE "CreditMemo" (
   "IsDeleted" tinyint DEFAULT 0,
   "SystemUser" varchar(255),
   "WorkPointID" varchar(255),
+  "sync_date" datetime(3) DEFAULT CURRENT_TIMESTAMP(3) ON UPDATE CURRENT_TIMESTAMP(3),
   UNIQUE KEY ("QBListID")
 );
 
@@ -611,6 +612,7 @@ CREATE TABLE "Invoice" (
   "IsDeleted" tinyint DEFAULT 0,
   "SystemUser" varchar(255),
   "WorkPointID" varchar(255),
+  "sync_date" datetime(3) DEFAULT CURRENT_TIMESTAMP(3) ON UPDATE CURRENT_TIMESTAMP(3),
   UNIQUE KEY ("QBListID")
 );
 
@@ -791,6 +793,7 @@ CREATE TABLE "PurchaseOrder" (
   "TimeModified" datetime(3),
   "IsDeleted" tinyint DEFAULT 0,
   "SystemUser" varchar(255),
+  "sync_date" datetime(3) DEFAULT CURRENT_TIMESTAMP(3) ON UPDATE CURRENT_TIMESTAMP(3),
   UNIQUE KEY ("QBListID")
 );
 
@@ -846,6 +849,7 @@ CREATE TABLE "Receipt" (
   "SystemUser" varchar(255),
   "WorkPointID" varchar(255),
   "IsModifiedOnHandheld" tinyint DEFAULT 0,
+  "sync_date" datetime(3) DEFAULT CURRENT_TIMESTAMP(3) ON UPDATE CURRENT_TIMESTAMP(3),
   UNIQUE KEY ("QBListID")
 );
 
@@ -914,6 +918,7 @@ CREATE TABLE "SalesOrder" (
   "EditSequenceOnHandheld" varchar(255),
   "LastModifiedLocationID" int,
   "SystemUser" varchar(255),
+  "sync_date" datetime(3) DEFAULT CURRENT_TIMESTAMP(3) ON UPDATE CURRENT_TIMESTAMP(3),
   UNIQUE KEY ("QBListID")
 );
 

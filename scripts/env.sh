@@ -7,3 +7,6 @@ export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="$TORTENIA_RUN/registry"
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 mkdir -p "$TORTENIA_RUN"
+export LANG=en_US.UTF-8
+# First use: the installer's registry values (scripts/install-registry.cs).
+[ -d "$MONO_REGISTRY_PATH/LocalMachine" ] || csharp "$TORTENIA_ROOT/scripts/install-registry.cs" >/dev/null

@@ -2248,7 +2248,7 @@ internal partial class Module1
 						{
 							uomSetItem = new CUnitOfMeasureSetItem("", "Modify");
 
-							uomSetItem.baseUnit = false;
+							uomSetItem.baseUnit = true;
 							uomSetItem.UnitOfMeasureSet = unitOfMeasureSet;
 							uomSetItem.UnitOfMeasure = xUnit.ChildNodes[tmpJ].ChildNodes[0].InnerText + "(" + xUnit.ChildNodes[tmpJ].ChildNodes[1].InnerText + ")";
 							uomSetItem.conversionRatio = 1.0;

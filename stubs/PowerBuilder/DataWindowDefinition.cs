@@ -9,6 +9,8 @@
 //   column:    name type [key] [update] [dbname=table.column] [values=display/data|display/data]
 //              one per SELECT column, in SELECT order; type string|char(n)|long|number|decimal(n)|date|datetime|time|blob
 //   dddw:      column childobject datacolumn displaycolumn
+//   compute:   column expression                (a computed field: the column shows the expression's value)
+//   group:     expression, …                    (one line per group level, for FindGroupChange)
 //   text:      name the text (header texts, name_t …)
 //   style:     grid|tabular|freeform
 using System;
@@ -26,7 +28,10 @@ namespace Sybase.PowerBuilder
         internal string Name, Type = "string", DbName;
         internal bool Key, Update;
         internal List<KeyValuePair<string, string>> Values = new List<KeyValuePair<string, string>>();
-        internal string Dddw, DddwData, DddwDisplay;
+        internal string Dddw, DddwData, DddwDisplay, Compute;
+        DWExpression expr;
+
+        internal object Computed(PBDataStore ds, int row) => Coerce((expr = expr ?? DWExpression.Parse(Compute, ds.Def)).Eval(ds, row));
 
         internal bool IsString => Type.StartsWith("char") || Type.StartsWith("string") || Type.StartsWith("varchar");
         internal bool IsNumber => !IsString && !IsDate && Type != "blob";
@@ -54,6 +59,7 @@ namespace Sybase.PowerBuilder
         internal string Name = "", Select = "", Table = "", Style = "grid";
         internal readonly List<DWColumn> Columns = new List<DWColumn>();
         internal readonly List<KeyValuePair<string, string>> Arguments = new List<KeyValuePair<string, string>>();
+        internal readonly List<string> Groups = new List<string>();
         internal readonly Dictionary<string, string> Texts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         static readonly Dictionary<string, DataWindowDefinition> cache = new Dictionary<string, DataWindowDefinition>(StringComparer.OrdinalIgnoreCase);
@@ -123,6 +129,12 @@ namespace Sybase.PowerBuilder
                         DWColumn col = d.Column(v[0]);
                         if (col != null && v.Length >= 4) { col.Dddw = v[1]; col.DddwData = v[2].ToLowerInvariant(); col.DddwDisplay = v[3].ToLowerInvariant(); }
                         break;
+                    case "group": d.Groups.Add(value); break;
+                    case "compute":
+                        int cs = value.IndexOf(' ');
+                        DWColumn cc = cs < 0 ? null : d.Column(value.Substring(0, cs));
+                        if (cc != null) cc.Compute = value.Substring(cs + 1).Trim();
+                        break;
                     case "text":
                         int sp = value.IndexOf(' ');
                         d.Texts[sp < 0 ? value : value.Substring(0, sp)] = sp < 0 ? "" : value.Substring(sp + 1).Trim();
@@ -147,6 +159,8 @@ namespace Sybase.PowerBuilder
                 if (c.DbName != null) b.Append(" dbname=").Append(c.DbName);
                 b.Append('\n');
             }
+            foreach (DWColumn c in Columns.Where(x => x.Compute != null)) b.Append("compute: ").Append(c.Name).Append(' ').Append(c.Compute).Append('\n');
+            foreach (string g in Groups) b.Append("group: ").Append(g).Append('\n');
             foreach (DWColumn c in Columns.Where(x => x.Dddw != null)) b.Append("dddw: ").Append(c.Name).Append(' ').Append(c.Dddw).Append(' ').Append(c.DddwData).Append(' ').Append(c.DddwDisplay).Append('\n');
             foreach (KeyValuePair<string, string> t in Texts) b.Append("text: ").Append(t.Key).Append(' ').Append(t.Value).Append('\n');
             return b.ToString();
@@ -159,7 +173,7 @@ namespace Sybase.PowerBuilder
             if ((presentation ?? "").IndexOf("tabular", StringComparison.OrdinalIgnoreCase) >= 0) d.Style = "tabular";
             foreach (DataRow r in schema.Rows)
             {
-                string name = Convert.ToString(r["ColumnName"]).ToLowerInvariant();
+                string name = Convert.ToString(r["ColumnName"]).ToLowerInvariant().Replace(' ', '_'); // a name with spaces, as PowerBuilder names it
                 Type t = r["DataType"] as Type;
                 string type = t == typeof(string) ? "char(" + Convert.ToString(r["ColumnSize"]) + ")" : t == typeof(DateTime) ? "datetime" : t == typeof(byte[]) ? "blob"
                     : t == typeof(decimal) || t == typeof(double) || t == typeof(float) ? "decimal" : "long";
@@ -450,7 +464,7 @@ namespace Sybase.PowerBuilder
             return new DWExpression(n);
         }
 
-        /// <summary>Sort keys "expr A|D, …" (commas inside parentheses belong to the expression).</summary>
+        /// <summary>Sort keys "expr A|D|asc|desc, …" (commas inside parentheses belong to the expression).</summary>
         internal static List<KeyValuePair<DWExpression, bool>> ParseSort(string text, DataWindowDefinition def)
         {
             List<KeyValuePair<DWExpression, bool>> keys = new List<KeyValuePair<DWExpression, bool>>();
@@ -459,7 +473,9 @@ namespace Sybase.PowerBuilder
                 string p = part.Trim();
                 if (p.Length == 0) continue;
                 bool desc = false;
-                if (p.Length > 2 && char.IsWhiteSpace(p[p.Length - 2]) && (char.ToUpperInvariant(p[p.Length - 1]) == 'A' || char.ToUpperInvariant(p[p.Length - 1]) == 'D'))
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(p, @"\s(asc|desc)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                if (m.Success) { desc = m.Groups[1].Length == 4; p = p.Substring(0, m.Index).Trim(); }
+                else if (p.Length > 2 && char.IsWhiteSpace(p[p.Length - 2]) && (char.ToUpperInvariant(p[p.Length - 1]) == 'A' || char.ToUpperInvariant(p[p.Length - 1]) == 'D'))
                 {
                     desc = char.ToUpperInvariant(p[p.Length - 1]) == 'D';
                     p = p.Substring(0, p.Length - 1).Trim();

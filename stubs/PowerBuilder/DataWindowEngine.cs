@@ -83,7 +83,7 @@ namespace Sybase.PowerBuilder
         {
             DWRow r = RowAt(Primary, row);
             if (r == null || col < 0 || col >= r.Cur.Length) return null;
-            return r.Cur[col];
+            return Def.Columns[col].Compute != null ? Def.Columns[col].Computed(this, row) : r.Cur[col];
         }
 
         // ---- transaction and retrieval ----
@@ -100,6 +100,7 @@ namespace Sybase.PowerBuilder
             if (Def == null || Transaction == null || !Transaction.Connected()) return new PBLong(-1);
             List<object> values = new List<object>();
             string sql = BindArguments(select ?? Def.Select, args, values);
+            RetrieveChildren();
             ResetRows();
             try
             {
@@ -129,6 +130,19 @@ namespace Sybase.PowerBuilder
             Changed?.Invoke();
             RetrieveEnd?.Invoke(Primary.Count);
             return new PBLong(Primary.Count);
+        }
+
+        /// <summary>The drop-down DataWindows that hold no rows (the window did not retrieve them itself) are
+        /// retrieved with the parent, as PowerBuilder does; ones that take retrieval arguments are left alone.</summary>
+        void RetrieveChildren()
+        {
+            if (Transaction == null || Def.Columns.All(c => c.Dddw == null)) return;
+            foreach (PBDataWindowChild ch in Def.Columns.Where(c => c.Dddw != null).Select(c => Child(c.Name)).ToList())
+                if (ch.Def != null && ch.Def.Arguments.Count == 0 && ch.Primary.Count == 0)
+                {
+                    ch.Transaction = ch.Transaction ?? Transaction;
+                    ch.RetrieveRows(new PBAny[0]);
+                }
         }
 
         string BindArguments(string sql, PBAny[] args, List<object> values)
@@ -173,6 +187,7 @@ namespace Sybase.PowerBuilder
         public PBLong InsertRow(PBLong row)
         {
             if (Def == null) return new PBLong(-1);
+            RetrieveChildren();
             int at = row.v <= 0 || row.v > Primary.Count ? Primary.Count : row.v - 1;
             Primary.Insert(at, new DWRow(Def.Columns.Count, PBDWItemStatus.New));
             if (current == 0) current = at + 1;
@@ -217,6 +232,7 @@ namespace Sybase.PowerBuilder
             DWRow r = RowAt(Buffer(buffer), row.v);
             int c = Col(column);
             if (r == null || c < 0) return null;
+            if (!original && Def.Columns[c].Compute != null && Buffer(buffer) == Primary) return Value(row.v, c);
             return original ? r.Orig[c] : r.Cur[c];
         }
 
@@ -432,15 +448,18 @@ namespace Sybase.PowerBuilder
             return new PBLong(0);
         }
 
-        /// <summary>The next row from row on whose group (the first sort key) differs from the row before; 0 if none.</summary>
+        /// <summary>The next row from row on whose group (the definition's groups up to level, else the sort key
+        /// of that level) differs from the row before; 0 if none.</summary>
         public PBLong FindGroupChange(PBLong row, PBInt level)
         {
             List<KeyValuePair<DWExpression, bool>> keys;
-            try { keys = DWExpression.ParseSort(sort, Def); } catch (FormatException) { return new PBLong(-1); }
+            bool groups = Def != null && Def.Groups.Count > 0;
+            if (groups && (level.v < 1 || level.v > Def.Groups.Count)) return new PBLong(-1);
+            try { keys = DWExpression.ParseSort(groups ? string.Join(", ", Def.Groups.Take(level.v)) : sort, Def); } catch (FormatException) { return new PBLong(-1); }
             if (keys.Count == 0) return new PBLong(row.v >= 1 && row.v <= Primary.Count ? row.v : 0);
-            DWExpression k = keys[Math.Max(0, Math.Min(level.v, keys.Count) - 1)].Key;
+            List<DWExpression> k = groups ? keys.Select(x => x.Key).ToList() : new List<DWExpression> { keys[Math.Max(0, Math.Min(level.v, keys.Count) - 1)].Key };
             for (int i = Math.Max(1, row.v); i <= Primary.Count; i++)
-                if (i == 1 || DWExpression.Compare(k.Eval(this, i) ?? "", k.Eval(this, i - 1) ?? "") != 0) return new PBLong(i);
+                if (i == 1 || k.Any(e => DWExpression.Compare(e.Eval(this, i) ?? "", e.Eval(this, i - 1) ?? "") != 0)) return new PBLong(i);
             return new PBLong(0);
         }
 
@@ -787,7 +806,7 @@ namespace Sybase.PowerBuilder
             switch (p.ToLowerInvariant())
             {
                 case "datawindow.column.count": return Def.Columns.Count.ToString(CultureInfo.InvariantCulture);
-                case "datawindow.table.select": return select ?? "";
+                case "datawindow.table.select": return (select ?? "").Replace("~", "~~").Replace("\"", "~\""); // quotes escaped, as Modify reads them back
                 case "datawindow.syntax": return Def.ToSyntax();
                 case "datawindow.objects": return string.Join("\t", Def.Columns.Select(c => c.Name).Concat(Def.Texts.Keys));
                 case "datawindow.readonly": return "no";

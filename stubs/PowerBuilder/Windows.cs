@@ -283,7 +283,7 @@ namespace Sybase.PowerBuilder.Win
         public PBTab()
         {
             Controls.Add(strip);
-            strip.Height = strip.ItemSize.Height + 4;
+            strip.Height = Math.Max(strip.ItemSize.Height, strip.Font.Height + 8) + 4;
             strip.SelectedIndexChanged += (s, e) =>
             {
                 ShowPage();
@@ -299,13 +299,15 @@ namespace Sybase.PowerBuilder.Win
         public PBUnboundedArray Control { get; } = new PBUnboundedArray(typeof(PBUserObject));
         readonly System.Collections.Generic.List<PBUserObject> pages = new System.Collections.Generic.List<PBUserObject>();
 
-        public PBInt SelectedTab { get => new PBInt(strip.SelectedIndex + 1); set { if (value.v >= 1 && value.v <= strip.TabCount) strip.SelectedIndex = value.v - 1; } }
+        public PBInt SelectedTab { get => new PBInt(strip.SelectedIndex + 1); set { if (value.v >= 1 && value.v <= strip.TabCount) strip.SelectedIndex = value.v - 1; ShowPage(); } }
         public PBInt SelectTab(PBInt index) { SelectedTab = index; return SelectedTab.v == index.v ? new PBInt(1) : new PBInt(-1); }
         public PBInt SelectTab(PBUserObject page)
         {
             int i = pages.IndexOf(page);
             if (i < 0) return new PBInt(-1);
             strip.SelectedIndex = i;
+            // (before the strip has a handle it raises no SelectedIndexChanged)
+            ShowPage();
             return new PBInt(1);
         }
         public virtual PBLong selectionchanged(PBInt oldindex, PBInt newindex) => new PBLong(0);
@@ -503,6 +505,9 @@ namespace Sybase.PowerBuilder.Win
             return new PBInt(-1);
         }
         protected override void OnCreateControl() { base.OnCreateControl(); if (combo.Items.Count != Item.UpperBound) SyncItems(); }
+        // The Height counts the dropped-down list: the control itself is as high as its edit box,
+        // so it does not cover the controls under it.
+        internal override void ApplyBounds() => SetBounds(UnitsToPixelsX(X.v), UnitsToPixelsY(Y.v), UnitsToPixelsX(Width.v), Math.Min(UnitsToPixelsY(Height.v), combo.PreferredHeight));
         public virtual PBLong selectionchanged(PBInt index) => new PBLong(0);
     }
 

@@ -287,6 +287,9 @@ namespace Interop.QBXMLRP2
             e.InnerText = value;
         }
 
+        // Aggregates the SDK takes under their own name and returns with "Ret" appended (no TxnLineID).
+        private static readonly string[] retNamed = { "PriceLevelPerItem" };
+
         // Copies a request field into the record: <...LineAdd>/<...LineMod> become <...LineRet> with a TxnLineID,
         // and references (<...Ref>) to records of the file get both their ListID and FullName.
         private XmlElement CopyField(XmlElement field, string ownKind)
@@ -294,11 +297,13 @@ namespace Interop.QBXMLRP2
             XmlElement copy;
             string n = field.Name;
             bool line = RequestProcessor.FirstElement(field) != null && (n.EndsWith("Add") || n.EndsWith("Mod")) && n.Length > 3;
-            if (line)
+            bool named = RequestProcessor.FirstElement(field) != null && Array.IndexOf(retNamed, n) >= 0;
+            if (line || named)
             {
-                copy = doc.CreateElement(n.Substring(0, n.Length - 3) + "Ret");
+                copy = doc.CreateElement((named ? n : n.Substring(0, n.Length - 3)) + "Ret");
                 string lineId = Text(field, "TxnLineID");
-                Add(copy, "TxnLineID", lineId == null || lineId == "-1" ? NewTxnID() : lineId);
+                if (line)
+                    Add(copy, "TxnLineID", lineId == null || lineId == "-1" ? NewTxnID() : lineId);
                 foreach (XmlElement c in RequestProcessor.Elements(field))
                     if (c.Name != "TxnLineID")
                         copy.AppendChild(CopyField(c, ownKind));
@@ -391,11 +396,43 @@ namespace Interop.QBXMLRP2
             foreach (XmlElement f in RequestProcessor.Elements(add))
                 if (txn || (f.Name != "Name" && f.Name != "IsActive" && f.Name != "ParentRef"))
                     record.AppendChild(CopyField(f, kind));
+            if (kind == "BuildAssembly")
+                ComponentLines(record);
             root.AppendChild(record);
             Changed = true;
             XmlElement answer = RequestProcessor.Answer(outMsgs, rq, 0, "Info", "Status OK");
             Return(answer, record, rq, true);
             return answer;
+        }
+
+        // A build lists the components of its assembly: each assembly line's quantity times the quantity built, at
+        // the build's site and bin, with what is on hand of the component.
+        private void ComponentLines(XmlElement build)
+        {
+            foreach (XmlElement old in RequestProcessor.Elements(build))
+                if (old.Name == "ComponentItemLineRet")
+                    build.RemoveChild(old);
+            XmlElement assembly = build["ItemInventoryAssemblyRef"] == null ? null : FindRef("ItemInventoryAssembly", build["ItemInventoryAssemblyRef"]);
+            if (assembly == null)
+                return;
+            double built = double.Parse(Text(build, "QuantityToBuild") ?? "0", CultureInfo.InvariantCulture);
+            foreach (XmlElement part in RequestProcessor.Elements(assembly))
+            {
+                if (part.Name != "ItemInventoryAssemblyLine" || part["ItemInventoryRef"] == null)
+                    continue;
+                XmlElement line = (XmlElement)build.AppendChild(doc.CreateElement("ComponentItemLineRet"));
+                XmlElement itemRef = (XmlElement)line.AppendChild(doc.CreateElement("ItemRef"));
+                foreach (XmlElement c in RequestProcessor.Elements(part["ItemInventoryRef"]))
+                    itemRef.AppendChild(c.CloneNode(true));
+                foreach (string site in new[] { "InventorySiteRef", "InventorySiteLocationRef" })
+                    if (build[site] != null)
+                        line.AppendChild(build[site].CloneNode(true));
+                XmlElement component = FindRef("Item", itemRef);
+                if (Text(component, "QuantityOnHand") != null)
+                    Add(line, "QuantityOnHand", Text(component, "QuantityOnHand"));
+                double each = double.Parse(Text(part, "Quantity") ?? "0", CultureInfo.InvariantCulture);
+                Add(line, "QuantityNeeded", (each * built).ToString(CultureInfo.InvariantCulture));
+            }
         }
 
         // ---- Mod ----
@@ -426,7 +463,7 @@ namespace Interop.QBXMLRP2
                 if (f.Name == "ListID" || f.Name == "TxnID" || f.Name == "EditSequence")
                     continue;
                 XmlElement value = CopyField(f, kind);
-                if (value.Name.EndsWith("LineRet") || value.Name.EndsWith("LineGroupRet"))
+                if (value.Name.EndsWith("LineRet") || value.Name.EndsWith("LineGroupRet") || value.Name == f.Name + "Ret")
                 {
                     if (!replacedLines.ContainsKey(value.Name))
                     {
@@ -437,7 +474,7 @@ namespace Interop.QBXMLRP2
                     }
                     XmlElement oldLine = null;
                     foreach (XmlElement l in RequestProcessor.Elements(before))
-                        if (l.Name == value.Name && Text(l, "TxnLineID") == Text(value, "TxnLineID"))
+                        if (l.Name == value.Name && Text(value, "TxnLineID") != null && Text(l, "TxnLineID") == Text(value, "TxnLineID"))
                             oldLine = l;
                     if (oldLine != null)
                         foreach (XmlElement c in RequestProcessor.Elements(oldLine))
@@ -459,6 +496,8 @@ namespace Interop.QBXMLRP2
                     return RequestProcessor.Answer(outMsgs, rq, 3100, "Error", "The name \"" + Text(record, "FullName") + "\" of the list element is already in use.");
                 }
             }
+            if (kind == "BuildAssembly")
+                ComponentLines(record);
             Set(record, "TimeModified", RequestProcessor.Now());
             Set(record, "EditSequence", NextEditSequence(Text(record, "EditSequence")));
             Changed = true;

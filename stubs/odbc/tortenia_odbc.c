@@ -11,7 +11,11 @@
  *   convert(int, x) -> convert(x, signed)
  *   update t set ... from u where ... -> update t, u set ... where ...
  *   create local temporary table ... not transactional -> create temporary table ...
- * An upsert reports one affected row for an updated row, as SQL Anywhere does. */
+ *   select e as a ... where ... a ... -> select e as a ... where ... (e) ..., for an alias that MariaDB reports
+ *     as an unknown column (SQL Anywhere reads a select-list alias in WHERE; a real column stays a column)
+ * An upsert reports one affected row for an updated row, as SQL Anywhere does. A :name used twice is one parameter,
+ * as in SQL Anywhere: the caller binds each distinct marker once, in the order they first appear, and each of its
+ * occurrences gets that value. */
 #include <dlfcn.h>
 #include <glob.h>
 #include <pthread.h>
@@ -73,16 +77,16 @@ static void *sym(const char *name)
     p = p ? p : (SQLRETURN (*)(A##n))sym(#name); return p ? p(V##n) : SQL_ERROR; }
 #define FW(n, name) F(n, name) F(n, name##W)
 
-F(2, SQLAllocConnect) F(1, SQLAllocEnv) F(3, SQLAllocHandle) F(2, SQLAllocStmt) F(6, SQLBindCol)
-F(10, SQLBindParameter) FW(6, SQLBrowseConnect) F(2, SQLBulkOperations) F(1, SQLCancel) F(1, SQLCloseCursor)
+F(2, SQLAllocConnect) F(1, SQLAllocEnv) F(2, SQLAllocStmt) F(6, SQLBindCol)
+FW(6, SQLBrowseConnect) F(2, SQLBulkOperations) F(1, SQLCancel) F(1, SQLCloseCursor)
 FW(7, SQLColAttribute) FW(7, SQLColAttributes) FW(9, SQLColumnPrivileges) FW(9, SQLColumns) FW(7, SQLConnect)
 F(2, SQLCopyDesc) FW(9, SQLDescribeCol) F(6, SQLDescribeParam) F(1, SQLDisconnect) FW(8, SQLDriverConnect)
 F(3, SQLEndTran) FW(8, SQLError) F(1, SQLExecute) F(5, SQLExtendedFetch) F(1, SQLFetch) F(3, SQLFetchScroll)
-FW(13, SQLForeignKeys) F(1, SQLFreeConnect) F(1, SQLFreeEnv) F(2, SQLFreeHandle) F(2, SQLFreeStmt)
+FW(13, SQLForeignKeys) F(1, SQLFreeConnect) F(1, SQLFreeEnv)
 FW(5, SQLGetConnectAttr) FW(3, SQLGetConnectOption) FW(4, SQLGetCursorName) F(6, SQLGetData) FW(6, SQLGetDescField)
 FW(11, SQLGetDescRec) FW(7, SQLGetDiagField) FW(8, SQLGetDiagRec) F(5, SQLGetEnvAttr) F(3, SQLGetFunctions)
 FW(5, SQLGetInfo) FW(5, SQLGetStmtAttr) F(3, SQLGetStmtOption) FW(2, SQLGetTypeInfo) F(1, SQLMoreResults)
-FW(6, SQLNativeSql) F(2, SQLNumParams) F(2, SQLNumResultCols) F(2, SQLParamData) F(3, SQLParamOptions)
+FW(6, SQLNativeSql) F(2, SQLNumResultCols) F(2, SQLParamData) F(3, SQLParamOptions)
 FW(7, SQLPrimaryKeys) FW(9, SQLProcedureColumns) FW(7, SQLProcedures) F(3, SQLPutData) FW(4, SQLSetConnectAttr)
 FW(3, SQLSetConnectOption) FW(3, SQLSetCursorName) FW(5, SQLSetDescField) FW(10, SQLSetDescRec) F(4, SQLSetEnvAttr)
 F(8, SQLSetParam) F(4, SQLSetPos) F(4, SQLSetScrollOptions) FW(4, SQLSetStmtAttr) F(3, SQLSetStmtOption)
@@ -91,7 +95,8 @@ FW(10, SQLSpecialColumns) FW(9, SQLStatistics) FW(7, SQLTablePrivileges) FW(9, S
 /* ---- the rewrite ---- */
 
 typedef struct { size_t pos, del, seq; char *ins; } edit_t;
-typedef struct { const char *s; size_t n; edit_t *e; size_t ne, cap; int upsert; } rw_t;
+typedef struct { const char *s; size_t n; edit_t *e; size_t ne, cap; int upsert; char **names;
+                 short *map; int nmark, ndist; } rw_t; /* map: marker -> the caller's parameter number */
 
 static void edit(rw_t *r, size_t pos, size_t del, const char *ins, size_t len)
 {
@@ -227,16 +232,84 @@ static void insert_on_existing(rw_t *r, size_t i)
     r->upsert = 1;
 }
 
+/* Each ? and :name -> ?N, N the caller's parameter number (one per ?, one per distinct name). */
+static void markers(rw_t *r)
+{
+    const char *s = r->s; size_t n = r->n;
+    size_t *at = malloc((n / 2 + 1) * sizeof *at), *len = malloc((n / 2 + 1) * sizeof *len);
+    int *num = malloc((n / 2 + 1) * sizeof *num), nn = 0;
+    for (size_t i = 0; i < n;) {
+        size_t k = skip(s, n, i), j = i + 1;
+        int x = -1;
+        if (k != i) { i = k; continue; }
+        if (s[i] == '?') x = ++r->ndist;
+        else if (s[i] == ':' && j < n && (isalpha((unsigned char)s[j]) || s[j] == '_') && (i == 0 || !wc(s[i - 1]))) {
+            while (j < n && wc(s[j])) j++;
+            for (x = 0; x < nn && (len[x] != j - i || strncasecmp(s + at[x], s + i, j - i)); x++) {}
+            if (x == nn) { at[nn] = i; len[nn] = j - i; num[nn++] = ++r->ndist; }
+            x = num[x];
+        }
+        if (x < 0) { i++; continue; }
+        char t[16];
+        edit(r, i, j - i, t, (size_t)sprintf(t, "?%d", x));
+        i = j;
+    }
+    free(at); free(len); free(num);
+}
+
+/* select ..., e as a, ... from ... where ... a ...: each a (not qualified, not in a subquery) named in r->names -> (e) */
+static void where_alias(rw_t *r, size_t i)
+{
+    const char *s = r->s; size_t n = r->n; int hit;
+    const char *from[] = { "from", NULL }, *where[] = { "where", NULL }, *end[] = { "group", "order", "having", "union", NULL };
+    size_t pf = scan(s, n, i, from, &hit);
+    if (hit != 0) return;
+    size_t pw = scan(s, n, pf + 4, where, &hit);
+    if (hit != 0) return;
+    size_t pe = scan(s, n, pw + 5, end, &hit);
+    for (size_t a = i, b; a < pf; a = b + 1) {
+        int depth = 0;
+        for (b = a; b < pf; b = step(s, n, b))
+            if (s[b] == '(') depth++;
+            else if (s[b] == ')') depth--;
+            else if (s[b] == ',' && depth == 0) break;
+        size_t e = trimback(s, a, b), q = e; /* the alias: the last word, or quoted name, of the item */
+        if (e > a && s[e - 1] == '"') { for (q = e - 1; q > a && s[q - 1] != '"'; q--) {} e--; }
+        else while (q > a && wc(s[q - 1])) q--;
+        size_t as = trimback(s, a, q - (q > a && s[q - 1] == '"'));
+        if (as < a + 2 || !word(s, n, as - 2, "as")) continue;
+        int named = 0;
+        for (char **x = r->names; *x; x++) named |= strlen(*x) == e - q && strncasecmp(*x, s + q, e - q) == 0;
+        if (!named) continue;
+        size_t xa = next(s, n, a), xe = trimback(s, xa, as - 2);
+        for (const char **w = (const char *[]){ "distinct", "first", NULL }; a == i && *w; w++)
+            if (word(s, n, xa, *w)) xa = next(s, n, xa + strlen(*w));
+        char *t = malloc(xe - xa + 3);
+        sprintf(t, "(%.*s)", (int)(xe - xa), s + xa);
+        for (size_t x = pw + 5, y; x < pe; x = y) {
+            y = step(s, n, x);
+            if (s[x] == '(' && word(s, n, next(s, n, x + 1), "select")) { y = scan(s, n, x + 1, NULL, &hit) + 1; continue; }
+            size_t na = x + (s[x] == '"'), ne = s[x] == '"' ? y - 1 : x;
+            if (s[x] != '"') { if (!wc(s[x]) || wc(s[x - 1])) continue; while (ne < n && wc(s[ne])) ne++; y = ne; }
+            size_t f = next(s, n, y);
+            if (ne - na == e - q && strncasecmp(s + na, s + q, e - q) == 0 && s[x - 1] != '.' && (f >= n || (s[f] != '.' && s[f] != '(')))
+                edit(r, x, y - x, t, strlen(t));
+        }
+        free(t);
+    }
+}
+
 static void rules(rw_t *r, int pass)
 {
     const char *s = r->s; size_t n = r->n; int hit;
     for (size_t i = 0; i < n;) {
         size_t k = skip(s, n, i);
         if (k != i) { i = k; continue; }
-        if (pass == 1 && s[i] == ':' && i + 1 < n && (isalpha((unsigned char)s[i + 1]) || s[i + 1] == '_')
-            && (i == 0 || !wc(s[i - 1]))) {
+        if (pass == 1 && s[i] == '?') { /* ?N (from markers) -> ? */
             size_t j = i + 1;
-            while (j < n && wc(s[j])) j++;
+            while (j < n && isdigit((unsigned char)s[j])) j++;
+            if (r->nmark % 64 == 0) r->map = realloc(r->map, (r->nmark + 64) * sizeof *r->map);
+            r->map[r->nmark++] = (short)atoi(s + i + 1);
             edit(r, i, j - i, "?", 1);
             i = j;
             continue;
@@ -246,6 +319,7 @@ static void rules(rw_t *r, int pass)
         while (j < n && wc(s[j])) j++;
         if (pass == 0) {
             if (word(s, n, i, "update")) update_from(r, j);
+            else if (word(s, n, i, "select") && r->names && *r->names) where_alias(r, j);
         } else if (word(s, n, i, "count")) {
             k = next(s, n, j);
             if (k < n && s[k] == '(' && next(s, n, k + 1) < n && s[next(s, n, k + 1)] == ')') edit(r, k + 1, 0, "*", 1);
@@ -328,73 +402,65 @@ static char *apply(rw_t *r)
     return o;
 }
 
-/* The statement in MariaDB's words (malloc'd), or NULL when it needs no change. */
-char *tortenia_rewrite(const char *sql, size_t n, int *upsert)
+/* The statement in MariaDB's words (malloc'd), or NULL when it needs no change; names: the aliases to put in place
+ * in WHERE (NULL-ended). r: the upsert flag and the marker map (NULL when each marker is its own parameter). */
+static char *rewrite(const char *sql, size_t n, char **names, rw_t *r)
 {
-    rw_t r = { sql, n, NULL, 0, 0, 0 };
-    char *a = NULL, *b;
-    rules(&r, 0);
-    if ((a = apply(&r))) { r.s = a; r.n = strlen(a); }
-    rules(&r, 1);
-    b = apply(&r);
-    free(r.e);
-    *upsert = r.upsert;
-    if (b) { free(a); return b; }
-    return a;
+    char *o = NULL, *t;
+    *r = (rw_t){ .s = sql, .n = n, .names = names };
+    for (int pass = -1; pass < 2; pass++) {
+        if (pass < 0) markers(r);
+        else rules(r, pass);
+        if ((t = apply(r))) { free(o); o = t; r->s = o; r->n = strlen(o); }
+    }
+    free(r->e);
+    int x = 0;
+    while (x < r->nmark && r->map[x] == x + 1) x++;
+    if (x == r->nmark && r->nmark == r->ndist) { free(r->map); r->map = NULL; }
+    return o;
 }
 
 /* ---- the statement entry points ---- */
 
-#define MARKS 256
-static L marks[MARKS];
+/* Kept per statement: the upsert flag, the marker map and the caller's parameter bindings (as given). */
+typedef struct st { L stmt; int upsert, nmark, ndist, nbind; short *map; L (*bind)[8]; struct st *next; } st_t;
+static st_t *sts;
 static pthread_mutex_t mlock = PTHREAD_MUTEX_INITIALIZER;
 
-static void mark(L stmt, int on)
+/* The statement's record (made when make is set) with the lock held: unlock() when done. */
+static st_t *find(L stmt, int make)
 {
     pthread_mutex_lock(&mlock);
-    int freei = -1, i;
-    for (i = 0; i < MARKS && marks[i] != stmt; i++)
-        if (!marks[i] && freei < 0) freei = i;
-    if (i < MARKS && !on) marks[i] = 0;
-    else if (i == MARKS && on && freei >= 0) marks[freei] = stmt;
+    st_t *t = sts;
+    while (t && t->stmt != stmt) t = t->next;
+    if (!t && make) { t = calloc(1, sizeof *t); t->stmt = stmt; t->next = sts; sts = t; }
+    return t;
+}
+
+static void unlock(void) { pthread_mutex_unlock(&mlock); }
+
+static void drop(L stmt)
+{
+    pthread_mutex_lock(&mlock);
+    for (st_t **p = &sts; *p; p = &(*p)->next)
+        if ((*p)->stmt == stmt) { st_t *t = *p; *p = t->next; free(t->map); free(t->bind); free(t); break; }
     pthread_mutex_unlock(&mlock);
 }
 
-static int marked(L stmt)
-{
-    int i;
-    pthread_mutex_lock(&mlock);
-    for (i = 0; i < MARKS && marks[i] != stmt; i++) {}
-    pthread_mutex_unlock(&mlock);
-    return i < MARKS;
-}
+typedef SQLRETURN (*bind_f)(L, L, L, L, L, L, L, L, L, L);
 
-static SQLRETURN text_a(const char *name, L stmt, L text, L len)
+/* Binds every marker of the caller's parameter k to the binding b. */
+static SQLRETURN bind_all(bind_f p, st_t *t, int k, const L *b)
 {
-    SQLRETURN (*p)(L, L, L) = (SQLRETURN (*)(L, L, L))sym(name);
-    if (!p) return SQL_ERROR;
-    if (!text) return p(stmt, text, len);
-    size_t n = (int)len == SQL_NTS ? strlen((const char *)text) : (size_t)(int)len; /* an SQLINTEGER */
-    char *s = strndup((const char *)text, n);
-    int up = 0;
-    char *o = tortenia_rewrite(s, n, &up);
-    free(s);
-    mark(stmt, up);
-    SQLRETURN rc = o ? p(stmt, (L)o, SQL_NTS) : p(stmt, text, len);
-    free(o);
+    SQLRETURN rc = 0, x;
+    for (int m = 0; m < t->nmark; m++)
+        if (t->map[m] == k && (x = p(t->stmt, m + 1, b[0], b[1], b[2], b[3], b[4], b[5], b[6], b[7])) != 0 && rc >= 0) rc = x;
     return rc;
 }
 
-static SQLRETURN text_w(const char *name, L stmt, L text, L len)
+static char *utf8(const WCH *w, size_t n)
 {
-    SQLRETURN (*p)(L, L, L) = (SQLRETURN (*)(L, L, L))sym(name);
-    if (!p) return SQL_ERROR;
-    const WCH *w = (const WCH *)text;
-    if (!w) return p(stmt, text, len);
-    size_t n = 0;
-    if ((int)len == SQL_NTS) while (w[n]) n++;
-    else n = (size_t)(int)len;
-    char *u = malloc(4 * n + 1), *q = u; /* UTF-16 -> UTF-8 */
+    char *u = malloc(4 * n + 1), *q = u;
     for (size_t i = 0; i < n; i++) {
         uint32_t c = w[i];
         if (c >= 0xD800 && c < 0xDC00 && i + 1 < n && w[i + 1] >= 0xDC00 && w[i + 1] < 0xE000)
@@ -405,13 +471,13 @@ static SQLRETURN text_w(const char *name, L stmt, L text, L len)
         else { *q++ = (char)(0xF0 | c >> 18); *q++ = (char)(0x80 | (c >> 12 & 63)); *q++ = (char)(0x80 | (c >> 6 & 63)); *q++ = (char)(0x80 | (c & 63)); }
     }
     *q = 0;
-    int up = 0;
-    char *o = tortenia_rewrite(u, (size_t)(q - u), &up);
-    free(u);
-    mark(stmt, up);
-    if (!o) return p(stmt, text, len);
-    size_t m = strlen(o), k = 0;
-    WCH *ow = malloc((m + 1) * sizeof *ow); /* UTF-8 -> UTF-16 */
+    return u;
+}
+
+static WCH *utf16(const char *o)
+{
+    size_t k = 0;
+    WCH *ow = malloc((strlen(o) + 1) * sizeof *ow);
     for (const unsigned char *c = (const unsigned char *)o; *c;) {
         uint32_t v; int extra;
         if (*c < 0x80) { v = *c; extra = 0; }
@@ -423,16 +489,122 @@ static SQLRETURN text_w(const char *name, L stmt, L text, L len)
         else ow[k++] = (WCH)v;
     }
     ow[k] = 0;
-    free(o);
-    SQLRETURN rc = p(stmt, (L)ow, SQL_NTS);
-    free(ow);
+    return ow;
+}
+
+/* Hands the statement to the driver in MariaDB's words. Where MariaDB then reports an unknown column, the name may be
+ * a select-list alias used in WHERE: the statement goes again with the alias's expression in its place. */
+static SQLRETURN text(const char *name, L stmt, L text, L len, int wide)
+{
+    SQLRETURN (*p)(L, L, L) = (SQLRETURN (*)(L, L, L))sym(name), rc;
+    SQLRETURN (*diag)(L, L, L, L, L, L, L, L) = (SQLRETURN (*)(L, L, L, L, L, L, L, L))sym("SQLGetDiagRec");
+    bind_f bp = (bind_f)sym("SQLBindParameter");
+    if (!p) return SQL_ERROR;
+    if (!text || ((int)len < 0 && (int)len != SQL_NTS)) return p(stmt, text, len); /* the driver reports a bad length */
+    size_t n = 0;
+    char *s, *names[9] = { NULL }, *last = NULL, *o;
+    int nn = 0;
+    if (wide) {
+        const WCH *w = (const WCH *)text;
+        if ((int)len == SQL_NTS) while (w[n]) n++;
+        else n = (size_t)(int)len;
+        s = utf8(w, n);
+    } else {
+        n = (int)len == SQL_NTS ? strlen((const char *)text) : (size_t)(int)len; /* an SQLINTEGER */
+        s = strndup((const char *)text, n);
+    }
+    for (;;) {
+        rw_t r;
+        o = rewrite(s, strlen(s), names, &r); /* the text ends at a NUL within the length */
+        if (nn && (!o || (last && !strcmp(o, last)))) { free(o); free(r.map); break; } /* no alias of that name */
+        st_t *t = find(stmt, 1);
+        free(t->map);
+        t->upsert = r.upsert; t->map = r.map; t->nmark = r.nmark; t->ndist = r.ndist;
+        for (int k = 1; t->map && bp && k <= t->nbind; k++)
+            if (t->bind[k - 1][0]) bind_all(bp, t, k, t->bind[k - 1]); /* bound before the text came */
+        unlock();
+        if (!o) rc = p(stmt, text, len);
+        else if (wide) { WCH *ow = utf16(o); rc = p(stmt, (L)ow, SQL_NTS); free(ow); }
+        else rc = p(stmt, (L)o, SQL_NTS);
+        free(last);
+        last = o;
+        char state[6], msg[512], *q;
+        int native = 0;
+        short ml;
+        if (rc != SQL_ERROR || nn == 8 || !diag || diag(3, stmt, 1, (L)state, (L)&native, (L)msg, sizeof msg, (L)&ml) < 0
+            || native != 1054 || !(q = strstr(msg, "Unknown column '")))
+            break;
+        q += 16;
+        names[nn++] = strndup(q, strcspn(q, "'"));
+    }
+    free(last);
+    free(s);
+    for (int i = 0; i < nn; i++) free(names[i]);
     return rc;
 }
 
-SQLRETURN SQLPrepare(L stmt, L text, L len) { return text_a("SQLPrepare", stmt, text, len); }
-SQLRETURN SQLExecDirect(L stmt, L text, L len) { return text_a("SQLExecDirect", stmt, text, len); }
-SQLRETURN SQLPrepareW(L stmt, L text, L len) { return text_w("SQLPrepareW", stmt, text, len); }
-SQLRETURN SQLExecDirectW(L stmt, L text, L len) { return text_w("SQLExecDirectW", stmt, text, len); }
+SQLRETURN SQLPrepare(L stmt, L t, L len) { return text("SQLPrepare", stmt, t, len, 0); }
+SQLRETURN SQLExecDirect(L stmt, L t, L len) { return text("SQLExecDirect", stmt, t, len, 0); }
+SQLRETURN SQLPrepareW(L stmt, L t, L len) { return text("SQLPrepareW", stmt, t, len, 1); }
+SQLRETURN SQLExecDirectW(L stmt, L t, L len) { return text("SQLExecDirectW", stmt, t, len, 1); }
+
+/* The caller's parameter num binds each of its markers. */
+SQLRETURN SQLBindParameter(L stmt, L num, L c, L d, L e, L f, L g, L h, L i, L j)
+{
+    bind_f p = (bind_f)sym("SQLBindParameter");
+    if (!p) return SQL_ERROR;
+    int k = (unsigned short)num;
+    L b[8] = { c, d, e, f, g, h, i, j };
+    st_t *t = find(stmt, 1);
+    if (k > t->nbind) {
+        t->bind = realloc(t->bind, k * sizeof *t->bind);
+        memset(t->bind + t->nbind, 0, (k - t->nbind) * sizeof *t->bind);
+        t->nbind = k;
+    }
+    if (k) memcpy(t->bind[k - 1], b, sizeof b);
+    SQLRETURN rc = t->map && k ? bind_all(p, t, k, b) : p(stmt, num, c, d, e, f, g, h, i, j);
+    unlock();
+    return rc;
+}
+
+SQLRETURN SQLNumParams(L stmt, L count)
+{
+    SQLRETURN (*p)(L, L) = (SQLRETURN (*)(L, L))sym("SQLNumParams");
+    if (!p) return SQL_ERROR;
+    SQLRETURN rc = p(stmt, count);
+    st_t *t = find(stmt, 0);
+    if (rc >= 0 && count && t && t->map) *(short *)count = (short)t->ndist;
+    unlock();
+    return rc;
+}
+
+/* A freed statement's handle may come back for another statement: a new one starts without a record. */
+SQLRETURN SQLAllocHandle(L type, L in, L out)
+{
+    SQLRETURN (*p)(L, L, L) = (SQLRETURN (*)(L, L, L))sym("SQLAllocHandle");
+    SQLRETURN rc = p ? p(type, in, out) : SQL_ERROR;
+    if ((short)type == 3 /* SQL_HANDLE_STMT */ && rc >= 0 && out) drop(*(L *)out);
+    return rc;
+}
+
+SQLRETURN SQLFreeHandle(L type, L h)
+{
+    SQLRETURN (*p)(L, L) = (SQLRETURN (*)(L, L))sym("SQLFreeHandle");
+    if ((short)type == 3 /* SQL_HANDLE_STMT */) drop(h);
+    return p ? p(type, h) : SQL_ERROR;
+}
+
+SQLRETURN SQLFreeStmt(L h, L option)
+{
+    SQLRETURN (*p)(L, L) = (SQLRETURN (*)(L, L))sym("SQLFreeStmt");
+    if ((unsigned short)option == 1 /* SQL_DROP */) drop(h);
+    else if ((unsigned short)option == 3 /* SQL_RESET_PARAMS */) {
+        st_t *t = find(h, 0);
+        if (t) { free(t->bind); t->bind = NULL; t->nbind = 0; }
+        unlock();
+    }
+    return p ? p(h, option) : SQL_ERROR;
+}
 
 /* MariaDB counts an upserted row that existed as 2. */
 SQLRETURN SQLRowCount(L stmt, L count)
@@ -440,6 +612,8 @@ SQLRETURN SQLRowCount(L stmt, L count)
     SQLRETURN (*p)(L, L) = (SQLRETURN (*)(L, L))sym("SQLRowCount");
     if (!p) return SQL_ERROR;
     SQLRETURN rc = p(stmt, count);
-    if (rc >= 0 && count && *(long *)count == 2 && marked(stmt)) *(long *)count = 1;
+    st_t *t = find(stmt, 0);
+    if (rc >= 0 && count && *(long *)count == 2 && t && t->upsert) *(long *)count = 1;
+    unlock();
     return rc;
 }

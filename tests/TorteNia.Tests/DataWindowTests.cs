@@ -116,4 +116,74 @@ public class DataWindowTests
             PBSQL.Stop(IntPtr.Zero, sqlca);
         }
     }
+
+    // uo_counting_sessions.ue_retrieve_by_location: one site by the argument; all sites (0) by the SELECT read back
+    // through Describe, its ".locationid = convert(int, :as_locationid)" replaced, set through Modify, then restored.
+    [Fact]
+    public void CountingSessionsAreRetrievedForOneSiteAndForAllSites()
+    {
+        PBTransaction sqlca = Sqlca();
+        string s = "DWC" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        try
+        {
+            foreach (int site in new[] { 1, 2 })
+                Exec(sqlca, "insert into \"InventoryAdjustment\" (\"ListID\", \"QBLoaded\", \"LocationID\") values (?, 'S', ?)", new PBString(s + site), new PBLong(site));
+            Sybase.PowerBuilder.Win.PBDataStore lds = new Sybase.PowerBuilder.Win.PBDataStore();
+            lds.DataObject = "d_counting_sessions_list";
+            lds.SetTransObject(sqlca);
+            Func<string, int> ours = arg => { lds.Retrieve(arg); lds.SetFilter("left(listid, " + s.Length + ") = '" + s + "'"); lds.Filter(); return (int)lds.RowCount(); };
+            Assert.Equal(1, ours("2"));
+            string select = lds.Describe("DataWindow.Table.Select"), low = select.Trim().ToLowerInvariant(), criterion = ".locationid = convert(int, :as_locationid)";
+            int pos = low.IndexOf(criterion);
+            Assert.True(pos > 0, select);
+            Assert.Equal("", (string)lds.Modify("DataWindow.Table.Select = \"" + low.Substring(0, pos) + ".locationid like '%'" + low.Substring(pos + criterion.Length) + "\""));
+            Assert.Equal(2, ours("0"));
+            Assert.Equal("", (string)lds.Modify("DataWindow.Table.Select = \"" + select + "\""));
+            Assert.Equal(1, ours("1"));
+        }
+        finally
+        {
+            PBSQL.Rollback(IntPtr.Zero, sqlca);
+            PBSQL.Stop(IntPtr.Zero, sqlca);
+        }
+    }
+
+    // What windows rely on besides the SELECT: the object name in the code's own case (w_reservation), SyntaxFromSQL's
+    // column names (w_qohviewer), a drop-down
+    // filled with its parent (w_transfer_discrepancy_qbml's site pickers), the computed difference of
+    // w_adjust_quantity with its sum and its header sort, and a transfer's lines as one group (FindGroupChange).
+    [Fact]
+    public void DefinitionsServeTheWindowsThatUseThem()
+    {
+        Sybase.PowerBuilder.Win.PBDataStore lds = new Sybase.PowerBuilder.Win.PBDataStore();
+        lds.DataObject = "d_TransPrefix_reservation";
+        Assert.Equal("5", (string)lds.Describe("DataWindow.Column.Count"));
+        PBString err = new PBString("");
+        Assert.Contains("column: site_name ", (string)shared.Value.SyntaxFromSQL("select \"Name\" as \"Site Name\" from \"Location\"", "style(type=Grid)", ref err));
+
+        lds.DataObject = "d_locations_dddw";
+        lds.SetTransObject(shared.Value);
+        lds.InsertRow(0);
+        PBDataWindowChild child = null;
+        lds.GetChild("location", ref child);
+        Assert.True((long)child.RowCount() > 0);
+
+        lds.DataObject = "d_adjust_quantity";
+        foreach (var q in new[] { Tuple.Create("A", 5, (int?)8), Tuple.Create("B", 4, (int?)null), Tuple.Create("C", 10, (int?)2) })
+        {
+            long row = (long)lds.InsertRow(0);
+            lds.SetItem(row, "location_location", q.Item1);
+            lds.SetItem(row, "inventory_qoh", q.Item2);
+            if (q.Item3 != null) lds.SetItem(row, "newquantity", q.Item3.Value);
+        }
+        Assert.Equal(-5.0, (double)PBSystemFunctions.Double(lds.Describe("Evaluate('sum( dif_qty for all )',0)")));
+        lds.SetSort("if(isnull(dif_qty), -999999.99, dif_qty) desc, location_location asc");
+        lds.Sort();
+        Assert.Equal(new[] { "A", "C", "B" }, Enumerable.Range(1, 3).Select(r => (string)lds.GetItemString(r, "location_location")));
+        Assert.Equal(3.0, (double)lds.GetItemNumber(1, "dif_qty"));
+
+        lds.DataObject = "d_transfer_discrepancy_qbml";
+        foreach (string transfer in new[] { "T1", "T1", "T2" }) lds.SetItem(lds.InsertRow(0), "transfer_listid", transfer);
+        Assert.Equal(new long[] { 3, 0 }, new[] { (long)lds.FindGroupChange(2, 1), (long)lds.FindGroupChange(4, 1) });
+    }
 }

@@ -34,6 +34,9 @@ public class DatabaseTests
     [InlineData("select (if isnull (\"Config\".\"Value\",'')='Purchase' then 'PurchaseDesc' else 'SalesDesc' endif) from \"Config\" where \"Name\" = ?", "PurchaseDesc")]
     [InlineData("select count (*) from \"Config\" where \"TimeCreated\" <= current timestamp and current date > '2000-01-01' and \"Name\" = ?", "1")]
     [InlineData("select 'if :a then count() endif' from \"Config\" where \"Name\" = ?", "if :a then count() endif")]
+    [InlineData("select count(*) from \"Config\" where \"Name\" = :n and convert(int, '12') + convert( int,\"Value\") = 12", "1")]
+    [InlineData("select \"Value\" as \"Name\", isnull(\"SectionName\",'') as \"section\" from \"Config\" where \"Name\" = ? and section = ''", "Purchase")]
+    [InlineData("select count(*) from \"Config\" where \"Name\" = :n and (\"Value\" <> :n or \"Name\" = :n)", "1")]
     public void QueriesInSqlAnywhereFormRun(string sql, string expected)
     {
         using (OdbcConnection c = Open())
@@ -70,6 +73,19 @@ public class DatabaseTests
             Command(c, "insert into TMP_INVENTORYITEM(inventoryitem) select 'DT-item'").ExecuteNonQuery();
             Assert.Equal(1L, Command(c, "select count() from TMP_INVENTORYITEM").ExecuteScalar());
             Command(c, "DROP TABLE TMP_INVENTORYITEM").ExecuteNonQuery();
+        }
+    }
+
+    // A unit of measure stored twice through 002: the update names :name and :abbreviation twice, binding each once.
+    [Fact]
+    public void UnitOfMeasureUpdateBindsRepeatedMarkersOnce()
+    {
+        using (OdbcConnection c = Open())
+        {
+            OdbcCommand cmd = c.CreateCommand();
+            foreach (string name in new[] { "Each", "Pair" })
+                Assert.Equal(1, new CUnitOfMeasure("DT-uom", "Add") { name = name, abbreviation = name.Substring(0, 2) }.prepareCommand(cmd).ExecuteNonQuery());
+            Assert.Equal("Pair", Command(c, "select Name from UnitOfMeasure where ListID = 'DT-uom'").ExecuteScalar());
         }
     }
 

@@ -33,12 +33,16 @@ public class EngineTests
         }
     }
 
-    private static object WaitFor(string sql, params object[] values)
+    // A request that reaches the worker while it recovers is dropped with the queue, so it is sent again
+    // until done() holds.
+    private static void SendUntil(string request, Func<bool> done)
     {
-        object found = null;
-        for (int i = 0; i < 120 && (found = Sql(sql, values)) == null; i++)
+        for (int i = 0; i < 60 && !done(); i++)
+        {
+            if (i % 10 == 0)
+                TorteNiaServices.MainService().sendRequest(request);
             Thread.Sleep(500);
-        return found;
+        }
     }
 
     // Another application changes the company file through the SDK; returns the id of the record in the answer.
@@ -77,10 +81,10 @@ public class EngineTests
         Assert.NotNull(services.Log.WaitFor("Data loading is completed.", 120));
     }
 
-    private static void SendEvent(string body)
+    private static string Event(string body)
     {
-        TorteNiaServices.MainService().sendRequest("<?xml version=\"1.0\"?><QBXML><QBXMLEvents>"
-            + body.Replace("{file}", System.Security.SecurityElement.Escape(companyFile)) + "</QBXMLEvents></QBXML>");
+        return "<?xml version=\"1.0\"?><QBXML><QBXMLEvents>"
+            + body.Replace("{file}", System.Security.SecurityElement.Escape(companyFile)) + "</QBXMLEvents></QBXML>";
     }
 
     [Fact]
@@ -90,10 +94,11 @@ public class EngineTests
         string name = "Event customer " + Guid.NewGuid().ToString("N").Substring(0, 6);
         string id = AddCustomer(name);
 
-        SendEvent("<DataEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><ListEvent><ListEventType>Customer</ListEventType>"
-            + "<ListEventOperation>Add</ListEventOperation><ListID>" + id + "</ListID></ListEvent></DataEvent>");
+        SendUntil(Event("<DataEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><ListEvent><ListEventType>Customer</ListEventType>"
+            + "<ListEventOperation>Add</ListEventOperation><ListID>" + id + "</ListID></ListEvent></DataEvent>"),
+            () => Sql("select FullName from Customer where QBListID = ?", id) != null);
 
-        Assert.Equal(name, WaitFor("select FullName from Customer where QBListID = ?", id));
+        Assert.Equal(name, Sql("select FullName from Customer where QBListID = ?", id));
         Assert.Equal("1 Main St", Sql("select a.Addr1 from Customer c join Address a on a.ListID = c.BillAddress where c.QBListID = ?", id));
     }
 
@@ -110,10 +115,11 @@ public class EngineTests
             + "<Rate>2.50</Rate></InvoiceLineAdd></InvoiceAdd></InvoiceAddRq>");
 
         // Opening the company file starts a recovery from the stored timestamp.
-        SendEvent("<UIEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><CompanyFileEvent>"
-            + "<CompanyFileEventOperation>Open</CompanyFileEventOperation></CompanyFileEvent></UIEvent>");
+        SendUntil(Event("<UIEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><CompanyFileEvent>"
+            + "<CompanyFileEventOperation>Open</CompanyFileEventOperation></CompanyFileEvent></UIEvent>"),
+            () => Sql("select RefNumber from Invoice where QBListID = ?", invoice) != null);
 
-        Assert.Equal("R" + s, WaitFor("select RefNumber from Invoice where QBListID = ?", invoice));
+        Assert.Equal("R" + s, Sql("select RefNumber from Invoice where QBListID = ?", invoice));
         Assert.Equal(customer, Sql("select Customer from Invoice where QBListID = ?", invoice));
         Assert.Equal(4.0, Convert.ToDouble(Sql("select Quantity from InvoiceItem where Invoice = ? and InventoryItem = ?", invoice, item)));
         Assert.Equal("InventoryPart", Sql("select ItemType from InventoryDetails where QBListID = ?", item));
@@ -131,12 +137,9 @@ public class EngineTests
         session.CloseConnection();
         Assert.NotEqual(0, TorteNiaServices.Host("close"));
 
-        TorteNiaServices.MainService().sendRequest("Subscribe");
+        SendUntil("Subscribe", () => TorteNiaServices.Host("close") == 0);
 
-        int delivered = 1;
-        for (int i = 0; i < 60 && (delivered = TorteNiaServices.Host("close")) != 0; i++)
-            Thread.Sleep(500);
-        Assert.Equal(0, delivered);
+        Assert.Equal(0, TorteNiaServices.Host("close"));
     }
 }
 

@@ -351,7 +351,7 @@ namespace Galbevex.QBInteraction
         };
 
         // Aggregates whose fields belong to the record itself.
-        private static readonly string[] flattened = { "SalesOrPurchase", "SalesAndPurchase", "VendorAddress", "EmployeeAddress" };
+        private static readonly string[] flattened = { "SalesOrPurchase", "SalesAndPurchase", "VendorAddress" };
 
         private static Kind findKind(string name)
         {
