@@ -66,8 +66,8 @@ namespace Sybase.PowerBuilder.Win
                 pending = true;
                 BeginInvoke((Action)(() => { pending = false; if (dirty) ShowRows(); }));
             };
-            data.RowFocusChanged = r => { RowFocusChangedEvent?.Invoke(new PBLong(r)); ShowCurrent(); };
-            data.RetrieveEnd = n => RetrieveEndEvent?.Invoke(new PBLong(n));
+            data.RowFocusChanged = r => { _rowFocusChangedEvent?.Invoke(new PBLong(r)); ShowCurrent(); };
+            data.RetrieveEnd = n => _retrieveEndEvent?.Invoke(new PBLong(n));
             data.DbError = (code, text, sql) => dberror(new PBLong(code), new PBString(text), new PBString(sql), PBDWBuffer.Primary, new PBLong(0)).v == 1;
             grid.CurrentCellChanged += (s, e) =>
             {
@@ -79,27 +79,27 @@ namespace Sybase.PowerBuilder.Win
             grid.CellMouseClick += (s, e) =>
             {
                 Pointer(e.RowIndex, e.ColumnIndex);
-                ClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
+                _clickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
             };
             grid.CellMouseDoubleClick += (s, e) =>
             {
                 Pointer(e.RowIndex, e.ColumnIndex);
-                DoubleClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
+                _doubleClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
             };
             grid.CellValidating += (s, e) =>
             {
                 if (refreshing || !grid.IsCurrentCellDirty) return;
                 string text = Convert.ToString(e.FormattedValue);
                 PBDWObject dwo = new PBDWObject { Owner = data, DWName = grid.Columns[e.ColumnIndex].Name };
-                long action = ItemChangedEvent?.Invoke(new PBLong(e.RowIndex + 1), dwo, new PBString(text)).v ?? 0;
+                long action = _itemChangedEvent?.Invoke(new PBLong(e.RowIndex + 1), dwo, new PBString(text)).v ?? 0;
                 if (action == 0) data.SetItem(new PBLong(e.RowIndex + 1), new PBAny(new PBString(dwo.DWName)), new PBString(text));
                 else { grid.CancelEdit(); if (action == 1) e.Cancel = true; }
             };
             grid.EditingControlShowing += (s, e) => e.Control.TextChanged += (x, y) =>
             {
-                if (grid.CurrentCell != null) EditChangedEvent?.Invoke(new PBLong(grid.CurrentCell.RowIndex + 1), new PBDWObject { Owner = data, DWName = grid.Columns[grid.CurrentCell.ColumnIndex].Name }, new PBString(e.Control.Text));
+                if (grid.CurrentCell != null) _editChangedEvent?.Invoke(new PBLong(grid.CurrentCell.RowIndex + 1), new PBDWObject { Owner = data, DWName = grid.Columns[grid.CurrentCell.ColumnIndex].Name }, new PBString(e.Control.Text));
             };
-            grid.Scroll += (s, e) => { if (e.ScrollOrientation == WF.ScrollOrientation.VerticalScroll) ScrollVerticalEvent?.Invoke(new PBLong(e.NewValue)); };
+            grid.Scroll += (s, e) => { if (e.ScrollOrientation == WF.ScrollOrientation.VerticalScroll) _scrollVerticalEvent?.Invoke(new PBLong(e.NewValue)); };
         }
 
         /// <summary>Remembers what is under the mouse: a column cell (name, row) or a header text (name_t, 0).</summary>
@@ -241,18 +241,30 @@ namespace Sybase.PowerBuilder.Win
         public PBString Icon { get; set; } = PBString.DefaultValue;
         public PBRichTextToolbarActivationValue RichTextToolbarActivation { get; set; }
 
-        public event PBM_EventHandler_dwn_iildw ClickedEvent;
-        public event PBM_EventHandler_dwn_iildw DoubleClickedEvent;
-        public event PBM_EventHandler_dwn_ldws ItemChangedEvent;
-        public event PBM_EventHandler_dwn_ldws ItemErrorEvent;
-        public event PBM_EventHandler_dwn_ldws EditChangedEvent;
-        public event PBM_EventHandler_l RowFocusChangedEvent;
-        public event PBM_EventHandler_dwn_lldw ButtonClickedEvent;
-        public event PBM_EventHandler_dwn_ldw ItemFocusChangedEvent;
-        public event PBM_EventHandler_l RetrieveEndEvent;
-        public event PBM_EventHandler_l ScrollVerticalEvent;
-        public event PBM_EventHandler DropDownEvent;
-        public event PBM_EventHandler_ulii ResizeEvent;
+        PBM_EventHandler_dwn_iildw _clickedEvent;
+        public event PBM_EventHandler_dwn_iildw ClickedEvent { add => _clickedEvent = PBEventList.Add(_clickedEvent, value); remove => _clickedEvent -= value; }
+        PBM_EventHandler_dwn_iildw _doubleClickedEvent;
+        public event PBM_EventHandler_dwn_iildw DoubleClickedEvent { add => _doubleClickedEvent = PBEventList.Add(_doubleClickedEvent, value); remove => _doubleClickedEvent -= value; }
+        PBM_EventHandler_dwn_ldws _itemChangedEvent;
+        public event PBM_EventHandler_dwn_ldws ItemChangedEvent { add => _itemChangedEvent = PBEventList.Add(_itemChangedEvent, value); remove => _itemChangedEvent -= value; }
+        PBM_EventHandler_dwn_ldws _itemErrorEvent;
+        public event PBM_EventHandler_dwn_ldws ItemErrorEvent { add => _itemErrorEvent = PBEventList.Add(_itemErrorEvent, value); remove => _itemErrorEvent -= value; }
+        PBM_EventHandler_dwn_ldws _editChangedEvent;
+        public event PBM_EventHandler_dwn_ldws EditChangedEvent { add => _editChangedEvent = PBEventList.Add(_editChangedEvent, value); remove => _editChangedEvent -= value; }
+        PBM_EventHandler_l _rowFocusChangedEvent;
+        public event PBM_EventHandler_l RowFocusChangedEvent { add => _rowFocusChangedEvent = PBEventList.Add(_rowFocusChangedEvent, value); remove => _rowFocusChangedEvent -= value; }
+        PBM_EventHandler_dwn_lldw _buttonClickedEvent;
+        public event PBM_EventHandler_dwn_lldw ButtonClickedEvent { add => _buttonClickedEvent = PBEventList.Add(_buttonClickedEvent, value); remove => _buttonClickedEvent -= value; }
+        PBM_EventHandler_dwn_ldw _itemFocusChangedEvent;
+        public event PBM_EventHandler_dwn_ldw ItemFocusChangedEvent { add => _itemFocusChangedEvent = PBEventList.Add(_itemFocusChangedEvent, value); remove => _itemFocusChangedEvent -= value; }
+        PBM_EventHandler_l _retrieveEndEvent;
+        public event PBM_EventHandler_l RetrieveEndEvent { add => _retrieveEndEvent = PBEventList.Add(_retrieveEndEvent, value); remove => _retrieveEndEvent -= value; }
+        PBM_EventHandler_l _scrollVerticalEvent;
+        public event PBM_EventHandler_l ScrollVerticalEvent { add => _scrollVerticalEvent = PBEventList.Add(_scrollVerticalEvent, value); remove => _scrollVerticalEvent -= value; }
+        PBM_EventHandler _dropDownEvent;
+        public event PBM_EventHandler DropDownEvent { add => _dropDownEvent = PBEventList.Add(_dropDownEvent, value); remove => _dropDownEvent -= value; }
+        PBM_EventHandler_ulii _resizeEvent;
+        public event PBM_EventHandler_ulii ResizeEvent { add => _resizeEvent = PBEventList.Add(_resizeEvent, value); remove => _resizeEvent -= value; }
 
         public virtual PBLong clicked(PBInt xpos, PBInt ypos, PBLong row, PBDWObject dwo) => new PBLong(0);
         public virtual PBLong doubleclicked(PBInt xpos, PBInt ypos, PBLong row, PBDWObject dwo) => new PBLong(0);
