@@ -5,7 +5,6 @@ using System.Data.Odbc;
 using System.Globalization;
 using System.Text;
 using System.Xml;
-using DataEntities;
 using EventLogger;
 using Interop.QBFC12;
 

@@ -23,6 +23,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <ctype.h>
 
 typedef short SQLRETURN;
@@ -185,9 +186,16 @@ static void update_from(rw_t *r, size_t i)
     if (hit != 0) return;
     size_t pw = scan(s, n, pf + 4, where, &hit);
     size_t e = trimback(s, pf, pw);
+    /* where the updated table stands in the from list too, it is the same table: update the from list alone */
+    size_t tb = next(s, n, i), te = trimback(s, tb, ps), k;
+    int joined = 0;
+    for (k = pf + 4; k + (te - tb) <= e && te > tb; k++)
+        if (strncasecmp(s + k, s + tb, te - tb) == 0 && !wc(s[k - 1]) && (k + (te - tb) == e || !wc(s[k + (te - tb)])))
+            joined = 1;
     char *t = malloc(e - pf + 4);
-    size_t l = (size_t)sprintf(t, ", %.*s ", (int)(e - pf - 4), s + pf + 4);
-    edit(r, ps, 0, t, l);
+    size_t l = (size_t)sprintf(t, joined ? " %.*s " : ", %.*s ", (int)(e - pf - 4), s + pf + 4);
+    if (joined) edit(r, i, ps - i, t, l);
+    else edit(r, ps, 0, t, l);
     edit(r, pf, pw - pf, " ", 1);
     free(t);
 }

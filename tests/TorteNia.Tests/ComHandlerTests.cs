@@ -13,10 +13,8 @@ public class ComHandlerTests
     public ComHandlerTests(TorteNiaServices services)
     {
         this.services = services;
-        TorteNiaServices.MainService().sendRequest("Subscribe");
         // A company close is delivered (exit code 0) once the handler is subscribed.
-        for (int i = 0; i < 60 && TorteNiaServices.Host("close") != 0; i++)
-            Thread.Sleep(500);
+        TorteNiaServices.SendUntil("Subscribe", () => TorteNiaServices.Host("close") == 0);
     }
 
     // The process whose command line runs IMDesktop.exe with the given screen, or 0.

@@ -69,6 +69,13 @@ public class DatabaseTests
                 "DT-transfer", 1).ExecuteNonQuery();
             Assert.Equal(7.0, Command(c, "select QuantityOnHand from Inventory where InventoryItem = 'DT-item' and LocationID = 1").ExecuteScalar());
 
+            // The updated table joined in its own from list (CQBHandler.checkVendorBeforeItemReceipt) is the same table.
+            Command(c, "insert into PurchaseOrder (ListID, Vendor) on existing update values ('DT-po', 'DT-v2')").ExecuteNonQuery();
+            Command(c, "insert into InventoryReceipt (ListID, Vendor) on existing update values ('DT-rcpt', 'DT-v1')").ExecuteNonQuery();
+            Command(c, "insert into InventoryReceiptLinkedPurchaseOrder (InventoryReceipt, PurchaseOrder) on existing skip values ('DT-rcpt', 'DT-po')").ExecuteNonQuery();
+            Command(c, "Update InventoryReceipt Set InventoryReceipt.Vendor = PurchaseOrder.Vendor From InventoryReceiptLinkedPurchaseOrder left join PurchaseOrder on PurchaseOrder.ListID = InventoryReceiptLinkedPurchaseOrder.PurchaseOrder left join InventoryReceipt on InventoryReceipt.ListID = InventoryReceiptLinkedPurchaseOrder.InventoryReceipt Where InventoryReceipt.Vendor <> PurchaseOrder.Vendor").ExecuteNonQuery();
+            Assert.Equal("DT-v2", Command(c, "select Vendor from InventoryReceipt where ListID = 'DT-rcpt'").ExecuteScalar());
+
             Command(c, "CREATE LOCAL TEMPORARY TABLE TMP_INVENTORYITEM (inventoryitem varchar(100)) NOT TRANSACTIONAL").ExecuteNonQuery();
             Command(c, "insert into TMP_INVENTORYITEM(inventoryitem) select 'DT-item'").ExecuteNonQuery();
             Assert.Equal(1L, Command(c, "select count() from TMP_INVENTORYITEM").ExecuteScalar());

@@ -1,6 +1,5 @@
 using System;
 using System.Data.Odbc;
-using System.Threading;
 using System.Xml;
 using Interop.QBFC12;
 using Xunit;
@@ -30,18 +29,6 @@ public class EngineTests
                 cmd.Parameters.AddWithValue("p", v);
             object found = cmd.ExecuteScalar();
             return found == DBNull.Value ? null : found;
-        }
-    }
-
-    // A request that reaches the worker while it recovers is dropped with the queue, so it is sent again
-    // until done() holds.
-    private static void SendUntil(string request, Func<bool> done)
-    {
-        for (int i = 0; i < 60 && !done(); i++)
-        {
-            if (i % 10 == 0)
-                TorteNiaServices.MainService().sendRequest(request);
-            Thread.Sleep(500);
         }
     }
 
@@ -94,7 +81,7 @@ public class EngineTests
         string name = "Event customer " + Guid.NewGuid().ToString("N").Substring(0, 6);
         string id = AddCustomer(name);
 
-        SendUntil(Event("<DataEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><ListEvent><ListEventType>Customer</ListEventType>"
+        TorteNiaServices.SendUntil(Event("<DataEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><ListEvent><ListEventType>Customer</ListEventType>"
             + "<ListEventOperation>Add</ListEventOperation><ListID>" + id + "</ListID></ListEvent></DataEvent>"),
             () => Sql("select FullName from Customer where QBListID = ?", id) != null);
 
@@ -108,6 +95,9 @@ public class EngineTests
         WaitForRecovery();
         string s = Guid.NewGuid().ToString("N").Substring(0, 6);
         string customer = AddCustomer("Recovery customer " + s);
+        string units = Host("<UnitOfMeasureSetAddRq><UnitOfMeasureSetAdd><Name>Pack " + s + "</Name><UnitOfMeasureType>Count</UnitOfMeasureType>"
+            + "<BaseUnit><Name>Each " + s + "</Name><Abbreviation>ea</Abbreviation></BaseUnit><RelatedUnit><Name>Box " + s + "</Name>"
+            + "<Abbreviation>bx</Abbreviation><ConversionRatio>12</ConversionRatio></RelatedUnit></UnitOfMeasureSetAdd></UnitOfMeasureSetAddRq>");
         string item = Host("<ItemInventoryAddRq><ItemInventoryAdd><Name>Widget " + s + "</Name><SalesPrice>2.50</SalesPrice>"
             + "</ItemInventoryAdd></ItemInventoryAddRq>");
         string invoice = Host("<InvoiceAddRq><InvoiceAdd><CustomerRef><ListID>" + customer + "</ListID></CustomerRef><TxnDate>2026-01-05</TxnDate>"
@@ -115,7 +105,7 @@ public class EngineTests
             + "<Rate>2.50</Rate></InvoiceLineAdd></InvoiceAdd></InvoiceAddRq>");
 
         // Opening the company file starts a recovery from the stored timestamp.
-        SendUntil(Event("<UIEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><CompanyFileEvent>"
+        TorteNiaServices.SendUntil(Event("<UIEvent><CompanyFilePath>{file}</CompanyFilePath><HostInfo/><CompanyFileEvent>"
             + "<CompanyFileEventOperation>Open</CompanyFileEventOperation></CompanyFileEvent></UIEvent>"),
             () => Sql("select RefNumber from Invoice where QBListID = ?", invoice) != null);
 
@@ -123,6 +113,9 @@ public class EngineTests
         Assert.Equal(customer, Sql("select Customer from Invoice where QBListID = ?", invoice));
         Assert.Equal(4.0, Convert.ToDouble(Sql("select Quantity from InvoiceItem where Invoice = ? and InventoryItem = ?", invoice, item)));
         Assert.Equal("InventoryPart", Sql("select ItemType from InventoryDetails where QBListID = ?", item));
+        // The desktop screens take a set's base unit as its row with BaseUnit = 1.
+        Assert.Equal("Each " + s + "(ea)", Sql("select UnitOfMeasure from UnitOfMeasureSetItem where BaseUnit = 1 and UnitOfMeasureSet = ?",
+            units.Substring(0, units.IndexOf('-'))));
     }
 
     [Fact]
@@ -137,7 +130,7 @@ public class EngineTests
         session.CloseConnection();
         Assert.NotEqual(0, TorteNiaServices.Host("close"));
 
-        SendUntil("Subscribe", () => TorteNiaServices.Host("close") == 0);
+        TorteNiaServices.SendUntil("Subscribe", () => TorteNiaServices.Host("close") == 0);
 
         Assert.Equal(0, TorteNiaServices.Host("close"));
     }

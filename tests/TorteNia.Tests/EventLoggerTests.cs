@@ -59,6 +59,18 @@ public sealed class TorteNiaServices : IDisposable
         Assert.True(Answers(ping), exe + " does not answer");
     }
 
+    // A recovery starts by clearing the worker's queue (processRecover): what it reads stands for the data events
+    // dropped, but a control request queued before it is lost. So a request is sent again until done() holds.
+    public static void SendUntil(string request, Func<bool> done)
+    {
+        for (int i = 0; i < 60 && !done(); i++)
+        {
+            if (i % 10 == 0)
+                MainService().sendRequest(request);
+            Thread.Sleep(500);
+        }
+    }
+
     private static bool Answers(Action ping)
     {
         try { ping(); return true; }

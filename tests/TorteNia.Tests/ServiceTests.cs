@@ -12,7 +12,7 @@ public class ServiceTests
     [Fact]
     public void ControlRequestSentOverIpcIsHandledByTheWorker()
     {
-        TorteNiaServices.MainService().sendRequest("SwitchToMultiLocationMode");
+        TorteNiaServices.SendUntil("SwitchToMultiLocationMode", () => services.Log.Received("switched to multi-location mode"));
 
         Assert.Equal("2 TorteNia has been switched to multi-location mode. It is recommended to restart QuickBooks.",
             services.Log.WaitFor("switched to multi-location mode"));
