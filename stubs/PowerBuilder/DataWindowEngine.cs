@@ -865,8 +865,23 @@ namespace Sybase.PowerBuilder
         {
             for (int i = 1; i <= (rows?.UpperBound ?? 0); i++) SetItem(rows[i], new PBString(column), value.Obj is PBUnboundedAnyArray a ? (object)a[i] : value);
         }
-        object IPBExtTarget.GetIndex(object[] indexes) => null;
-        void IPBExtTarget.SetIndex(object[] indexes, PBAny value) { }
+        /// <summary>dw.Object[name, false] (an object), dw.Object[name, true] (a value) and
+        /// dw.Object[column, buffer, rows(, current)] with the generator's buffer numbers (1 Primary, 2 Delete, 3 Filter).</summary>
+        object IPBExtTarget.GetIndex(object[] indexes)
+        {
+            IPBExtTarget t = this;
+            string name = PBConvert.ToText(indexes[0]);
+            if (indexes.Length < 3)
+                return indexes.Length == 2 && indexes[1] is PBBoolean f && !(bool)f ? new PBAny((object)new PBExtObject(t.Member(name))) : t.GetMember(name);
+            return t.GetData(name, (int)PBConvert.ToDecimal(indexes[1]) - 1, IndexRows(indexes[2]), indexes.Length > 3 && indexes[3] is PBBoolean c && !(bool)c);
+        }
+        void IPBExtTarget.SetIndex(object[] indexes, PBAny value)
+        {
+            IPBExtTarget t = this;
+            if (indexes.Length < 3) t.SetMember(PBConvert.ToText(indexes[0]), value);
+            else t.SetData(PBConvert.ToText(indexes[0]), (int)PBConvert.ToDecimal(indexes[1]) - 1, IndexRows(indexes[2]), value);
+        }
+        static PBUnboundedLongArray IndexRows(object rows) => rows as PBUnboundedLongArray ?? new PBUnboundedLongArray(new PBLong((int)PBConvert.ToDecimal(rows)));
         PBAny IPBExtTarget.Invoke(string name, object[] args) => new PBAny((object)new PBString(DescribeOne(name)));
         object IPBExtTarget.Value() => this;
     }

@@ -22,10 +22,11 @@ namespace Sybase.PowerBuilder
         internal PBExtObject() { }
         internal PBExtObject(object target) { Target = target; }
 
-        /// <summary>Reads a property or column; the flag is the generator's "property access" mark.</summary>
+        /// <summary>Reads a property or column; the generator's flag is true for a value and false for an object
+        /// the code goes on into (dw.Object.datawindow.print.preview.zoom).</summary>
         public PBAny this[PBString name, PBBoolean flag]
         {
-            get => Target is IPBExtTarget t ? t.GetMember(name.Value) : Wrap(LateBinding.Get(Target, name.Value));
+            get => Target is IPBExtTarget t ? (flag ? t.GetMember(name.Value) : new PBAny((object)new PBExtObject(t.Member(name.Value)))) : Wrap(LateBinding.Get(Target, name.Value));
             set => this[name] = value;
         }
         public PBAny this[PBString name]
@@ -33,13 +34,15 @@ namespace Sybase.PowerBuilder
             get => this[name, PBBoolean.True];
             set { if (Target is IPBExtTarget t) t.SetMember(name.Value, value); else LateBinding.Set(Target, name.Value, Unwrap(value)); }
         }
-        /// <summary>Column data of the given rows in a buffer (dw.Object.col.Primary[rows]).</summary>
-        public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows, PBBoolean original]
-            => Target is IPBExtTarget t ? t.GetData(column.Value, buffer.v, rows, original) : default;
+        /// <summary>Column data of the given rows in a buffer (dw.Object.col.Primary.Current[rows]). The generated
+        /// code numbers the buffers from 1 (1 Primary, 2 Delete, 3 Filter: PBDWBuffer + 1) and marks current
+        /// values with true.</summary>
+        public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows, PBBoolean current]
+            => Target is IPBExtTarget t ? t.GetData(column.Value, buffer.v - 1, rows, !current) : default;
         public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows]
         {
-            get => this[column, buffer, rows, PBBoolean.False];
-            set { if (Target is IPBExtTarget t) t.SetData(column.Value, buffer.v, rows, value); }
+            get => this[column, buffer, rows, PBBoolean.True];
+            set { if (Target is IPBExtTarget t) t.SetData(column.Value, buffer.v - 1, rows, value); }
         }
 
         /// <summary>Calls a method (or reads a property when there are no arguments) by name.</summary>

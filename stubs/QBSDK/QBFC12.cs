@@ -120,13 +120,6 @@ namespace Interop.QBFC12
         IQBAmountType TotalBalance { get; }
     }
 
-    // The Detail of an AccountQuery answer.
-    public interface IAccountRetList : IQBBase
-    {
-        int Count { get; }
-        IAccountRet GetAt(int index);
-    }
-
     public interface IItemInventoryRet : IQBBase
     {
         IQBIDType ListID { get; }

@@ -53,7 +53,7 @@ namespace QBFC12Lib
                     rets.Add((XmlElement)n);
             // A query answers with a list of records; add and mod answer with the one record.
             if (rs.Name.EndsWith("QueryRs"))
-                detail = rets.Count == 0 ? null : rets[0].Name == "AccountRet" ? new AccountRetList(rets) : new RetList(rets);
+                detail = rets.Count == 0 ? null : new RetList(rets);
             else if (rets.Count > 0)
                 detail = Ret.Create(rets[0]);
         }
@@ -76,15 +76,6 @@ namespace QBFC12Lib
             foreach (XmlElement e in rets)
                 Items.Add(Ret.Create(e));
         }
-    }
-
-    internal class AccountRetList : RetList, IAccountRetList
-    {
-        internal AccountRetList(List<XmlElement> rets) : base(rets) { }
-
-        public int Count { get { return Items.Count; } }
-
-        public IAccountRet GetAt(int index) { return (IAccountRet)Items[index]; }
     }
 
     // A record of the response; the typed interfaces read its child elements by name, absent ones as null.

@@ -186,4 +186,25 @@ public class DataWindowTests
         foreach (string transfer in new[] { "T1", "T1", "T2" }) lds.SetItem(lds.InsertRow(0), "transfer_listid", transfer);
         Assert.Equal(new long[] { 3, 0 }, new[] { (long)lds.FindGroupChange(2, 1), (long)lds.FindGroupChange(4, 1) });
     }
+
+    // dw.Object as the generated code reaches it: column data by the generator's buffer number 1 (primary) and
+    // current-value mark, late-bound (w_desired_qoh_level's site list) and through PBExtObject (w_generate_po), and
+    // the property path DataWindow.Print.Preview.Zoom set after Print.Preview (w_customize_reports.uf_set_zoom).
+    [Fact]
+    public void ObjectAccessReadsColumnsAndWalksPropertyPaths()
+    {
+        Sybase.PowerBuilder.Win.PBDataStore lds = new Sybase.PowerBuilder.Win.PBDataStore();
+        lds.DataObject = "d_locations";
+        lds.SetTransObject(shared.Value);
+        Assert.True((long)lds.Retrieve() > 0, shared.Value.SQLErrText);
+        Assert.Equal((string)lds.GetItemString(1, "name"), (string)(PBString)lds.Object[(PBString)"name", (PBUInt)1, (PBInt)1]);
+        lds.Object["name", (PBUInt)1, new PBUnboundedLongArray(new PBLong[] { 1 })] = (PBString)"Renamed";
+        PBExtObject dwo = (PBExtObject)lds.Object;
+        Assert.Equal("Renamed", (string)(PBString)dwo[new PBString("name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] { 1 }), PBBoolean.True]);
+
+        lds.Modify("DataWindow.Print.Preview=Yes");
+        PBAny print = ((PBExtObject)dwo[new PBString("datawindow"), PBBoolean.False].Value)[new PBString("print"), PBBoolean.False];
+        ((PBExtObject)((PBExtObject)print.Value)[new PBString("preview"), PBBoolean.False].Value)[new PBString("zoom")] = (PBAny)new PBInt(80);
+        Assert.Equal("80", (string)lds.Describe("DataWindow.Print.Preview.Zoom"));
+    }
 }

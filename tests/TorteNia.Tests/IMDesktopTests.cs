@@ -37,4 +37,22 @@ public class IMDesktopTests
         Assert.True(desktop.WaitForExit(15000));
         Assert.True(X11.Gone("Customize Reports"));
     }
+
+    // w_device_manager's save and load: the devices Rule_Devices registered (registry ...\TorteNia\rules) come back
+    // as id, name pairs in the order saved; an empty id ends the list.
+    [Fact]
+    public void DeviceManagerSavesAndListsTheRegisteredDevicesInOrder()
+    {
+        Galbevex.DeviceManager.CDeviceManager manager = new Galbevex.DeviceManager.CDeviceManager();
+        System.Collections.ArrayList before = manager.GetDevicesFullInfo();
+        try
+        {
+            Assert.True(manager.SaveDevices(new System.Collections.ArrayList { "D2", "Second", "D1", "First", "", "Dropped", "D3", "After" }));
+            Assert.Equal(new object[] { "D2", "Second", "D1", "First" }, manager.GetDevicesFullInfo().ToArray());
+        }
+        finally
+        {
+            manager.SaveDevices(before);
+        }
+    }
 }
