@@ -93,7 +93,7 @@ static class Programs
     // the adapter's home (its desktop is where collected logs go)
     public static readonly string Home = Path.Combine(Run, "adapter-home");
     private static readonly List<Process> started = new List<Process>();
-    private static Process adapter, eventLogger;
+    private static Process adapter;
 
     static Programs()
     {
@@ -120,14 +120,6 @@ static class Programs
             Directory.Delete(Home, true);
         Directory.CreateDirectory(Home);
         adapter = Start("TorteNiaAdapter.exe", Home);
-        Thread.Sleep(3000);
-    }
-
-    public static void EventLogger()
-    {
-        if (eventLogger != null)
-            return;
-        eventLogger = Start("mono-service.exe -l:" + Path.Combine(Run, "TorteNiaEvtSrv.lock") + " TorteNiaEvtSrv.exe");
         Thread.Sleep(3000);
     }
 

@@ -49,6 +49,8 @@ public sealed class TorteNiaServices : IDisposable
         if (Answers(ping))
             return;
         string run = Environment.GetEnvironmentVariable("TORTENIA_RUN") ?? Path.Combine(Bin, "../run");
+        // It doesn't answer, so a lock file left by a killed run is stale (mono-service won't start beside one).
+        File.Delete(Path.Combine(run, exe + ".lock"));
         ProcessStartInfo psi = new ProcessStartInfo("mono", "mono-service.exe -l:" + Path.Combine(run, exe + ".lock") + " " + exe + ".exe");
         psi.WorkingDirectory = Bin;
         psi.UseShellExecute = false;

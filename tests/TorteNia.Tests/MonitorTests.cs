@@ -11,12 +11,14 @@ using Xunit;
 
 // The system monitor as its README command starts it (bin/TorteNiaMonitor.exe, with the event logger and the
 // adapter up), used through its tray icon and windows as a user does.
+[Collection("TorteNia services")]
 public class MonitorTests
 {
+    public MonitorTests(TorteNiaServices services) { }
+
     private const string Uninstall = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\TorteNia";
     private static readonly Lazy<Tray> tray = new Lazy<Tray>(() =>
     {
-        Programs.EventLogger();
         Programs.Adapter();
         // what the installer writes
         using (RegistryKey k = Registry.LocalMachine.CreateSubKey(Uninstall))
@@ -126,9 +128,22 @@ public class MonitorTests
     [Fact]
     public void BalloonOpensTheTransferDiscrepancyReport()
     {
-        Log("Transfers do not match. Click here to see the Transfers Discrepancy Report", 2);
-        X11.Click(X11.Find("Transfers do not match. Click here to see the Transfers Discrepancy Report"));
-        Assert.True(Programs.WaitForProcess("IMDesktop.exe", "TransferDiscrepancy"));
+        // A balloon click acts on the latest message only, and the running sync service logs too: sent again
+        // until the balloon is ours when clicked.
+        string text = "Transfers do not match. Click here to see the Transfers Discrepancy Report";
+        LogWindow("Offline");
+        bool opened = false;
+        for (int i = 0; i < 5 && !opened; i++)
+        {
+            Log(text, 2);
+            IntPtr balloon = X11.Find(text);
+            if (balloon != IntPtr.Zero)
+            {
+                X11.Click(balloon);
+                opened = Programs.WaitForProcess("IMDesktop.exe", "TransferDiscrepancy");
+            }
+        }
+        Assert.True(opened);
     }
 }
 
