@@ -54,10 +54,12 @@ public class AdapterTests
         Visual().showCollectLogs();
         IntPtr window = X11.Find("TorteNia: collect logs");
         Assert.NotEqual(IntPtr.Zero, X11.FindIn(window, logs.Length + " log file(s) found in " + Programs.Bin.TrimEnd('/')));
-        X11.Click(X11.FindIn(window, "Collect"));
         string desktop = Path.Combine(Programs.Home, "Desktop");
-        Assert.True(SpinWait.SpinUntil(() => Directory.Exists(desktop) && Directory.GetDirectories(desktop).Length == 1, 10000));
-        Assert.Equal(logs, Directory.GetFiles(Directory.GetDirectories(desktop)[0]).Select(Path.GetFileName).OrderBy(f => f));
+        int before = Directory.Exists(desktop) ? Directory.GetDirectories(desktop).Length : 0;
+        X11.Click(X11.FindIn(window, "Collect"));
+        Assert.True(SpinWait.SpinUntil(() => Directory.Exists(desktop) && Directory.GetDirectories(desktop).Length == before + 1, 10000));
+        string collected = Directory.GetDirectories(desktop).OrderBy(Directory.GetCreationTimeUtc).Last();
+        Assert.Equal(logs, Directory.GetFiles(collected).Select(Path.GetFileName).OrderBy(f => f));
         X11.Click(X11.FindIn(window, "Close"));
         Assert.True(X11.Gone("TorteNia: collect logs"));
     }
@@ -121,6 +123,21 @@ static class Programs
         Directory.CreateDirectory(Home);
         adapter = Start("TorteNiaAdapter.exe", Home);
         Thread.Sleep(3000);
+    }
+
+    // the event logger as its README command starts it, unless one answers already
+    public static void EventLogger()
+    {
+        Func<bool> answers = () =>
+        {
+            try { return TorteNiaServices.EventLog().LogMessage("ping", DateTime.Now, 0); }
+            catch (Exception) { return false; }
+        };
+        if (answers())
+            return;
+        File.Delete(Path.Combine(Run, "TorteNiaEvtSrv.lock"));   // left by a killed run: mono-service won't start beside it
+        Start("mono-service.exe -l:" + Path.Combine(Run, "TorteNiaEvtSrv.lock") + " TorteNiaEvtSrv.exe");
+        SpinWait.SpinUntil(answers, 30000);
     }
 
     // a running process whose command line holds the program (and the argument)

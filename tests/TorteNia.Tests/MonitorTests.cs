@@ -11,14 +11,12 @@ using Xunit;
 
 // The system monitor as its README command starts it (bin/TorteNiaMonitor.exe, with the event logger and the
 // adapter up), used through its tray icon and windows as a user does.
-[Collection("TorteNia services")]
 public class MonitorTests
 {
-    public MonitorTests(TorteNiaServices services) { }
-
     private const string Uninstall = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\TorteNia";
     private static readonly Lazy<Tray> tray = new Lazy<Tray>(() =>
     {
+        Programs.EventLogger();
         Programs.Adapter();
         // what the installer writes
         using (RegistryKey k = Registry.LocalMachine.CreateSubKey(Uninstall))
