@@ -140,10 +140,12 @@ static class Programs
         SpinWait.SpinUntil(answers, 30000);
     }
 
-    // a running process whose command line holds the program (and the argument)
+    // a running process whose command line holds the program (and the argument); once seen it is ended, so
+    // that the next start of a single-copy program is a first one again
     public static bool WaitForProcess(string exe, string arg)
     {
-        return SpinWait.SpinUntil(() => Directory.GetDirectories("/proc").Any(d =>
+        string found = null;
+        bool seen = SpinWait.SpinUntil(() => (found = Directory.GetDirectories("/proc").FirstOrDefault(d =>
         {
             try
             {
@@ -151,7 +153,10 @@ static class Programs
                 return cmd.Any(c => c.EndsWith(exe)) && cmd.Contains(arg);
             }
             catch (Exception) { return false; }
-        }), 15000);
+        })) != null, 15000);
+        if (seen)
+            try { Process.GetProcessById(int.Parse(Path.GetFileName(found))).Kill(); } catch (Exception) { }
+        return seen;
     }
 }
 
