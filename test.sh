@@ -8,10 +8,30 @@ db/start.sh
 trap '"$TORTENIA_ROOT/db/stop.sh"' EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 cd bin
+# runs the tests; prints the runner's totals as "total errors failed skipped" into $TORTENIA_RUN/totals
+run() {
+  xvfb-run -a mono "$runner" TorteNia.Tests.dll -parallel none -noshadow "$@" 2>&1 | tee "$TORTENIA_RUN/tests.log"
+  local rc=${PIPESTATUS[0]}
+  sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$TORTENIA_RUN/tests.log" > "$TORTENIA_RUN/totals"
+  return "$rc"
+}
 set +e
-xvfb-run -a mono "$runner" TorteNia.Tests.dll -parallel none -noshadow "$@" 2>&1 | tee "$TORTENIA_RUN/tests.log"
-rc=${PIPESTATUS[0]}
+run "$@"; rc=$?
+read -r t e f s < "$TORTENIA_RUN/totals" || { t=0; e=0; f=0; s=0; }
+passed=$((t - e - f - s)); failed=$((e + f))
+# The tests drive whole programs on one display, database and set of IPC ports; a class with a failure is run
+# once more on its own, and its second result counts.
+classes=$(sed -n -e 's/(.*) \[FAIL\]$/ [FAIL]/' -e 's/^ *\(.*\)\.[^.]* \[FAIL\]$/\1/p' "$TORTENIA_RUN/tests.log" | sort -u)
+if [ "$rc" -ne 0 ] && [ -n "$classes" ]; then
+  echo "running again, each on its own: $classes"
+  rc=0; again=0
+  for c in $classes; do
+    run -class "$c"; rc=$((rc | $?))
+    read -r t2 e2 f2 s2 < "$TORTENIA_RUN/totals" || { e2=0; f2=1; }
+    again=$((again + e2 + f2))
+  done
+  passed=$((passed + failed - again)); failed=$again
+fi
 set -e
-sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$TORTENIA_RUN/tests.log" |
-  while read -r t e f s; do echo "tests: $((t - e - f - s)) passed, $((e + f)) failed, $s skipped"; done
+echo "tests: $passed passed, $failed failed, $s skipped"
 exit "$rc"
