@@ -29,6 +29,7 @@ public class CustomizeReportsTests : IDisposable
     {
         w.ib_changed = new PBBoolean(false);
         PBSystemFunctions.Close(w);
+        Pump();   // the closed window leaves the display before the next test looks for windows by title
         app.sqlca.uf_disconnect();
     }
 
