@@ -120,3 +120,21 @@ public class DatabaseTests
         }
     }
 }
+
+// One value read or one statement run through the DSN, as the programs reach the database.
+static class TestDb
+{
+    public static object Sql(string sql, params object[] values)
+    {
+        using (OdbcConnection c = new OdbcConnection("DSN=TorteNia"))
+        {
+            c.Open();
+            OdbcCommand cmd = c.CreateCommand();
+            cmd.CommandText = sql;
+            foreach (object v in values)
+                cmd.Parameters.AddWithValue("p", v);
+            object found = cmd.ExecuteScalar();
+            return found == DBNull.Value ? null : found;
+        }
+    }
+}

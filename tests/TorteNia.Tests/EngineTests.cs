@@ -3,6 +3,7 @@ using System.Data.Odbc;
 using System.Xml;
 using Interop.QBFC12;
 using Xunit;
+using static TestDb;
 
 // The sync service's engine (CQBHandler with CQBInteraction in the running service) between the company file
 // TorteNia.ini names and the database of db/start.sh: the host's events reach it as the COM handler passes
@@ -18,19 +19,6 @@ public class EngineTests
         this.services = services;
     }
 
-    private static object Sql(string sql, params object[] values)
-    {
-        using (OdbcConnection c = new OdbcConnection("DSN=TorteNia"))
-        {
-            c.Open();
-            OdbcCommand cmd = c.CreateCommand();
-            cmd.CommandText = sql;
-            foreach (object v in values)
-                cmd.Parameters.AddWithValue("p", v);
-            object found = cmd.ExecuteScalar();
-            return found == DBNull.Value ? null : found;
-        }
-    }
 
     // Another application changes the company file through the SDK; returns the id of the record in the answer.
     private static string Host(string request)

@@ -10,6 +10,7 @@ using iAnywhere.MobiLink.Script;
 using Microsoft.Win32;
 using TorteNiaMLSync;
 using Xunit;
+using static TestDb;
 
 // The MobiLink scripts (009 with 012's rules) as the MobiLink server calls them for one handheld:
 // a connection context on the database of db/start.sh (DSN TorteNia), the handlers in the server's order.
@@ -80,19 +81,6 @@ public class MobiLinkTests : IDisposable
         k.Close();
     }
 
-    private static object Sql(string sql, params object[] values)
-    {
-        using (OdbcConnection c = new OdbcConnection("DSN=TorteNia"))
-        {
-            c.Open();
-            OdbcCommand cmd = c.CreateCommand();
-            cmd.CommandText = sql;
-            foreach (object v in values)
-                cmd.Parameters.AddWithValue("p", v);
-            object r = cmd.ExecuteScalar();
-            return r == DBNull.Value ? null : r;
-        }
-    }
 
     // authenticate_parameters for a handheld running the current app version.
     private int Authenticate(string device, string login, string password)

@@ -4,6 +4,7 @@ using System.Data.Odbc;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using Xunit;
+using static TestDb;
 
 // The database procedures and functions (db/20_procedures.sql, db/21_reports.sql) called as their callers call
 // them: the sync service through CDBInteraction on DSN TorteNia, IMDesktop through the PowerBuilder runtime's RPC
@@ -12,19 +13,6 @@ public class ProceduresTests
 {
     private static readonly string s = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-    private static object Sql(string sql, params object[] values)
-    {
-        using (OdbcConnection c = new OdbcConnection("DSN=TorteNia"))
-        {
-            c.Open();
-            OdbcCommand cmd = c.CreateCommand();
-            cmd.CommandText = sql;
-            foreach (object v in values)
-                cmd.Parameters.AddWithValue("p", v);
-            object found = cmd.ExecuteScalar();
-            return found == DBNull.Value ? null : found;
-        }
-    }
 
     // IMDesktop's sqlca: connected as uf_connect does, AutoCommit off (each test rolls its work back).
     private static PBTransaction Sqlca()

@@ -6,6 +6,7 @@ using System.Xml;
 using Interop.QBFC12;
 using TorteNiaLib;
 using Xunit;
+using static TestDb;
 
 // Upload of the changes made on handhelds and on the desktop to the host (CQBHandler as the service joins it,
 // reached through TorteNiaRemotingServer), against the database of db/start.sh and the company file
@@ -26,19 +27,6 @@ public class UploadTests
 
     private static readonly string s = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-    private static object Sql(string sql, params object[] values)
-    {
-        using (OdbcConnection c = new OdbcConnection("DSN=TorteNia"))
-        {
-            c.Open();
-            OdbcCommand cmd = c.CreateCommand();
-            cmd.CommandText = sql;
-            foreach (object v in values)
-                cmd.Parameters.AddWithValue("p", v);
-            object found = cmd.ExecuteScalar();
-            return found == DBNull.Value ? null : found;
-        }
-    }
 
     // Another application's request to the host through the SDK; returns the answer's record.
     private static XmlNode Host(string request)
