@@ -1,7 +1,5 @@
 using System;
-using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
@@ -17,30 +15,17 @@ public class CustomizeReportsTests : IDisposable
 
     public CustomizeReportsTests()
     {
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        app = new c__imdesktop();
-        app.sqlca = (c__uo_trans_database)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__uo_trans_database));
-        Assert.True((bool)app.sqlca.uf_connect(new PBString("TorteNia")));
+        app = Desktop.Start();
         PBSystemFunctions.Open(ref w);
-        Pump();
+        Desktop.Pump();
     }
 
     public void Dispose()
     {
         w.ib_changed = new PBBoolean(false);
         PBSystemFunctions.Close(w);
-        Pump();   // the closed window leaves the display before the next test looks for windows by title
+        Desktop.Pump();   // the closed window leaves the display before the next test looks for windows by title
         app.sqlca.uf_disconnect();
-    }
-
-    // runs the events the window posted
-    private static void Pump()
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(50);
-        }
     }
 
     // one value read on the window's transaction (it sees the window's uncommitted work)
@@ -60,7 +45,7 @@ public class CustomizeReportsTests : IDisposable
         Assert.True((int)index > 0, report + " is not listed");
         w.ddlb_reports.SelectItem(index);
         w.ddlb_reports.selectionchanged(index);
-        Pump();
+        Desktop.Pump();
     }
 
     private PBLong Row(string listId)
@@ -115,7 +100,7 @@ public class CustomizeReportsTests : IDisposable
         string source = w.dw_report_list.GetItemString(new PBLong(1), new PBString("listid")).Value;
         long rows = (long)w.dw_report_list.RowCount();
         w.uf_copy(new PBString(source));
-        Pump();
+        Desktop.Pump();
         Assert.Equal(rows + 1, (long)w.dw_report_list.RowCount());
         PBLong copy = w.dw_report_list.GetSelectedRow(new PBLong(0));
         string id = w.dw_report_list.GetItemString(copy, new PBString("listid")).Value;
@@ -131,7 +116,7 @@ public class CustomizeReportsTests : IDisposable
         Pick("Invoice");
         string source = w.dw_report_list.GetItemString(new PBLong(1), new PBString("listid")).Value;
         w.uf_copy(new PBString(source));
-        Pump();
+        Desktop.Pump();
         string id = w.dw_report_list.GetItemString(w.dw_report_list.GetSelectedRow(new PBLong(0)), new PBString("listid")).Value;
         long rows = (long)w.dw_report_list.RowCount();
 
