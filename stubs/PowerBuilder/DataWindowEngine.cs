@@ -659,7 +659,8 @@ namespace Sybase.PowerBuilder
                 DWRow r = new DWRow(Def.Columns.Count, PBDWItemStatus.NewModified);
                 for (int i = 0; i < v.Length; i++)
                 {
-                    r.Cur[i] = v[i] is string s && s.Length == 0 ? null : Def.Columns[i].Coerce(v[i]);
+                    // the imported values are also the row's original values, as RowsCopy leaves them
+                    r.Cur[i] = r.Orig[i] = v[i] is string s && s.Length == 0 ? null : Def.Columns[i].Coerce(v[i]);
                     r.Mod[i] = r.Cur[i] != null;
                 }
                 Primary.Add(r);

@@ -22,7 +22,7 @@ namespace Sybase.PowerBuilder
 
     public enum PBDWItemStatus { NotModified = 0, DataModified = 1, New = 2, NewModified = 3 }
 
-    public enum PBSaveAsType { Excel = 0, Text = 1, kText = 1, CSV = 2, kCsv = 2, Excel5 = 5, Excel8 = 15, kExcel8 = 15, XML = 20 }
+    public enum PBSaveAsType { Excel = 0, Text = 1, kText = 1, CSV = 2, kCsv = 2, Excel5 = 14, XML = 15, Excel8 = 18, kExcel8 = 18 }
 
     public enum PBBorderStyle { NoBorder = 0, Shadowbox = 1, Box = 2, Resize = 3, Underline = 4, StyleLowered = 5, Lowered = 5, PBStyleLowered = 5,
         InsetLowered = 5, STATICEDGE = 5, PBBorderStyleStyleLowered = 5, kStyleLowered = 5, Raised = 6 }

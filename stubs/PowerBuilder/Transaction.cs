@@ -85,7 +85,13 @@ namespace Sybase.PowerBuilder
             return false;
         }
 
-        internal void Begin() { Tx = Connection.BeginTransaction(); }
+        // Lock names the isolation level of the transactions (RU, RC, RR, TS); without one the database's default holds
+        internal void Begin()
+        {
+            int i = Array.IndexOf(new[] { "RU", "RC", "RR", "TS" }, (Lock.Value ?? "").ToUpperInvariant());
+            Tx = i < 0 ? Connection.BeginTransaction() : Connection.BeginTransaction(new[] { IsolationLevel.ReadUncommitted,
+                IsolationLevel.ReadCommitted, IsolationLevel.RepeatableRead, IsolationLevel.Serializable }[i]);
+        }
 
         /// <summary>The ODBC connect string in DBParm: ConnectString='…'.</summary>
         internal string ConnectString()

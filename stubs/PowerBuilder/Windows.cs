@@ -27,8 +27,9 @@ namespace Sybase.PowerBuilder.Win
             inner = c;
             c.Dock = WF.DockStyle.Fill;
             Controls.Add(c);
-            c.GotFocus += (s, e) => OnPBGetFocus();
-            c.LostFocus += (s, e) => OnPBLoseFocus();
+            // a destroyed object (taken off its parent) raises no focus events
+            c.GotFocus += (s, e) => { if (!destroyed) OnPBGetFocus(); };
+            c.LostFocus += (s, e) => { if (!destroyed) OnPBLoseFocus(); };
         }
         internal virtual void OnPBGetFocus() { }
         internal virtual void OnPBLoseFocus() { }
