@@ -207,7 +207,7 @@ public partial class c__w_reservation : c__uo_window {
             return new PBBoolean(false);
         }
 
-        // Both stores share one data object, so the imported CSV columns must follow the layout of
+        // Both stores share one data object, so the imported XML columns must follow the layout of
         // that DataWindow object.
         ids_orig.DataObject = (PBString)as_datawindow_object;
         ids_orig.SetTransObject((PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
@@ -217,7 +217,7 @@ public partial class c__w_reservation : c__uo_window {
 
         ids_import.DataObject = (PBString)as_datawindow_object;
         ids_import.SetTransObject((PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
-        if ((bool)(ids_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.CSV), (PBString)as_file, new PBAny[0]) > (PBLong)new PBInt(0)))
+        if ((bool)(ids_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), (PBString)as_file, new PBAny[0]) > (PBLong)new PBInt(0)))
         {
 
             li_import_rows = ids_import.RowCount();
@@ -307,9 +307,9 @@ public partial class c__w_reservation : c__uo_window {
         {
             ads_export.Filter();
         }
-        // SaveAs writes CSV with a header row, and any result other than 1 is reported as a
+        // SaveAs writes the XML file, and any result other than 1 is reported as a
         // failure.
-        if ((bool)(ads_export.SaveAs(as_filename, new PBSaveAsTypeValue(PBSaveAsType.CSV), new PBBoolean(true)) != new PBInt(1)))
+        if ((bool)(ads_export.SaveAs(as_filename, new PBSaveAsTypeValue(PBSaveAsType.XML), new PBBoolean(true)) != new PBInt(1)))
         {
             Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Could not export"), new PBString("Failed to export ") + as_name + new PBString(" data, an internal error occured."), new PBIconValue(PBIcon.Exclamation));
             return new PBBoolean(false);

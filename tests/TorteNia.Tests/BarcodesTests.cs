@@ -40,6 +40,8 @@ public class BarcodesTests : IDisposable
         TestDb.Sql("delete from UnitOfMeasureSetItem where UnitOfMeasureSet = ?", "BS-" + id);
         TestDb.Sql("delete from UnitOfMeasure where ListID = ?", "BU-" + id);
         TestDb.Sql("delete from Bin where ListID = ?", "BB-" + id);
+        TestDb.Sql("delete from InvoiceSignature where Invoice = ?", "BV-" + id);
+        TestDb.Sql("delete from Invoice where ListID = ?", "BV-" + id);
         TestDb.Sql("delete from Location where QBListID = ?", "BL-" + id);
         Directory.Delete(dir, true);
     }
@@ -200,5 +202,25 @@ public class BarcodesTests : IDisposable
         Assert.True((bool)w.uf_import_barcodes());
         app.sqlca.uf_commit();
         Assert.Equal("BI-" + id, TestDb.Sql("select InventoryItem from InventoryBarcode where Barcode = ?", "X" + id));
+    }
+
+    // Export/Import: the open invoices' signatures go to their XML list and signature files and are imported back
+    [Fact]
+    public void InvoiceSignaturesExportedAreImportedBack()
+    {
+        TestDb.Sql("insert into Invoice(ListID, QBListID, LocationID, IsModifiedOnHandheld) values (?, ?, 1, 1)", "BV-" + id, "BV-" + id);
+        TestDb.Sql("insert into InvoiceSignature(Invoice, SignatureCustomerName, Signature) values (?, 'Signer', ?)", "BV-" + id, new byte[] { 1, 2, 3 });
+        Sybase.PowerBuilder.Win.PBSystemFunctions.Open(ref app.w_reservation);
+        Desktop.Pump();
+        c__w_reservation w = app.w_reservation;
+        w.is_path_to_export = new PBString(dir);
+        Assert.True((bool)w.uf_export_signatures());
+
+        TestDb.Sql("delete from InvoiceSignature where Invoice = ?", "BV-" + id);
+        w.is_path_for_import = new PBString(dir);
+        Assert.True((bool)w.uf_import_signatures());
+        app.sqlca.uf_commit();
+        Assert.Equal("Signer", TestDb.Sql("select SignatureCustomerName from InvoiceSignature where Invoice = ?", "BV-" + id));
+        Assert.Equal(new byte[] { 1, 2, 3 }, TestDb.Sql("select Signature from InvoiceSignature where Invoice = ?", "BV-" + id));
     }
 }
