@@ -836,6 +836,7 @@ namespace Sybase.PowerBuilder
                 case "dddw.name": return col?.Dddw ?? "?";
                 case "protect": return "0";
                 case "border": return "0";
+                case "background.color": return "536870912";   // the painter's default: transparent
                 case "band": return col != null ? "detail" : "header";
             }
             return "?";
@@ -936,7 +937,7 @@ namespace Sybase.PowerBuilder
         public override bool TryConvert(System.Dynamic.ConvertBinder binder, out object result)
         {
             if (binder.Type.IsAssignableFrom(typeof(PBExtObject))) { result = ext; return true; }
-            if (binder.Type == typeof(PBDWObject)) { result = (PBDWObject)ext; return true; }
+            if (binder.Type == typeof(PBDWObject)) { result = ext.Target is PBDataStore d ? new PBDWObject { Owner = d, DWName = null } : (PBDWObject)ext; return true; }
             result = null;
             return false;
         }

@@ -1,0 +1,226 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Sybase.PowerBuilder;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
+using Xunit;
+
+// The jobs of IMDesktop.exe CountingSessions, GeneratePO and AssignPO (issue 17) through the windows' own functions
+// and events, on the application's sqlca as the program connects it. Each test seeds rows with its own ids and
+// removes them after the windows have closed.
+public class CountingPoTests : IDisposable
+{
+    private readonly c__imdesktop app;
+    private readonly SynchronizationContext ui;
+    private readonly string s = "CP" + DateTime.Now.Ticks % 100000000;
+    private bool approval;
+
+    public CountingPoTests()
+    {
+        app = Desktop.Start();
+        ui = SynchronizationContext.Current;
+    }
+
+    public void Dispose()
+    {
+        app.sqlca.uf_rollback();
+        app.sqlca.uf_disconnect();
+        TestDb.Sql("delete from InventoryAdjustmentItem where InventoryAdjustment like ?", s + "%");
+        TestDb.Sql("delete from InventoryAdjustment where ListID like ?", s + "%");
+        if (approval)
+            TestDb.Sql("delete from Config where Name = 'Manager.Approval.Adjustment'");
+    }
+
+    // a response window's work, done on the program's thread once the window titled so shows (Open waits for it)
+    private Task InWindow(string title, Action work)
+    {
+        return Task.Run(() =>
+        {
+            Assert.NotEqual(IntPtr.Zero, X11.Find(title));
+            Exception failed = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            ui.Post(_ => { try { work(); } catch (Exception e) { failed = e; } done.Set(); }, null);
+            done.Wait(60000);
+            if (failed != null) throw failed;
+        });
+    }
+
+    // a window the program shows but keeps in no variable
+    private static T Shown<T>()
+    {
+        return System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().SelectMany(f => f.Controls.OfType<T>()).First();
+    }
+
+    // a counting session of one line at the main site, waiting to be applied
+    private void SeedSession(string id)
+    {
+        TestDb.Sql("insert into InventoryAdjustment(ListID, QBLoaded, RefNumber, AdjustmentDate, TimeCreated, LocationID, Memo) values (?, 'S', ?, now(), now(), 1, 'counted')", id, id);
+        TestDb.Sql("insert into InventoryAdjustmentItem(InventoryAdjustment, QBLineID, LineID, InventoryItem, OldQuantityInBaseUnit, NewQuantityInCurrentUnit) values (?, 'L1', ?, ?, 4, 7)", id, id + "L1", s + "I1");
+    }
+
+    private c__w_counting_sessions OpenSessions()
+    {
+        // the approval rule comes first: without it the list stays empty
+        approval = TestDb.Sql("select count(*) from Config where Name = 'Manager.Approval.Adjustment'").ToString() == "0";
+        if (approval)
+            TestDb.Sql("insert into Config(Name, Value) values ('Manager.Approval.Adjustment', 'true')");
+        c__w_counting_sessions w = null;
+        PBSystemFunctions.Open(ref w);
+        Desktop.Pump();
+        return w;
+    }
+
+    // Counting sessions: the waiting sessions are listed; the marked one is voided in the database
+    [Fact]
+    public void WaitingSessionsAreListedAndAMarkedOneIsVoided()
+    {
+        SeedSession(s + "A");
+        c__w_counting_sessions w = OpenSessions();
+        c__uo_counting_sessions uo = w.uo_single_location;
+        PBLong row = uo.dw_counting_sessions.Find(new PBString("listid = '" + s + "A'"), new PBLong(1), uo.dw_counting_sessions.RowCount());
+        Assert.True((long)row > 0);
+        Assert.Equal("Main", uo.dw_counting_sessions.GetItemString(row, new PBString("location_name")).Value);
+        uo.dw_counting_sessions.SetItem(row, new PBString("inventoryadjustment_qbloaded"), new PBString("M"));
+        Task yes = Task.Run(() => X11.Click(X11.Find("Yes")));
+        Assert.True((bool)uo.ue_void());
+        yes.Wait();
+        Assert.Equal("V", TestDb.Sql("select QBLoaded from InventoryAdjustment where ListID = ?", s + "A"));
+        PBSystemFunctions.Close(w);
+        Desktop.Pump();
+    }
+
+    // Counting sessions: a session's details open from the list, and an item's counts at a site
+    [Fact]
+    public void ASessionsDetailsAndAnItemsCountsAreShown()
+    {
+        SeedSession(s + "B");
+        TestDb.Sql("insert into InventoryDetails(ListID, Name) values (?, 'Counted item')", s + "I1");
+        try
+        {
+            c__w_counting_sessions w = OpenSessions();
+            c__uo_counting_sessions uo = w.uo_single_location;
+            PBLong row = uo.dw_counting_sessions.Find(new PBString("listid = '" + s + "B'"), new PBLong(1), uo.dw_counting_sessions.RowCount());
+            long lines = -1;
+            string memo = null;
+            Task details = InWindow("Inventory Counting Details", () =>
+            {
+                c__w_inventory_counting d = app.w_inventory_counting;
+                lines = (long)d.dw_details.RowCount();
+                memo = d.dw_header.GetItemString(new PBLong(1), new PBString("inventoryadjustment_memo")).Value;
+                d.cb_close.clicked();
+            });
+            uo.dw_counting_sessions.doubleclicked(new PBInt(1), new PBInt(1), row, null);
+            details.Wait();
+            Assert.Equal(1, lines);
+            Assert.Equal("counted", memo);
+
+            c__st_param item = (c__st_param)((IPBSession)PBSessionBase.GetCurrentSession()).CreateInstance(typeof(c__st_param));
+            item.list_id = new PBString(s + "I1");
+            item.location_id = new PBLong(1);
+            c__w_item_counting_info info = null;
+            string name = null;
+            Task counts = InWindow("Item Counting Information", () =>
+            {
+                name = info.sle_fullname.Text.Value;
+                lines = (long)info.dw_list.RowCount();
+                info.cb_close.clicked();
+            });
+            PBSystemFunctions.OpenWithParm(ref info, (PBAny)(PBPowerObject)item);
+            counts.Wait();
+            Assert.Equal("Counted item", name);
+            Assert.Equal(1, lines);
+            PBSystemFunctions.Close(w);
+            Desktop.Pump();
+        }
+        finally
+        {
+            TestDb.Sql("delete from InventoryDetails where ListID = ?", s + "I1");
+        }
+    }
+
+    // Counting sessions: the marked session is previewed and applying it sets the item's quantity at the site
+    [Fact]
+    public void AppliedSessionSetsTheCountedQuantity()
+    {
+        SeedSession(s + "C");
+        TestDb.Sql("insert into InventoryDetails(ListID, QBListID, Name, TotalQuantityOnHand) values (?, ?, 'Counted item', 4)", s + "I1", s + "Q1");
+        TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand) values (?, 1, 4)", s + "I1");
+        try
+        {
+            c__w_counting_sessions w = OpenSessions();
+            c__uo_counting_sessions uo = w.uo_single_location;
+            PBLong row = uo.dw_counting_sessions.Find(new PBString("listid = '" + s + "C'"), new PBLong(1), uo.dw_counting_sessions.RowCount());
+            uo.dw_counting_sessions.SetItem(row, new PBString("inventoryadjustment_qbloaded"), new PBString("M"));
+            decimal diff = 0, onHand = 0;
+            bool adjusted = false;
+            Task preview = InWindow("Apply Counting Sessions", () =>
+            {
+                c__w_counting_application_preview p = app.w_counting_application_preview;
+                PBLong line = p.dw_details.Find(new PBString("inventorydetails_listid = '" + s + "I1'"), new PBLong(1), p.dw_details.RowCount());
+                diff = (decimal)p.dw_details.GetItemDecimal(line, new PBString("qty_diff"));
+                adjusted = (bool)p.uf_adjust_quantity();
+                PBDataStore qoh = new PBDataStore { DataObject = new PBString("d_inventory_qoh") };
+                qoh.SetTransObject(app.sqlca);
+                qoh.Retrieve(new PBString(s + "I1"));
+                onHand = (decimal)qoh.GetItemDecimal(new PBLong(1), new PBString("quantityonhand"));
+                p.cb_cancel.clicked();
+            });
+            Assert.False((bool)uo.ue_apply());
+            preview.Wait();
+            Assert.Equal(3m, diff);
+            Assert.True(adjusted);
+            Assert.Equal(7m, onHand);
+            Assert.Equal("M", TestDb.Sql("select QBLoaded from InventoryAdjustment where ListID = ?", s + "C"));
+            PBSystemFunctions.Close(w);
+            Desktop.Pump();
+        }
+        finally
+        {
+            TestDb.Sql("delete from InventoryDetails where ListID = ?", s + "I1");
+            TestDb.Sql("delete from Inventory where InventoryItem = ?", s + "I1");
+        }
+    }
+
+    // Assign PO: an open order is listed and moved to the site picked for it, with its quantity on order
+    [Fact]
+    public void AnOrderIsAssignedToThePickedSite()
+    {
+        TestDb.Sql("insert into Location(Name, IsActive) values (?, 1)", s + " site");
+        int site = Convert.ToInt32(TestDb.Sql("select LocationID from Location where Name = ?", s + " site"));
+        TestDb.Sql("insert into PurchaseOrder(ListID, RefNumber, PurchaseOrderStatus, PurchaseOrderDate, LocationID) values (?, ?, 'Open', now(), 1)", s + "P", s);
+        TestDb.Sql("insert into PurchaseOrderItem(PurchaseOrder, QBLineID, LineID, InventoryItem, Quantity, ReceivedQuantity) values (?, 'L1', 'L1', ?, 5, 0)", s + "P", s + "I1");
+        TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand, QuantityOnOrder) values (?, 1, 0, 5), (?, ?, 0, 0)", s + "I1", s + "I1", site);
+        try
+        {
+            c__w_assign_po w = null;
+            PBSystemFunctions.Open(ref w);
+            Desktop.Pump();
+            PBLong row = w.dw_list.Find(new PBString("purchaseorder_listid = '" + s + "P'"), new PBLong(1), w.dw_list.RowCount());
+            Assert.True((long)row > 0);
+            w.dw_list.SetRow(row);
+            Task pick = InWindow("Assign P.O - Select Site", () =>
+            {
+                c__w_assign_po_select_location l = Shown<c__w_assign_po_select_location>();
+                PBInt index = l.ddlb_location.FindItem(new PBString(s + " site"), new PBInt(0));
+                l.ddlb_location.SelectItem(index);
+                l.ddlb_location.selectionchanged(index);
+                l.cb_ok.clicked();
+            });
+            w.ue_assign();
+            pick.Wait();
+            Assert.Equal(site, Convert.ToInt32(TestDb.Sql("select LocationID from PurchaseOrder where ListID = ?", s + "P")));
+            Assert.Equal(5.0, Convert.ToDouble(TestDb.Sql("select QuantityOnOrder from Inventory where InventoryItem = ? and LocationID = ?", s + "I1", site)));
+            Assert.Equal(0.0, Convert.ToDouble(TestDb.Sql("select QuantityOnOrder from Inventory where InventoryItem = ? and LocationID = 1", s + "I1")));
+            PBSystemFunctions.Close(w);
+            Desktop.Pump();
+        }
+        finally
+        {
+            TestDb.Sql("delete from PurchaseOrderItem where PurchaseOrder = ?", s + "P");
+            TestDb.Sql("delete from PurchaseOrder where ListID = ?", s + "P");
+            TestDb.Sql("delete from Inventory where InventoryItem = ?", s + "I1");
+            TestDb.Sql("delete from Location where LocationID = ?", site);
+        }
+    }
+}
