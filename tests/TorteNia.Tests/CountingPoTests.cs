@@ -223,4 +223,56 @@ public class CountingPoTests : IDisposable
             TestDb.Sql("delete from Location where LocationID = ?", site);
         }
     }
+
+    // Generate PO: an item below its desired quantity is listed and ordered from its vendor for the site picked
+    [Fact]
+    public void AnOrderIsGeneratedForTheMissingQuantityAtThePickedSite()
+    {
+        bool multi = TestDb.Sql("select count(*) from Config where Name like 'QB.Multi.Location.%'").ToString() == "0";
+        if (multi)
+            TestDb.Sql("insert into Config(Name, Value) values ('QB.Multi.Location.Available', 'true'), ('QB.Multi.Location.Enabled', 'true')");
+        object numbered = TestDb.Sql("select IncrementValue from TransactionIncrements where Prefix = 'M-' and TransactionName = 'PurchaseOrderOnDesktop'");
+        TestDb.Sql("insert into Vendor(ListID, Name, IsActive) values (?, ?, 1)", s + "V", s + " vendor");
+        TestDb.Sql("insert into InventoryDetails(ListID, Name, FullName, IsActive, ItemType, PurchaseCost, PrefVendor) values (?, ?, ?, 1, 'InventoryPart', 2, ?)", s + "I1", s, s, s + "V");
+        TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand, DesiredQOH, QuantityOnOrder) values (?, 1, 3, 10, 0)", s + "I1");
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_generate_po);   // by its global variable, as the program opens it
+            Desktop.Pump();
+            c__w_generate_po w = app.w_generate_po;
+            w.rb_desired_qoh.Checked = new PBBoolean(true);
+            w.ue_retrieve();
+            PBLong row = w.dw_list.Find(new PBString("item_id = '" + s + "I1'"), new PBLong(1), w.dw_list.RowCount());
+            Assert.True((long)row > 0);
+            Assert.Equal(7m, (decimal)w.dw_list.GetItemDecimal(row, new PBString("replenish")));
+            w.dw_list.SetItem(row, new PBString("cbx"), new PBLong(1));
+            Task pick = InWindow("Generate P.O. - Select Site", () =>
+            {
+                c__w_generate_po_select_location l = app.w_generate_po_select_location;
+                l.dw_locations.itemchanged(new PBLong(1), null, new PBString("1"));
+                l.cb_ok.clicked();
+            });
+            Task ok = pick.ContinueWith(_ => { X11.Gone("Generate P.O. - Select Site"); X11.Click(X11.Find("OK")); });
+            Assert.True((int)w.ue_generate() > 0);
+            ok.Wait();
+            Assert.Equal(1, Convert.ToInt32(TestDb.Sql("select LocationID from PurchaseOrder where Vendor = ?", s + "V")));
+            Assert.Equal(7.0, Convert.ToDouble(TestDb.Sql("select i.Quantity from PurchaseOrderItem i join PurchaseOrder o on o.ListID = i.PurchaseOrder where o.Vendor = ?", s + "V")));
+            Assert.Equal(7.0, Convert.ToDouble(TestDb.Sql("select QuantityOnOrder from Inventory where InventoryItem = ?", s + "I1")));
+            PBSystemFunctions.Close(w);
+            Desktop.Pump();
+        }
+        finally
+        {
+            TestDb.Sql("delete from Address where ListID in (select concat('vend_', ListID) from PurchaseOrder where Vendor = ?) or ListID in (select concat('ship_', ListID) from PurchaseOrder where Vendor = ?)", s + "V", s + "V");
+            TestDb.Sql("delete from PurchaseOrderItem where PurchaseOrder in (select ListID from PurchaseOrder where Vendor = ?)", s + "V");
+            TestDb.Sql("delete from PurchaseOrder where Vendor = ?", s + "V");
+            TestDb.Sql("delete from Inventory where InventoryItem = ?", s + "I1");
+            TestDb.Sql("delete from InventoryDetails where ListID = ?", s + "I1");
+            TestDb.Sql("delete from Vendor where ListID = ?", s + "V");
+            if (multi)
+                TestDb.Sql("delete from Config where Name like 'QB.Multi.Location.%'");
+            if (numbered == null)
+                TestDb.Sql("delete from TransactionIncrements where Prefix = 'M-' and TransactionName = 'PurchaseOrderOnDesktop'");
+        }
+    }
 }
