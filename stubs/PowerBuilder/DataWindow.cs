@@ -10,7 +10,7 @@ namespace Sybase.PowerBuilder
     /// <summary>The dwo argument of DataWindow events: the object (column, text, button) under the pointer.</summary>
     public class PBDWObject : PBPowerObject
     {
-        internal string DWName = "datawindow";
+        internal string DWName = "datawindow";   // null: the DataWindow object itself (PBDWObject dw = ds.Object)
         internal PBDataStore Owner;
         public static implicit operator PBDWObject(PBExtObject e) => e?.Target is DWObjectProperties p ? p.AsDWObject() : e?.Target as PBDWObject;
         /// <summary>A property of the object (dwo.name, dwo.type, …).</summary>
@@ -18,7 +18,7 @@ namespace Sybase.PowerBuilder
         public PBAny this[PBString name] { get => ((PBExtObject)this)[name]; set => ((PBExtObject)this)[name] = value; }
         public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows, PBBoolean original] => ((PBExtObject)this)[column, buffer, rows, original];
         public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows] { get => ((PBExtObject)this)[column, buffer, rows]; set => ((PBExtObject)this)[column, buffer, rows] = value; }
-        public static explicit operator PBExtObject(PBDWObject d) => d == null ? null : new PBExtObject(d.Owner != null ? (object)new DWObjectProperties(d.Owner, d.DWName) : d);
+        public static explicit operator PBExtObject(PBDWObject d) => d == null ? null : new PBExtObject(d.Owner == null ? d : d.DWName == null ? (object)d.Owner : new DWObjectProperties(d.Owner, d.DWName));
     }
 
     public partial class PBDataStore : PBNonVisualObject

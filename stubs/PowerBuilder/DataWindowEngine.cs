@@ -936,7 +936,7 @@ namespace Sybase.PowerBuilder
         public override bool TryConvert(System.Dynamic.ConvertBinder binder, out object result)
         {
             if (binder.Type.IsAssignableFrom(typeof(PBExtObject))) { result = ext; return true; }
-            if (binder.Type == typeof(PBDWObject)) { result = (PBDWObject)ext; return true; }
+            if (binder.Type == typeof(PBDWObject)) { result = ext.Target is PBDataStore d ? new PBDWObject { Owner = d, DWName = null } : (PBDWObject)ext; return true; }
             result = null;
             return false;
         }
