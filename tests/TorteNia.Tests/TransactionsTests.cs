@@ -98,14 +98,17 @@ public class TransactionsTests : IDisposable
         Sybase.PowerBuilder.Win.PBSystemFunctions.Close(w);
     }
 
-    // PrintInvoice: the handheld invoices with an open balance are listed and one is previewed
+    // PrintInvoice: the handheld invoices with an open balance are listed (one that came in while the window was
+    // open shows on Refresh) and one is previewed
     [Fact]
     public void TheOpenHandheldInvoicesAreListedAndPreviewed()
     {
-        string open = Sale("Invoice", "-O", 0, 1, null, 5), paid = Sale("Invoice", "-P", 0, 1);
+        string paid = Sale("Invoice", "-P", 0, 1);
         c__w_hh_invoices w = null;
         PBSystemFunctions.Open(ref w);
         Desktop.Pump();
+        string open = Sale("Invoice", "-O", 0, 1, null, 5);
+        w.cb_refresh.clicked();
         Func<string, long> row = listid => (long)w.dw_list.Find(new PBString("listid = '" + listid + "'"), new PBLong(1), w.dw_list.RowCount());
         Assert.True(row(open) > 0);
         Assert.True(row(paid) < 1);
