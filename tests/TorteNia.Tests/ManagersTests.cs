@@ -1,0 +1,130 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Sybase.PowerBuilder;
+using Sybase.PowerBuilder.Win;
+using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
+using Xunit;
+
+// The manager jobs of IMDesktop.exe (DeviceManager, MLManager, UserManager, Settings; issue 17) through the
+// windows' own functions and events, on the application's sqlca as the program connects it. Each test seeds
+// rows of its own and removes them.
+public class ManagersTests : IDisposable
+{
+    private readonly c__imdesktop app;
+    private readonly string id = "MGR" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+    public ManagersTests()
+    {
+        app = Desktop.Start();
+        app.gs_torteniaversion = new PBString("ML");
+        app.gl_device_number = new PBLong(100);
+    }
+
+    public void Dispose()
+    {
+        foreach (PBWindow w in new PBWindow[] { app.w_device_manager, app.w_locations_manager, app.w_user_manager, app.w_system_settings })
+        {
+            if (w != null && PBSystemFunctions.IsValid(w))
+            {
+                PBSystemFunctions.Close(w);
+            }
+        }
+        Desktop.Pump();
+        app.sqlca.uf_disconnect();
+    }
+
+    // the user answers the message box the next step shows
+    private static Task Answer(string title, string button = "OK")
+    {
+        return Task.Run(() => X11.Click(X11.FindIn(X11.Find(title), button)));
+    }
+
+    // runs act on the response window T once it is open and has run its posted events, inside its modal loop
+    private static void When<T>(Action<T> act) where T : PBWindow
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+        timer.Tick += (s, e) =>
+        {
+            T w = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<T>()).FirstOrDefault();
+            if (w == null) return;
+            timer.Dispose();
+            act(w);
+        };
+        timer.Start();
+    }
+
+    // DeviceManager: a registered device is listed; Change site gives it a mobile site and that site's prefix
+    [Fact]
+    public void ADeviceIsListedAndChangingItsSiteGivesItTheSiteAndAPrefix()
+    {
+        TestDb.Sql("insert into WorkPoint (ListID, Name, IsActive) values (?, ?, 1)", id, "Device " + id);
+        TestDb.Sql("insert into Location (Name, IsActive, IsDefaultSite) values (?, 1, 0)", "Site " + id);
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_device_manager);
+            Desktop.Pump();
+            c__w_device_manager w = app.w_device_manager;
+            PBLong row = w.dw_list.Find(new PBString("deviceid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount());
+            Assert.True((long)row > 0);
+            Assert.Equal("Device " + id, w.dw_list.GetItemString(row, new PBString("devicename")).Value);
+
+            When<c__w_change_location>(change =>
+            {
+                change.ddlb_location.SelectItem(change.ddlb_location.FindItem(new PBString("Site " + id), new PBInt(0)));
+                Answer("Information");
+                change.cb_ok.clicked();
+            });
+            Assert.True((bool)w.uf_changelocation(row));
+            Desktop.Pump();
+            row = w.dw_list.Find(new PBString("deviceid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount());
+            Assert.Equal("Site " + id, w.dw_list.GetItemString(row, new PBString("location")).Value);
+            Assert.Equal(TestDb.Sql("select LocationID from Location where Name = ?", "Site " + id),
+                         TestDb.Sql("select LocationID from TransPrefix where WorkPointID = ?", id));
+        }
+        finally
+        {
+            TestDb.Sql("delete from TransPrefix where WorkPointID = ? or LocationID in (select LocationID from Location where Name = ?)", id, "Site " + id);
+            TestDb.Sql("delete from WorkPoint where ListID = ?", id);
+            TestDb.Sql("delete from Location where Name = ?", "Site " + id);
+        }
+    }
+
+    // MLManager: a new site saved in Edit Site is listed with the sites; deleting it takes it off the list
+    [Fact]
+    public void ANewSiteIsSavedAndListedAndADeletedSiteLeavesTheList()
+    {
+        string name = "Site " + id, shown = null;
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_locations_manager);
+            Desktop.Pump();
+            c__w_locations_manager w = app.w_locations_manager;
+            When<c__w_edit_locations>(edit =>
+            {
+                shown = edit.dw_edit_location.GetItemString(new PBLong(1), new PBString("transprefix_transprefix")).Value;
+                edit.dw_edit_location.SetItem(new PBLong(1), new PBString("location_name"), new PBString(name));
+                edit.cb_save.clicked();
+            });
+            Assert.True((bool)w.uf_open_edit_window(new PBString("New")));
+            Desktop.Pump();
+            PBLong row = w.dw_locations_list.Find(new PBString("location_name = '" + name + "'"), new PBLong(1), w.dw_locations_list.RowCount());
+            Assert.True((long)row > 0);
+            Assert.Equal(shown, w.dw_locations_list.GetItemString(row, new PBString("transprefix_transprefix")).Value);
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Sql("select IsActive from Location where Name = ?", name)));
+
+            w.dw_locations_list.SetRow(row);
+            Answer("Delete site", "Yes");
+            Assert.True((bool)w.uf_delete_location());
+            Assert.True((long)w.dw_locations_list.Find(new PBString("location_name = '" + name + "'"), new PBLong(1), w.dw_locations_list.RowCount()) <= 0);
+            app.sqlca.uf_commit();
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Sql("select IsActive from Location where Name = ?", name)));
+        }
+        finally
+        {
+            TestDb.Sql("delete from TransPrefix where LocationID in (select LocationID from Location where Name = ?)", name);
+            TestDb.Sql("delete from Location where Name = ?", name);
+        }
+    }
+}
