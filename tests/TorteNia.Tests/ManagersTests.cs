@@ -127,4 +127,45 @@ public class ManagersTests : IDisposable
             TestDb.Sql("delete from Location where Name = ?", name);
         }
     }
+
+    // UserManager: a user is listed, Edit loads its permissions and Save writes them back; Delete takes it off the list
+    [Fact]
+    public void AUsersPermissionsAreLoadedAndSavedAndADeletedUserLeavesTheList()
+    {
+        TestDb.Sql("insert into SystemUser (ListID, Name, Login, Password, IsActive) values (?, ?, ?, 'pw', 1)", id, "User " + id, id);
+        TestDb.Sql("insert into SystemUserSetting (SystemUser, Setting, BoolValue) values (?, 'Admin', 1)", id);
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_user_manager);
+            Desktop.Pump();
+            c__w_user_manager w = app.w_user_manager;
+            PBLong row = w.dw_list.Find(new PBString("listid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount());
+            Assert.True((long)row > 0);
+            bool admin = false;
+            When<c__w_edit_user_manager>(edit =>
+            {
+                admin = edit.cbx_admin.Checked;
+                edit.cbx_inv_count.Checked = new PBBoolean(true);
+                edit.sle_login.Text = new PBString("New" + id);
+                edit.cb_save.clicked();
+            });
+            w.dw_list.SetRow(row);
+            w.cb_edit.clicked();
+            Assert.True(admin);
+            Assert.Equal("New" + id, TestDb.Sql("select Login from SystemUser where ListID = ?", id));
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Sql("select BoolValue from SystemUserSetting where SystemUser = ? and Setting = 'Invcounting'", id)));
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Sql("select BoolValue from SystemUserSetting where SystemUser = ? and Setting = 'Admin'", id)));
+
+            w.dw_list.SetRow(w.dw_list.Find(new PBString("listid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount()));
+            Answer("Confirmation", "Yes");
+            w.cb_delete.clicked();
+            Assert.True((long)w.dw_list.Find(new PBString("listid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount()) <= 0);
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Sql("select IsActive from SystemUser where ListID = ?", id)));
+        }
+        finally
+        {
+            TestDb.Sql("delete from SystemUserSetting where SystemUser = ?", id);
+            TestDb.Sql("delete from SystemUser where ListID = ?", id);
+        }
+    }
 }
