@@ -11,6 +11,9 @@
  *   convert(int, x) -> convert(x, signed)
  *   update t set ... from u where ... -> update t, u set ... where ...
  *   create local temporary table ... not transactional -> create temporary table ...
+ *   alter event e schedule ... start time 't' every n hours|on (d) handler begin ... end -> create or replace event e on
+ *     schedule every n hour|1 month starts today|day d of next month at t do call checkBackup() (the handler's
+ *     backup database is the copy the checkBackup procedure makes)
  *   select e as a ... where ... a ... -> select e as a ... where ... (e) ..., for an alias that MariaDB reports
  *     as an unknown column (SQL Anywhere reads a select-list alias in WHERE; a real column stays a column)
  * An upsert reports one affected row for an updated row, as SQL Anywhere does. A :name used twice is one parameter,
@@ -240,6 +243,33 @@ static void insert_on_existing(rw_t *r, size_t i)
     r->upsert = 1;
 }
 
+/* alter event e ... start time 't' every n hours|on (d) handler ... (to the end) -> create or replace event e ... */
+static void alter_event(rw_t *r, size_t i, size_t j)
+{
+    const char *s = r->s; size_t n = r->n; int hit;
+    const char *ws[] = { "time", "every", "on", "handler", NULL };
+    size_t a = next(s, n, next(s, n, j) + 5), b = skip(s, n, a), p, t = 0, tl = 0; /* a..b: the event's name */
+    long every = 0, day = 0;
+    char unit[16] = "";
+    if (b == a) while (b < n && wc(s[b])) b++;
+    for (p = b; (p = scan(s, n, p, ws, &hit)) < n && hit >= 0 && hit < 3;) {
+        size_t k = next(s, n, p + strlen(ws[hit]));
+        if (hit == 0 && s[k] == '\'') { t = k; tl = skip(s, n, k) - k; }
+        else if (hit == 1 && sscanf(s + k, "%ld %15[a-zA-Z]", &every, unit) == 2 && strlen(unit) > 1 && strchr("sS", unit[strlen(unit) - 1]))
+            unit[strlen(unit) - 1] = 0; /* hours -> hour */
+        else if (hit == 2 && s[k] == '(') day = strtol(s + next(s, n, k + 1), NULL, 10);
+        p = k;
+    }
+    if (hit != 3 || !tl || (!every && !day)) return;
+    char *o = malloc(b - a + tl + 256);
+    int len = every ? sprintf(o, "create or replace event %.*s on schedule every %ld %s starts timestamp(current_date, "
+                              "str_to_date(%.*s, '%%h:%%i %%p')) do call checkBackup()", (int)(b - a), s + a, every, unit, (int)tl, s + t)
+        : sprintf(o, "create or replace event %.*s on schedule every 1 month starts timestamp(last_day(current_date) + interval %ld day, "
+                  "str_to_date(%.*s, '%%h:%%i %%p')) do call checkBackup()", (int)(b - a), s + a, day, (int)tl, s + t);
+    edit(r, i, n - i, o, (size_t)len);
+    free(o);
+}
+
 /* Each ? and :name -> ?N, N the caller's parameter number (one per ?, one per distinct name). */
 static void markers(rw_t *r)
 {
@@ -371,6 +401,9 @@ static void rules(rw_t *r, int pass)
             const char *w[] = { "timestamp", "date", "time" }, *to[] = { "current_timestamp(3)", "current_date", "current_time" };
             for (int x = 0; x < 3; x++)
                 if (word(s, n, k, w[x])) { edit(r, i, k + strlen(w[x]) - i, to[x], strlen(to[x])); j = k + strlen(w[x]); break; }
+        } else if (word(s, n, i, "alter") && word(s, n, next(s, n, j), "event")) {
+            alter_event(r, i, j);
+            j = n;
         } else if (word(s, n, i, "local") && word(s, n, next(s, n, j), "temporary")) {
             edit(r, i, j - i, "", 0);
         } else if (word(s, n, i, "not") && word(s, n, next(s, n, j), "transactional")) {

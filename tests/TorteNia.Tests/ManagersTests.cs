@@ -168,4 +168,51 @@ public class ManagersTests : IDisposable
             TestDb.Sql("delete from SystemUser where ListID = ?", id);
         }
     }
+
+    // Settings: the settings in Config are shown; OK saves them with the serial/lot warning picked in "More" and
+    // schedules the database backup (checkBackup) at the time set
+    [Fact]
+    public void SettingsAreShownAndSavedWithTheSerialLotWarningAndTheBackupSchedule()
+    {
+        app.gs_ini_file = new PBString(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorteNia.ini"));   // beside the program
+        string ini = app.gs_ini_file.Value, time = Sybase.PowerBuilder.Win.PBSystemFunctions.ProfileString(new PBString(ini), new PBString("Application"), new PBString("DBBackup"), new PBString("00:00")).Value;
+        TestDb.Sql("create table \"Config" + id + "\" as select * from Config");
+        TestDb.Sql("insert into Account (ListID, Name, IsActive) values (?, 'A', 1), (?, 'B', 1)", id + "A", id + "B");
+        TestDb.Sql("insert into Config (Name, Value) values ('Adjustment.Account', ?), ('HF.Tracking.Serial.Or.Lot', 'LotNumber') on duplicate key update Value = values(Value)", id + "B");
+        try
+        {
+            PBSystemFunctions.OpenWithParm(ref app.w_system_settings, new PBString(""));
+            Desktop.Pump();
+            c__w_system_settings w = app.w_system_settings;
+            Assert.Equal(id + "B", w.tab_settings.tabpage_general.dw_account.GetItemString(new PBLong(1), new PBString("listid")).Value);
+            Assert.True((bool)w.tab_settings.tabpage_general.rb_enable_lot.Checked);
+
+            When<c__w_additional_serial_lot_settings>(more =>
+            {
+                more.ddlb_lot_warning.SelectItem(new PBInt(2));
+                more.ddlb_lot_warning.selectionchanged(new PBInt(2));
+                more.cb_1.clicked();
+            });
+            w.tab_settings.tabpage_general.cb_more.clicked();
+            w.tab_settings.tabpage_advanced.cbx_purchase_desc.Checked = new PBBoolean(true);
+            w.tab_settings.tabpage_advanced.sle_backuppath.Text = new PBString("/tmp/" + id);
+            ((PBMultiLineEdit)w.tab_settings.tabpage_advanced.em_backup_time).Text = new PBString("15:15");
+            w.cb_ok.clicked();
+            Assert.False(PBSystemFunctions.IsValid(w));
+            Assert.Equal("false", TestDb.Sql("select Value from Config where Name = 'Warn.On.Problem.With.Item.Number'"));
+            Assert.Equal("/tmp/" + id, TestDb.Sql("select Value from Config where Name = 'Backup.Path'"));
+            Assert.Equal("15:15:00 call checkBackup()", TestDb.Sql("select concat(time(starts), ' ', event_definition) from information_schema.events where event_schema = database() and event_name = 'conso_backup'"));
+            Assert.Equal(1L, Convert.ToInt64(TestDb.Sql("select day(starts) from information_schema.events where event_schema = database() and event_name = 'conso_backup_monthly'")));
+        }
+        finally
+        {
+            TestDb.Sql("drop event if exists conso_backup");
+            TestDb.Sql("drop event if exists conso_backup_monthly");
+            TestDb.Sql("delete from Account where ListID in (?, ?)", id + "A", id + "B");
+            TestDb.Sql("delete from Config");
+            TestDb.Sql("insert into Config select * from \"Config" + id + "\"");
+            TestDb.Sql("drop table \"Config" + id + "\"");
+            Sybase.PowerBuilder.Win.PBSystemFunctions.SetProfileString(new PBString(ini), new PBString("Application"), new PBString("DBBackup"), new PBString(time));
+        }
+    }
 }
