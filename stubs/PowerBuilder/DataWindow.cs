@@ -106,7 +106,7 @@ namespace Sybase.PowerBuilder.Win
         void Pointer(int row, int col)
         {
             string name = col >= 0 && col < grid.Columns.Count ? grid.Columns[col].Name : "";
-            if (row < 0) { pointerObject = name.Length > 0 ? name + "_t\t0" : ""; pointerBand = "header\t0"; }
+            if (row < 0) { pointerObject = name.Length > 0 ? (data.Def?.Columns[col].Header ?? name + "_t") + "\t0" : ""; pointerBand = "header\t0"; }
             else { pointerObject = name + "\t" + (row + 1); pointerBand = "detail\t" + (row + 1); }
         }
 
@@ -138,7 +138,7 @@ namespace Sybase.PowerBuilder.Win
                 grid.ReadOnly = string.Equals(data.Property("DataWindow", "ReadOnly"), "yes", StringComparison.OrdinalIgnoreCase);
                 foreach (DWColumn c in d.Columns)
                 {
-                    int k = grid.Columns.Add(c.Name, d.Texts.TryGetValue(c.Name + "_t", out string h) ? h : c.Name);
+                    int k = grid.Columns.Add(c.Name, d.Texts.TryGetValue(c.Header ?? c.Name + "_t", out string h) ? h : c.Name);
                     WF.DataGridViewColumn col = grid.Columns[k];
                     col.Visible = data.Property(c.Name, "visible") != "0";
                     col.ReadOnly = data.Property(c.Name, "protect") == "1";

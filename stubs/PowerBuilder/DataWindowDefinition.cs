@@ -12,6 +12,7 @@
 //   compute:   column expression                (a computed field: the column shows the expression's value)
 //   group:     expression, …                    (one line per group level, for FindGroupChange)
 //   text:      name the text (header texts, name_t …)
+//   crosstab:  column value                     (one value column per distinct column value; see Pivot)
 //   style:     grid|tabular|freeform
 using System;
 using System.Collections.Generic;
@@ -28,7 +29,7 @@ namespace Sybase.PowerBuilder
         internal string Name, Type = "string", DbName;
         internal bool Key, Update;
         internal List<KeyValuePair<string, string>> Values = new List<KeyValuePair<string, string>>();
-        internal string Dddw, DddwData, DddwDisplay, Compute;
+        internal string Dddw, DddwData, DddwDisplay, Compute, Header; // Header: the text heading it when not name_t
         DWExpression expr;
 
         internal object Computed(PBDataStore ds, int row) => Coerce((expr = expr ?? DWExpression.Parse(Compute, ds.Def)).Eval(ds, row));
@@ -61,6 +62,8 @@ namespace Sybase.PowerBuilder
         internal readonly List<KeyValuePair<string, string>> Arguments = new List<KeyValuePair<string, string>>();
         internal readonly List<string> Groups = new List<string>();
         internal readonly Dictionary<string, string> Texts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        internal string[] Crosstab;           // the column whose values head the value columns, and the value column
+        internal DataWindowDefinition Source; // a crosstab's columns as the SELECT gives them
 
         static readonly Dictionary<string, DataWindowDefinition> cache = new Dictionary<string, DataWindowDefinition>(StringComparer.OrdinalIgnoreCase);
 
@@ -130,6 +133,7 @@ namespace Sybase.PowerBuilder
                         if (col != null && v.Length >= 4) { col.Dddw = v[1]; col.DddwData = v[2].ToLowerInvariant(); col.DddwDisplay = v[3].ToLowerInvariant(); }
                         break;
                     case "group": d.Groups.Add(value); break;
+                    case "crosstab": d.Crosstab = value.ToLowerInvariant().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); break;
                     case "compute":
                         int cs = value.IndexOf(' ');
                         DWColumn cc = cs < 0 ? null : d.Column(value.Substring(0, cs));
@@ -164,6 +168,39 @@ namespace Sybase.PowerBuilder
             foreach (DWColumn c in Columns.Where(x => x.Dddw != null)) b.Append("dddw: ").Append(c.Name).Append(' ').Append(c.Dddw).Append(' ').Append(c.DddwData).Append(' ').Append(c.DddwDisplay).Append('\n');
             foreach (KeyValuePair<string, string> t in Texts) b.Append("text: ").Append(t.Key).Append(' ').Append(t.Value).Append('\n');
             return b.ToString();
+        }
+
+        /// <summary>A crosstab's rows: the SELECT's rows (one per row and column value) folded into one row per set of the
+        /// other columns' values, with a value column per column value in the order they come: value, value_1, …,
+        /// headed by the texts value_t, value_t_1, … that show the column value. Gives the definition of those columns.</summary>
+        internal DataWindowDefinition Pivot(List<DWRow> cells, List<DWRow> rows)
+        {
+            int k = Index(Crosstab[0]), v = Index(Crosstab[1]);
+            List<int> keep = Enumerable.Range(0, Columns.Count).Where(i => i != k && i != v).ToList();
+            List<string> heads = cells.Select(r => PBConvert.ToText(r.Cur[k]) ?? "").Distinct().ToList();
+            DataWindowDefinition d = new DataWindowDefinition { Name = Name, Select = Select, Table = Table, Style = Style, Source = this };
+            d.Arguments.AddRange(Arguments);
+            d.Columns.AddRange(keep.Select(i => Columns[i]));
+            foreach (KeyValuePair<string, string> t in Texts) d.Texts[t.Key] = t.Value;
+            for (int h = 0; h < heads.Count; h++)
+            {
+                string suffix = h == 0 ? "" : "_" + h;
+                d.Columns.Add(new DWColumn { Name = Columns[v].Name + suffix, Type = Columns[v].Type, Header = Columns[v].Name + "_t" + suffix });
+                d.Texts[Columns[v].Name + "_t" + suffix] = heads[h];
+            }
+            Dictionary<string, DWRow> byRow = new Dictionary<string, DWRow>();
+            foreach (DWRow c in cells)
+            {
+                string key = string.Join("\u0001", keep.Select(i => PBConvert.ToText(c.Cur[i]) ?? "\u0002"));
+                if (!byRow.TryGetValue(key, out DWRow r))
+                {
+                    rows.Add(byRow[key] = r = new DWRow(d.Columns.Count, PBDWItemStatus.NotModified));
+                    for (int i = 0; i < keep.Count; i++) r.Cur[i] = r.Orig[i] = c.Cur[keep[i]];
+                }
+                int at = keep.Count + heads.IndexOf(PBConvert.ToText(c.Cur[k]) ?? "");
+                r.Cur[at] = r.Orig[at] = c.Cur[v];
+            }
+            return d;
         }
 
         /// <summary>A definition for a SELECT from the shape of its result (SyntaxFromSQL).</summary>

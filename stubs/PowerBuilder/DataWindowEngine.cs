@@ -100,6 +100,7 @@ namespace Sybase.PowerBuilder
             if (Def == null || Transaction == null || !Transaction.Connected()) return new PBLong(-1);
             List<object> values = new List<object>();
             string sql = BindArguments(select ?? Def.Select, args, values);
+            DataWindowDefinition src = Def.Source ?? Def;
             RetrieveChildren();
             ResetRows();
             try
@@ -110,12 +111,13 @@ namespace Sybase.PowerBuilder
                     using (OdbcDataReader r = c.ExecuteReader())
                         while (r.Read())
                         {
-                            DWRow row = new DWRow(Def.Columns.Count, PBDWItemStatus.NotModified);
-                            for (int i = 0; i < Def.Columns.Count && i < r.FieldCount; i++)
-                                row.Cur[i] = row.Orig[i] = Def.Columns[i].Coerce(r.IsDBNull(i) ? null : r.GetValue(i));
+                            DWRow row = new DWRow(src.Columns.Count, PBDWItemStatus.NotModified);
+                            for (int i = 0; i < src.Columns.Count && i < r.FieldCount; i++)
+                                row.Cur[i] = row.Orig[i] = src.Columns[i].Coerce(r.IsDBNull(i) ? null : r.GetValue(i));
                             Primary.Add(row);
                         }
                 }
+                if (src.Crosstab != null) { List<DWRow> cells = Primary.ToList(); Primary.Clear(); Def = src.Pivot(cells, Primary); }
                 Transaction.Ok(Primary.Count);
             }
             catch (Exception e)

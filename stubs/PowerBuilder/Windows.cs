@@ -496,12 +496,16 @@ namespace Sybase.PowerBuilder.Win
             PBInt i = FindItem(item, start);
             return i.v > 0 ? SelectItem(i) : new PBInt(0);
         }
-        /// <summary>The index of the first item after start that begins with the text, -1 if none.</summary>
+        /// <summary>The index of the first item after start that begins with the text, -1 if none; the search goes on
+        /// from the top of the list back to start, as the Windows list does.</summary>
         public PBInt FindItem(PBString item, PBInt start)
         {
             if (combo.Items.Count != Item.UpperBound) SyncItems();
-            for (int i = Math.Max(0, (int)start.v); i < combo.Items.Count; i++)
+            for (int k = 0, n = combo.Items.Count; k < n; k++)
+            {
+                int i = (Math.Max(0, (int)start.v) + k) % n;
                 if (combo.Items[i].ToString().StartsWith(item.Value ?? "", StringComparison.OrdinalIgnoreCase)) return new PBInt(i + 1);
+            }
             return new PBInt(-1);
         }
         protected override void OnCreateControl() { base.OnCreateControl(); if (combo.Items.Count != Item.UpperBound) SyncItems(); }

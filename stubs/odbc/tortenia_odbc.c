@@ -11,6 +11,7 @@
  *   convert(int, x) -> convert(x, signed)
  *   update t set ... from u where ... -> update t, u set ... where ...
  *   create local temporary table ... not transactional -> create temporary table ...
+ *   a key join b -> a join b on b.fk = a.pk, along the foreign keys in fkeys (the schema declares none)
  *   select e as a ... where ... a ... -> select e as a ... where ... (e) ..., for an alias that MariaDB reports
  *     as an unknown column (SQL Anywhere reads a select-list alias in WHERE; a real column stays a column)
  * An upsert reports one affected row for an updated row, as SQL Anywhere does. A :name used twice is one parameter,
@@ -307,6 +308,37 @@ static void where_alias(rw_t *r, size_t i)
     }
 }
 
+/* The foreign keys the given SQL key-joins along: table, column -> referenced table, column. */
+static const char *fkeys[][4] = { { "Inventory", "InventoryItem", "InventoryDetails", "ListID" } };
+
+/* Whether the table name s[b..e) (maybe owner-qualified or quoted) is t. */
+static int named(const char *s, size_t b, size_t e, const char *t)
+{
+    for (size_t k = b; k < e; k++) if (s[k] == '.') b = k + 1;
+    if (e > b && s[b] == '"') { b++; e--; }
+    return e - b == strlen(t) && strncasecmp(s + b, t, e - b) == 0;
+}
+
+/* a key join b (i at "key", j past it) -> a join b on ..., the tables named as written */
+static void key_join(rw_t *r, size_t i, size_t j)
+{
+    const char *s = r->s; size_t n = r->n;
+    size_t le = trimback(s, 0, i), lb = le, rb = next(s, n, next(s, n, j) + 4), re = rb;
+    while (lb > 0 && (wc(s[lb - 1]) || s[lb - 1] == '.' || s[lb - 1] == '"')) lb--;
+    while (re < n && (wc(s[re]) || s[re] == '.' || s[re] == '"')) re++;
+    for (size_t f = 0; f < sizeof fkeys / sizeof *fkeys; f++)
+        for (int d = 0; d < 2; d++) {
+            size_t fb = d ? rb : lb, fe = d ? re : le, pb = d ? lb : rb, pe = d ? le : re;
+            if (!named(s, fb, fe, fkeys[f][0]) || !named(s, pb, pe, fkeys[f][2])) continue;
+            char *t = malloc(fe - fb + pe - pb + 64);
+            size_t l = (size_t)sprintf(t, " on %.*s.%s = %.*s.%s", (int)(fe - fb), s + fb, fkeys[f][1], (int)(pe - pb), s + pb, fkeys[f][3]);
+            edit(r, i, next(s, n, j) - i, "", 0);
+            edit(r, re, 0, t, l);
+            free(t);
+            return;
+        }
+}
+
 static void rules(rw_t *r, int pass)
 {
     const char *s = r->s; size_t n = r->n; int hit;
@@ -366,6 +398,8 @@ static void rules(rw_t *r, int pass)
             }
         } else if (word(s, n, i, "insert")) {
             insert_on_existing(r, i);
+        } else if (word(s, n, i, "key") && word(s, n, next(s, n, j), "join")) {
+            key_join(r, i, j);
         } else if (word(s, n, i, "current")) {
             k = next(s, n, j);
             const char *w[] = { "timestamp", "date", "time" }, *to[] = { "current_timestamp(3)", "current_date", "current_time" };
