@@ -66,14 +66,14 @@ public class QohViewerTests : IDisposable
         w.uf_setfilter();
         Assert.Equal(1L, (long)w.dw_list.RowCount());
 
-        // the user saves under the file name the dialog offers, as a CSV file
-        string file = Path.Combine(Directory.GetCurrentDirectory(), "QOH Report.csv");
-        File.Delete(file);
+        // the user types a CSV file's path over the name the dialog offers (QOH Report)
+        string file = Path.Combine(Path.GetTempPath(), id.ToLowerInvariant() + ".csv");
         Task save = Task.Run(() =>
         {
             IntPtr dialog = X11.Find("Export QOH Report");
             X11.Keys(dialog, "End");
-            X11.Type(dialog, ".csv");
+            X11.Keys(dialog, "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace", "BackSpace");
+            X11.Type(dialog, file);
             X11.Keys(dialog, "Return");
         });
         Assert.True((bool)w.ue_export());
@@ -145,4 +145,62 @@ public class QohViewerTests : IDisposable
         Assert.True(ok.Wait(20000));
         Assert.Equal(15.0, Convert.ToDouble(Db("select DesiredQOH from Inventory where InventoryItem = ? and LocationID = ?")));
     }
+
+    // adjust quantity (multi-location mode): the item at every site; a new quantity at a site saved as a pending
+    // adjustment with its line, the site's quantity and the item's total; the total from the sites (key join)
+    [Fact]
+    public void AnAdjustedQuantityIsSavedWithItsAdjustment()
+    {
+        string[] names = { "QB.Multi.Location.Available", "QB.Multi.Location.Enabled", "Adjustment.Account" };
+        object[] before = new object[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            before[i] = TestDb.Sql("select count(*) from Config where Name = ?", names[i]) is object n && Convert.ToInt64(n) > 0 ? TestDb.Sql("select Value from Config where Name = ?", names[i]) ?? DBNull.Value : null;
+            string value = i < 2 ? "true" : id;
+            TestDb.Sql("insert into Config(Name, Value) values (?, ?) on duplicate key update Value = ?", names[i], value, value);
+        }
+        TestDb.Sql("insert into Account(ListID, Name, FullName) values (?, 'Adjustments', 'Adjustments')", id);
+        // the item's total as the host's (not read in multi-location mode, so 0), else the window warns they differ
+        TestDb.Sql("update InventoryDetails set TotalQuantityOnHand = 0 where ListID = ?", id);
+        try
+        {
+            double siteQoh = 0, total = 0;
+            bool changes = false;
+            Exception failed = null;
+            WhenOpen(() =>
+            {
+                try
+                {
+                    c__w_adjust_quantity w = adjust;
+                    PBLong row = w.dw_list.Find(new PBString("location_locationid = " + site), new PBLong(1), w.dw_list.RowCount());
+                    siteQoh = (double)w.dw_list.GetItemNumber(row, new PBString("inventory_qoh"));
+                    total = (double)w.uf_get_totalqohhf();
+                    PBDWObject dwo = w.dw_list.Object.newquantity;
+                    w.dw_list.itemchanged(row, dwo, new PBString("10"));
+                    changes = (bool)w.uf_ischanges_occured();
+                    w.uf_save();   // posting to the service (IPC) is not part of this test
+                }
+                catch (Exception e) { failed = e; }
+                finally { PBSystemFunctions.Close(adjust); }
+            });
+            PBSystemFunctions.OpenWithParm(ref adjust, new PBAny(new PBString(id)));
+            Assert.True(failed == null, failed?.ToString());
+            Assert.Equal(7.0, siteQoh);
+            Assert.Equal(12.0, total);
+            Assert.True(changes);
+            Assert.Equal(10.0, Convert.ToDouble(Db("select QuantityOnHand from Inventory where InventoryItem = ? and LocationID = ?")));
+            Assert.Equal(15.0, Convert.ToDouble(TestDb.Sql("select TotalQuantityOnHand from InventoryDetails where ListID = ?", id)));
+            Assert.Equal("7|10|P|" + site, TestDb.Sql("select concat(i.OldQuantityInBaseUnit, '|', i.NewQuantityInCurrentUnit, '|', a.QBLoaded, '|', a.LocationID) "
+                + "from InventoryAdjustmentItem i join InventoryAdjustment a on a.ListID = i.InventoryAdjustment where i.InventoryItem = ?", id));
+        }
+        finally
+        {
+            TestDb.Sql("delete from Account where ListID = ?", id);
+            for (int i = 0; i < names.Length; i++)
+                if (before[i] == null) TestDb.Sql("delete from Config where Name = ?", names[i]);
+                else TestDb.Sql("update Config set Value = ? where Name = ?", before[i] is DBNull ? null : before[i], names[i]);
+        }
+    }
+
+    private c__w_adjust_quantity adjust;
 }
