@@ -751,6 +751,9 @@ namespace Sybase.PowerBuilder
                     value = s.Substring(i, end - i);
                     i = end;
                 }
+                int dot = key.IndexOf('.');
+                if (key.StartsWith("#") && dot > 1 && int.TryParse(key.Substring(1, dot - 1), out int n) && n >= 1 && n <= (Def?.Columns.Count ?? 0))
+                    key = Def.Columns[n - 1].Name + key.Substring(dot); // #n is the column's name
                 if (key.Equals("DataWindow.Table.Select", StringComparison.OrdinalIgnoreCase)) select = value;
                 else props[key] = value;
             }
