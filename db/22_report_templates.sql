@@ -605,3 +605,19 @@ INSERT INTO "ReportSetting" ("Report", "Name", "Value") VALUES
   ('d_report_packingslip_inv_default', 'signature.desc', 'Signature'),
   ('d_report_packingslip_inv_default', 'signature.screen', '1'),
   ('d_report_packingslip_inv_default', 'txn_title.text', '''Packing Slip''');
+
+-- What basic customization and Format work on in each default template: the logo (off, and the box it is fitted
+-- into), the company details shown, a colour for each text (the colour scheme changes these), and the fields a
+-- format applies to ("<object>.linkedTo").
+INSERT INTO "ReportSetting" ("Report", "Name", "Value")
+  SELECT r."ListID", s."Name", s."Value" FROM "Report" r JOIN (
+    SELECT 'comp_logo.Visible' "Name", '0' "Value" UNION ALL SELECT 'comp_logo.width', '600' UNION ALL SELECT 'comp_logo.height', '300'
+    UNION ALL SELECT 'comp_name.Visible', '1' UNION ALL SELECT 'comp_addr1.Visible', '1' UNION ALL SELECT 'label_phone.Visible', '1'
+    UNION ALL SELECT 'label_fax.Visible', '1' UNION ALL SELECT 'label_email.Visible', '1' UNION ALL SELECT 'label_website.Visible', '1') s
+  WHERE r."isDefault" = 1 AND r."isRoot" = 0;
+INSERT INTO "ReportSetting" ("Report", "Name", "Value")
+  SELECT "Report", concat(substring_index("Name", '.', 1), '.Color'), '0' FROM "ReportSetting"
+  WHERE ("Name" LIKE '%.part' OR "Name" LIKE 'label\_%.Visible') AND "Name" NOT LIKE 'comp\_logo.%';
+INSERT INTO "ReportSetting" ("Report", "Name", "Value")
+  SELECT "Report", concat(substring_index("Name", '.', 1), '.linkedTo'), substring_index("Name", '.', 1) FROM "ReportSetting"
+  WHERE "Name" LIKE '%.part' AND substring_index("Name", '.', 1) IN ('data_date', 'qty', 'rate', 'amount', 'subtotal_amount', 'total_amount');

@@ -9,7 +9,7 @@ public partial class c__w_customization : Sybase.PowerBuilder.Win.PBWindow
     {
         if ((bool)(as_part == new PBString("header")))
         {
-            if (!SavePartParameter(idw_list_header.Object, as_name, al_row, false))
+            if (!SavePartParameter((PBDWObject)idw_list_header.Object, as_name, al_row, false))
             {
                 return;
             }
@@ -18,21 +18,21 @@ public partial class c__w_customization : Sybase.PowerBuilder.Win.PBWindow
         {
             // Columns and program columns have an order; header and footer items do not, so their
             // order edits are ignored.
-            if (!SavePartParameter(idw_list_columns.Object, as_name, al_row, true))
+            if (!SavePartParameter((PBDWObject)idw_list_columns.Object, as_name, al_row, true))
             {
                 return;
             }
         }
         else if ((bool)(as_part == new PBString("progcols")))
         {
-            if (!SavePartParameter(idw_list_progcols.Object, as_name, al_row, true))
+            if (!SavePartParameter((PBDWObject)idw_list_progcols.Object, as_name, al_row, true))
             {
                 return;
             }
         }
         else if ((bool)(as_part == new PBString("footer")))
         {
-            if (!SavePartParameter(idw_list_footer.Object, as_name, al_row, false))
+            if (!SavePartParameter((PBDWObject)idw_list_footer.Object, as_name, al_row, false))
             {
                 return;
             }
@@ -79,8 +79,8 @@ public partial class c__w_customization : Sybase.PowerBuilder.Win.PBWindow
         c__imdesktop.GetCurrentApplication().sqlca.setreportorder(is_report_id, GetName(dwObject, al_row), (PBLong)PBSystemFunctions.Int((PBDouble)GetItem(dwObject, "order", al_row)));
         // Changing one item's order can change the stored order of others, so every row of both
         // ordered lists is refreshed from the database, not just the edited row.
-        ReloadOrder(idw_list_columns.Object, idw_list_columns.RowCount());
-        ReloadOrder(idw_list_progcols.Object, idw_list_progcols.RowCount());
+        ReloadOrder((PBDWObject)idw_list_columns.Object, idw_list_columns.RowCount());
+        ReloadOrder((PBDWObject)idw_list_progcols.Object, idw_list_progcols.RowCount());
     }
 
     private void ReloadOrder(PBDWObject dwObject, PBLong rowCount)

@@ -35,6 +35,8 @@ namespace Sybase.PowerBuilder
 
         internal int LowerBound => lower;
         internal int UpperBound => lower + items.Count - 1;
+        /// <summary>The upper bound of dimension n (1, 2) of an array declared with several.</summary>
+        internal int UpperBoundOf(int n) => dims != null && dims.pairs.Length >= 2 * n && n > 0 ? dims.pairs[2 * n - 1] : UpperBound;
 
         internal object NewElement() => ElementType.IsValueType ? Activator.CreateInstance(ElementType) : null;
 
@@ -81,9 +83,9 @@ namespace Sybase.PowerBuilder
         {
             int[] p = dims?.pairs;
             if (p == null || p.Length < 4) PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
-            int cols = p[3] - p[2] + 1;
+            int rows = p[1] - p[0] + 1;
             if (i < p[0] || i > p[1] || j < p[2] || j > p[3]) PBRuntimeError.Throw(RuntimeErrorCode.ArrayBoundsExceeded);
-            return lower + (i - p[0]) * cols + (j - p[2]);
+            return lower + (i - p[0]) + (j - p[2]) * rows;   // column-major, as PowerBuilder fills and keeps them
         }
         internal ArrayBounds dims;
 

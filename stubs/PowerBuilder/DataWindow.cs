@@ -12,13 +12,14 @@ namespace Sybase.PowerBuilder
     {
         internal string DWName = "datawindow";
         internal PBDataStore Owner;
-        public static implicit operator PBDWObject(PBExtObject e) => e?.Target is DWObjectProperties p ? p.AsDWObject() : e?.Target as PBDWObject;
+        /// <summary>dw.Object itself as a dwo stands for the whole DataWindow (its data by column, buffer and rows).</summary>
+        public static implicit operator PBDWObject(PBExtObject e) => e?.Target is DWObjectProperties p ? p.AsDWObject() : e?.Target is PBDataStore ds ? new PBDWObject { Owner = ds, DWName = null } : e?.Target as PBDWObject;
         /// <summary>A property of the object (dwo.name, dwo.type, …).</summary>
         public PBAny this[PBString name, PBBoolean flag] { get => ((PBExtObject)this)[name, flag]; set => ((PBExtObject)this)[name, flag] = value; }
         public PBAny this[PBString name] { get => ((PBExtObject)this)[name]; set => ((PBExtObject)this)[name] = value; }
         public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows, PBBoolean original] => ((PBExtObject)this)[column, buffer, rows, original];
         public PBAny this[PBString column, PBUInt buffer, PBUnboundedLongArray rows] { get => ((PBExtObject)this)[column, buffer, rows]; set => ((PBExtObject)this)[column, buffer, rows] = value; }
-        public static explicit operator PBExtObject(PBDWObject d) => d == null ? null : new PBExtObject(d.Owner != null ? (object)new DWObjectProperties(d.Owner, d.DWName) : d);
+        public static explicit operator PBExtObject(PBDWObject d) => d == null ? null : new PBExtObject(d.Owner != null ? d.DWName == null ? d.Owner : (object)new DWObjectProperties(d.Owner, d.DWName) : d);
     }
 
     public partial class PBDataStore : PBNonVisualObject

@@ -784,6 +784,7 @@ namespace Sybase.PowerBuilder
                     start = i + 1;
                 }
             }
+            if (quote != '\0' && start < s.Length) yield return s.Substring(start);   // a quote left open: the rest is one (unknown) property
         }
 
         string DescribeOne(string p)
@@ -807,7 +808,7 @@ namespace Sybase.PowerBuilder
             {
                 case "datawindow.column.count": return Def.Columns.Count.ToString(CultureInfo.InvariantCulture);
                 case "datawindow.table.select": return (select ?? "").Replace("~", "~~").Replace("\"", "~\""); // quotes escaped, as Modify reads them back
-                case "datawindow.syntax": return Def.ToSyntax();
+                case "datawindow.syntax": return Source();
                 case "datawindow.objects": return string.Join("\t", Def.Columns.Select(c => c.Name).Concat(Def.Texts.Keys));
                 case "datawindow.readonly": return "no";
             }
@@ -842,6 +843,39 @@ namespace Sybase.PowerBuilder
         }
 
         internal string Property(string obj, string prop) => DescribeOne(obj + "." + prop);
+
+        /// <summary>DataWindow.Syntax: the object as PowerBuilder source, one element a line (release, datawindow,
+        /// the bands, table with its columns, SELECT and arguments, then a text(…) or column(…) for each object with
+        /// its place and every property Modify set).</summary>
+        string Source()
+        {
+            StringBuilder b = new StringBuilder("release 9;\r\n");
+            b.Append("datawindow(").Append(Properties("datawindow", "units", "0")).Append(")\r\n");
+            foreach (string band in new[] { "header", "detail", "summary", "footer" }) b.Append(band).Append('(').Append(Properties(band, "height", "64")).Append(")\r\n");
+            b.Append("table(").Append(string.Join("\r\n ", Def.Columns.Select(c => "column=(type=" + c.Type + " name=" + c.Name + " dbname=" + Quoted(c.DbName ?? c.Name) + " )")));
+            b.Append("\r\n retrieve=").Append(Quoted(select ?? ""));
+            if (Def.Arguments.Count > 0) b.Append(" arguments=(").Append(string.Join(",", Def.Arguments.Select(a => "(" + Quoted(a.Key) + ", " + a.Value + ")"))).Append(')');
+            b.Append(" )\r\n");
+            foreach (KeyValuePair<string, string> t in Def.Texts) b.Append("text(").Append(Properties(t.Key, "band", "header", "text", t.Value)).Append(")\r\n");
+            for (int i = 0; i < Def.Columns.Count; i++) b.Append("column(").Append(Properties(Def.Columns[i].Name, "band", "detail", "id", (i + 1).ToString(CultureInfo.InvariantCulture))).Append(")\r\n");
+            return b.ToString();
+        }
+
+        /// <summary>An element's properties (name value pairs given first): its name and place, then those Modify
+        /// set; names in lower case, values other than whole numbers in quotes.</summary>
+        string Properties(string obj, params string[] given)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            bool named = Def.Column(obj) != null || Def.Texts.ContainsKey(obj);
+            if (named) p["name"] = obj;
+            for (int i = 0; i + 1 < given.Length; i += 2) p[given[i]] = given[i + 1];
+            if (named) foreach (string n in new[] { "x", "y", "width", "height", "visible" }) p[n] = DescribeOne(obj + "." + n);
+            foreach (KeyValuePair<string, string> kv in props.Where(kv => kv.Key.StartsWith(obj + ".", StringComparison.OrdinalIgnoreCase)))
+                p[kv.Key.Substring(obj.Length + 1)] = kv.Value;
+            return string.Concat(p.Select(kv => kv.Key.ToLowerInvariant() + "=" + (kv.Key == "name" || kv.Key == "band" || int.TryParse(kv.Value, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int n) ? kv.Value : Quoted(kv.Value)) + " "));
+        }
+
+        static string Quoted(string v) => "\"" + v.Replace("~", "~~").Replace("\"", "~\"").Replace("\r", "~r").Replace("\n", "~n") + "\"";
 
         // ---- late-bound access (dw.Object) ----
 

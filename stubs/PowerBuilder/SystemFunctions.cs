@@ -37,7 +37,7 @@ namespace Sybase.PowerBuilder
         public static PBPowerObject PBClone(PBPowerObject obj) => obj is PBStructure s ? (PBPowerObject)s.Clone() : obj;
 
         public static PBLong UpperBound(PBAny array, PBLong dimension = default)
-            => array.Obj is PBArray a ? new PBLong(a.UpperBound) : PBLong.NullValue;
+            => array.Obj is PBArray a ? new PBLong(dimension.n || dimension.v == 0 ? a.UpperBound : a.UpperBoundOf(dimension.v)) : PBLong.NullValue;
         public static PBLong UpperBound(PBArray array, PBLong dimension = default) => array == null ? PBLong.NullValue : new PBLong(array.UpperBound);
         public static PBLong LowerBound(PBArray array) => array == null ? PBLong.NullValue : new PBLong(array.LowerBound);
 

@@ -567,6 +567,8 @@ namespace Sybase.PowerBuilder.Win
                 name = value;
                 string p = PBSystemFunctions.LocalPath(value.Value);
                 try { picture.Image = p != null && System.IO.File.Exists(p) ? Image.FromFile(p) : null; } catch (Exception) { picture.Image = null; }
+                // with OriginalSize the control takes the picture's own size, as Width and Height then tell
+                if (OriginalSize && picture.Image != null) { Width = new PBInt(PixelsToUnitsX(picture.Image.Width)); Height = new PBInt(PixelsToUnitsY(picture.Image.Height)); }
             }
         }
         public PBBoolean OriginalSize { get => picture.SizeMode == WF.PictureBoxSizeMode.AutoSize; set => picture.SizeMode = value ? WF.PictureBoxSizeMode.AutoSize : WF.PictureBoxSizeMode.StretchImage; }

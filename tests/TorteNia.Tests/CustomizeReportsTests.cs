@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.DB;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
@@ -65,6 +68,65 @@ public class CustomizeReportsTests : IDisposable
         return w.dw_report_list.itemchanged(row, dwo, new PBString(name));
     }
 
+
+    // a copy of the template, made in the list as the user makes it (in the window's transaction); its ListID
+    private string Copy(string source)
+    {
+        Pick("Invoice");
+        w.uf_copy(new PBString(source));
+        Desktop.Pump();
+        return w.dw_report_list.GetItemString(w.dw_report_list.GetSelectedRow(new PBLong(0)), new PBString("listid")).Value;
+    }
+
+    // in w_customization of a copy of the Letter invoice template, made in the list; the copy, which the windows'
+    // saving commits, is taken away after `then`
+    private void Customize(Action<string> act, Action<string> then = null)
+    {
+        string id = Copy("d_report_invoice_letter_default");
+        try
+        {
+            While("Customization", f => act(id), () => w.uf_customize(new PBString(id)));
+            then?.Invoke(id);
+        }
+        finally
+        {
+            TestDb.Sql("{call deleteReport(?)}", id);
+        }
+    }
+
+    // does `act` in the window titled `title` that `open` shows modally (after the events it posts on opening), and
+    // returns when `open` does; a window `act` leaves open is closed without saving
+    private static void While(string title, Action<Form> act, Action open)
+    {
+        Exception failed = null;
+        Timer t = new Timer { Interval = 100 };
+        t.Tick += (s, e) =>
+        {
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == title && x.Visible);
+            if (f == null)
+                return;
+            t.Stop();
+            try { Desktop.Pump(); act(f); }
+            catch (Exception x) { failed = x; }
+            if (f.IsDisposed || !f.Visible)
+                return;
+            foreach (Control c in f.Controls)
+                c.GetType().GetField("ib_changed")?.SetValue(c, new PBBoolean(false));
+            f.Close();
+        };
+        t.Start();
+        open();
+        t.Dispose();
+        if (failed != null)
+            ExceptionDispatchInfo.Capture(failed).Throw();
+    }
+
+    // the setting of a template as the window's transaction sees it
+    private string Setting(string id, string name)
+    {
+        return app.sqlca.getreportparameter(new PBString(id), new PBString(name)).Value;
+    }
+
     [Fact]
     public void TheReportTypesAndTheActiveTemplatesOfATypeAreListed()
     {
@@ -127,5 +189,157 @@ public class CustomizeReportsTests : IDisposable
         Assert.Equal(rows - 1, (long)w.dw_report_list.RowCount());
         Assert.True((int)Row(id) < 1);
         Assert.Equal("0", Select("select count(*) from Report where ListID = ?", id));
+    }
+
+    // preview at a zoom: the template picked shows in its report's layout with its settings, at the zoom picked
+    [Fact]
+    public void APickedTemplatePreviewsInItsLayoutAtThePickedZoom()
+    {
+        Pick("Invoice");
+        PBLong row = Row("d_report_invoice_letter_default");
+        w.dw_report_list.rowfocuschanged(row);
+        Desktop.Pump();
+        Assert.Equal("d_report_invoice_letter", w.dw_preview.DataObject.Value);
+        Assert.Equal("Qty", w.dw_preview.Describe(new PBString("qty.text")).Value);
+        w.ddlb_zoom.SelectItem(new PBString("150%"), new PBInt(1));
+        w.ddlb_zoom.selectionchanged(w.ddlb_zoom.FindItem(new PBString("150%"), new PBInt(0)));
+        Assert.Equal("150", w.dw_preview.Describe(new PBString("DataWindow.Print.Preview.Zoom")).Value);
+        Assert.Equal("150%", w.ddlb_zoom.Text.Value);
+    }
+
+    // customize columns, header and footer: a title, a print flag and an order edited in the lists are stored
+    [Fact]
+    public void EditsInTheColumnHeaderAndFooterListsAreStored()
+    {
+        Customize(id =>
+        {
+            c__w_customization c = app.w_customization;
+            Sybase.PowerBuilder.Win.PBDataWindow header = c.idw_list_header, columns = c.idw_list_columns, footer = c.idw_list_footer;
+            Assert.True((long)columns.RowCount() > 1 && (long)header.RowCount() > 0 && (long)footer.RowCount() > 0);
+            PBLong one = new PBLong(1), two = new PBLong(2);
+            string title = header.GetItemString(one, new PBString("name")).Value, column = columns.GetItemString(two, new PBString("name")).Value;
+            Edit(header, one, "title", "My Title");
+            Edit(columns, two, "isprint", "0");
+            Edit(columns, two, "order", "1");
+            Edit(footer, one, "isprint", "0");
+            Assert.Equal("'My Title'", Setting(id, title + ".text"));
+            Assert.Equal("0", Setting(id, column + ".Visible"));
+            Assert.Equal("1", Setting(id, column + ".order"));
+            Assert.Equal(2L, (long)columns.GetItemNumber(one, new PBString("order")));
+            Assert.Equal("0", Setting(id, footer.GetItemString(one, new PBString("name")).Value + ".screen"));
+            Assert.Equal("My Title", c.dw_preview.Describe(new PBString(title + ".text")).Value);
+        });
+    }
+
+    // the user's edit of a cell in a list of w_customization, as the list raises it
+    private static void Edit(Sybase.PowerBuilder.Win.PBDataWindow list, PBLong row, string column, string value)
+    {
+        if (column == "title")
+            list.SetItem(row, new PBString(column), new PBString(value));
+        else
+            list.SetItem(row, new PBString(column), new PBLong(long.Parse(value)));
+        dynamic o = list.Object;
+        list.itemchanged(row, column == "title" ? (PBDWObject)o.title : column == "isprint" ? (PBDWObject)o.isprint : (PBDWObject)o.order, new PBString(value));
+        Desktop.Pump();
+    }
+
+    // format a field: a mask and an alignment picked in Format for a column are stored for its field
+    [Fact]
+    public void AFormatPickedForAColumnIsStoredForItsField()
+    {
+        Customize(id =>
+        {
+            Sybase.PowerBuilder.Win.PBDataWindow columns = app.w_customization.idw_list_columns;
+            PBLong row = columns.Find(new PBString("name = 'qty'"), new PBLong(1), columns.RowCount());
+            While("Format", g =>
+            {
+                c__w_format format = app.w_format;
+                format.ddlb_format.SelectItem(new PBString("###,##0.00"), new PBInt(1));
+                format.ddlb_format.selectionchanged(format.ddlb_format.FindItem(new PBString("###,##0.00"), new PBInt(0)));
+                Assert.Equal("12,345.67", format.st_sample.Text.Value);
+                format.rb_center.Checked = new PBBoolean(true);
+                format.cb_ok.clicked();
+            }, () => columns.buttonclicked(row, new PBLong(0), null));
+            Assert.Equal("'###,##0.00'", Setting(id, "qty.format"));
+            Assert.Equal("2", Setting(id, "qty.alignment"));
+            Assert.Equal("###,##0.00", app.w_customization.dw_preview.Describe(new PBString("qty.format")).Value);
+        });
+    }
+
+    // basic customization: a colour scheme, a font, the company details shown and a logo are stored for the template
+    [Fact]
+    public void BasicCustomizationStoresTheColoursFontsCompanyDetailsAndLogo()
+    {
+        string logo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "reports_logo_" + Guid.NewGuid().ToString("N") + ".bmp");
+        using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(20, 10))
+            bmp.Save(logo, System.Drawing.Imaging.ImageFormat.Bmp);
+        try
+        {
+            Customize(id => While("Basic Customization", g =>
+            {
+                c__w_basic_customization b = app.w_basic_customization;
+                b.ddlb_color.SelectItem(new PBString("Blue"), new PBInt(1));
+                b.ddlb_color.selectionchanged(b.ddlb_color.FindItem(new PBString("Blue"), new PBInt(0)));
+                b.cb_applycolor.clicked();
+                b.lb_font_for.SelectItem(new PBInt(1));
+                Assert.Equal("Title", b.lb_font_for.SelectedItem().Value);
+                While("Font", h => Click(h, "OK"), () => b.cb_changefont.clicked());
+                b.cbx_fax.Checked = new PBBoolean(false);
+                b.cbx_fax.clicked();
+                b.cbx_logo.Checked = new PBBoolean(true);
+                b.cbx_logo.clicked();
+                While("Open logo picture", h =>
+                {
+                    All(h).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = logo;
+                    Click(h, "Open");
+                }, () => b.cb_logo.clicked());
+                b.cb_ok.clicked();
+            }, () => app.w_customization.cb_basiccustomization.clicked()), id =>
+            {
+                Assert.Equal("16711680", Setting(id, "txn_title.Color"));
+                Assert.Equal("16711680", Setting(id, "label_fax.Color"));
+                Assert.False(string.IsNullOrEmpty(Setting(id, "txn_title.Font.Face")));
+                Assert.Equal("0", Setting(id, "label_fax.Visible"));
+                Assert.Equal("1", Setting(id, "comp_logo.Visible"));
+                Assert.Equal(new System.IO.FileInfo(logo).Length, Convert.ToInt64(TestDb.Sql("select length(Logo) from Report where ListID = ?", id)));
+            });
+        }
+        finally
+        {
+            System.IO.File.Delete(logo);
+        }
+    }
+
+    // the controls of a dialog, at every depth
+    private static System.Collections.Generic.IEnumerable<Control> All(Control c)
+    {
+        return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+    }
+
+    // a click on the dialog's button of that caption
+    private static void Click(Form dialog, string caption)
+    {
+        All(dialog).OfType<Button>().First(x => x.Text.Replace("&", "") == caption).PerformClick();
+        Desktop.Pump();
+    }
+
+    // save: OK stores the template's layout as the preview has it and its SRD, the layout normalised by ValviNix
+    [Fact]
+    public void OKStoresTheLayoutAndItsNormalisedForm()
+    {
+        Customize(id =>
+        {
+            Edit(app.w_customization.idw_list_columns, new PBLong(1), "title", "Part No.");
+            app.w_customization.cb_ok.clicked();
+        }, id =>
+        {
+            string layout = System.Text.Encoding.Unicode.GetString((byte[])TestDb.Sql("select SRD_Orig from Report where ListID = ?", id));
+            string srd = System.Text.Encoding.Unicode.GetString((byte[])TestDb.Sql("select SRD from Report where ListID = ?", id));
+            Assert.Contains("text=\"Part No.\"", layout);
+            Assert.StartsWith("release 9;", srd);
+            Assert.Equal(ValviNix.ValviNix.Parse_SRD(layout), srd);
+            Assert.Contains("column(name=item visible=1 band=detail id=22 x=", srd);
+            Assert.Equal("0", Convert.ToString(TestDb.Sql("select getreportneedfullrefresh(?)", id)));
+        });
     }
 }
