@@ -103,12 +103,12 @@ namespace Sybase.PowerBuilder.Win
         /// <summary>Runs the event after the current one (PostEvent(Clicked!)).</summary>
         public PBBoolean PostEvent(PBTrigEventValue evt)
         {
-            PBSessionBase.GetCurrentSession().Post(() => TriggerEvent(new PBString(evt.Value.ToString().ToLowerInvariant())));
+            PBSessionBase.GetCurrentSession().Post(() => { if (!destroyed && !IsDisposed) TriggerEvent(new PBString(evt.Value.ToString().ToLowerInvariant())); });
             return PBBoolean.True;
         }
         public PBBoolean PostEvent(PBString evt)
         {
-            PBSessionBase.GetCurrentSession().Post(() => TriggerEvent(evt));
+            PBSessionBase.GetCurrentSession().Post(() => { if (!destroyed && !IsDisposed) TriggerEvent(evt); });
             return PBBoolean.True;
         }
 

@@ -57,6 +57,7 @@ public class ProceduresTests
     {
         string[] keys = { "TorteNiaVersion", "Manager.Approval.Adjustment", "Manager.Approval.Adjustment.Main", "Manager.Approval.Adjustment.Mobile", "Backup.Path" };
         object[] saved = Array.ConvertAll(keys, k => Sql("select Value from Config where Name = ?", k));
+        bool[] existed = Array.ConvertAll(keys, k => Convert.ToInt32(Sql("select count(*) from Config where Name = ?", k)) > 0);
         int mobile = Convert.ToInt32(Sql("select max(LocationID) + 1 from Location"));
         // The service's connection when it runs in this process, else one opened as the service opens it.
         bool opened = CDBInteraction.getInstance() == null;
@@ -89,7 +90,8 @@ public class ProceduresTests
             if (opened)
                 CDBInteraction.closeConnection();
             for (int i = 0; i < keys.Length; i++)
-                Sql("update Config set Value = ? where Name = ?", saved[i] ?? (object)DBNull.Value, keys[i]);
+                if (existed[i]) Sql("update Config set Value = ? where Name = ?", saved[i] ?? (object)DBNull.Value, keys[i]);
+                else Sql("delete from Config where Name = ?", keys[i]);
             Sql("delete from InventoryAdjustment where ListID like ?", "PT-%-" + s);
             Sql("delete from TransferItem where TransferID = ?", "PT-" + s);
             Sql("delete from Transfer where ListID = ?", "PT-" + s);

@@ -177,7 +177,7 @@ public class TransactionsTests : IDisposable
 
         w.dw_list.SetItem(row, new PBString("checked"), new PBLong(1));
         // the window asks first (Yes), then tells the orders were closed (OK)
-        Task answers = Task.Run(() => { X11.Click(X11.Find("Yes")); X11.Click(X11.Find("OK")); });
+        Task answers = Task.Run(() => { X11.Click(X11.Find("Yes")); X11.Click(X11.FindIn(X11.Find("Sales orders"), "OK")); });
         w.cb_close_so.clicked();
         Assert.True(answers.Wait(30000));
         Assert.Equal("4 4", TestDb.Sql("select concat_ws(' ', i.QuantityOnSalesOrder, d.TotalQuantityOnSalesOrder) from Inventory i join InventoryDetails d on d.ListID = i.InventoryItem where i.InventoryItem = ?", id));
