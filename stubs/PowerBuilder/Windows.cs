@@ -454,7 +454,8 @@ namespace Sybase.PowerBuilder.Win
 
     public class PBDropDownListBox : PBDragObject
     {
-        internal readonly WF.ComboBox combo = new WF.ComboBox { DropDownStyle = WF.ComboBoxStyle.DropDownList };
+        // Sorted is on unless the object turns it off, as in PowerBuilder.
+        internal readonly WF.ComboBox combo = new WF.ComboBox { DropDownStyle = WF.ComboBoxStyle.DropDownList, Sorted = true };
         public PBDropDownListBox()
         {
             Attach(combo);
