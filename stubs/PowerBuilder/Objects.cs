@@ -81,8 +81,11 @@ namespace Sybase.PowerBuilder
 
     /// <summary>A PowerBuilder structure: fields only; Clone makes a new instance that the
     /// generated override fills field by field.</summary>
-    public class PBStructure : PBNonVisualObject
+    public class PBStructure : PBNonVisualObject, IPBValue
     {
+        // a structure passes as a value (posted arguments); it is never null
+        bool IPBValue.IsNull => false;
+        object IPBValue.ToClr() => this;
         public virtual object Clone() => Activator.CreateInstance(GetType());
         public virtual PBUnboundedAnyArray ToUnboundedAnyArray() => new PBUnboundedAnyArray();
     }

@@ -184,6 +184,8 @@ namespace Sybase.PowerBuilder.Win
         static readonly System.Collections.Generic.List<PBWindow> openWindows = new System.Collections.Generic.List<PBWindow>();
         WF.Timer timerControl;
         bool closing;
+        // response windows closed whose Open has not returned yet (see PBSessionBase.Post)
+        internal static int closedResponses;
 
         /// <summary>Opens the window: its form, create(), the controls' constructor events, then
         /// open(). A response window is shown modally and Open returns when it closes; any other
@@ -214,7 +216,11 @@ namespace Sybase.PowerBuilder.Win
             openWindows.Add(this);
             open();
             if (form == null || form.IsDisposed) return;
-            if (!(bool)MinBox && !(bool)MaxBox) form.ShowDialog();
+            if (!(bool)MinBox && !(bool)MaxBox)
+            {
+                form.ShowDialog();
+                if (closing) { closedResponses--; PBSessionBase.GetCurrentSession().RunDeferred(); }
+            }
             else form.Show();
         }
 
@@ -238,6 +244,7 @@ namespace Sybase.PowerBuilder.Win
             timerControl?.Dispose();
             destroyed = true;
             openWindows.Remove(this);
+            if (form != null && form.Modal) closedResponses++;
             if (form != null && !form.IsDisposed) { form.Close(); form.Dispose(); }
             return true;
         }

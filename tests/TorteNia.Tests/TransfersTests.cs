@@ -20,8 +20,10 @@ public class TransfersTests : IDisposable
         from = 1700 + new Random().Next(0, 4000) * 2;
         to = from + 1;
         TestDb.Sql("insert into Location (LocationID, Name, IsActive) values (?, ?, 1), (?, ?, 1)", from, id + " From", to, id + " To");
-        TestDb.Sql("insert into InventoryDetails (QBListID, ListID, Name, FullName, IsActive, ItemType) values (?, ?, ?, ?, 1, 'ItemInventory')",
-            id + "I", id + "I", id + " Item", id + " Item");
+        TestDb.Sql("insert into UnitOfMeasure (ListID, Name, Abbreviation) values (?, 'Each', 'ea')", id + "U");
+        TestDb.Sql("insert into UnitOfMeasureSetItem (UnitOfMeasureSet, UnitOfMeasure, BaseUnit, ConversionRatio) values (?, ?, 1, 1)", id + "S", id + "U");
+        TestDb.Sql("insert into InventoryDetails (QBListID, ListID, Name, FullName, IsActive, ItemType, UnitOfMeasureSet) values (?, ?, ?, ?, 1, 'InventoryPart', ?)",
+            id + "I", id + "I", id + " Item", id + " Item", id + "S");
         TestDb.Sql("insert into Inventory (InventoryItem, LocationID, QuantityOnHand) values (?, ?, 10), (?, ?, 2)", id + "I", from, id + "I", to);
     }
 
@@ -36,6 +38,8 @@ public class TransfersTests : IDisposable
         TestDb.Sql("delete from Transfer where FillLocationID = ? or RecvLocationID = ?", from, to);
         TestDb.Sql("delete from Inventory where InventoryItem = ?", id + "I");
         TestDb.Sql("delete from InventoryDetails where ListID = ?", id + "I");
+        TestDb.Sql("delete from UnitOfMeasureSetItem where UnitOfMeasureSet = ?", id + "S");
+        TestDb.Sql("delete from UnitOfMeasure where ListID = ?", id + "U");
         TestDb.Sql("delete from Location where LocationID in (?, ?)", from, to);
     }
 
@@ -73,6 +77,31 @@ public class TransfersTests : IDisposable
         Assert.True(click.Wait(20000));
     }
 
+    // runs the steps in the response window that opening shows (Open returns when the window has closed)
+    private static void Modal<T>(Func<T> window, Action open, Action<T> steps) where T : PBWindow
+    {
+        Exception failed = null;
+        Timer timer = new Timer { Interval = 700 };
+        timer.Tick += (s, e) =>
+        {
+            timer.Stop();
+            Desktop.Pump();
+            try { steps(window()); }
+            catch (Exception x) { failed = x; }
+            if ((bool)PBSystemFunctions.IsValid(window()))
+            {
+                // a failed step leaves the window open: the editors' closequery lets it go once told to close
+                object editor = window().GetType().GetField("uo_transfer")?.GetValue(window());
+                editor?.GetType().GetField("ib_close_it").SetValue(editor, new PBBoolean(true));
+                PBSystemFunctions.Close(window());
+            }
+        };
+        timer.Start();
+        open();
+        timer.Dispose();
+        if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
+    }
+
     // Transfer center: lists the transfers of the dates shown, with their sites
     [Fact]
     public void TheTransferCenterListsTodaysTransfersWithTheirSites()
@@ -107,5 +136,33 @@ public class TransfersTests : IDisposable
         Desktop.Pump();
         Assert.Equal("0", Text("select count(*) from Transfer where ListID = ?", id));
         Assert.Equal("0", Text("select count(*) from TransferItem where TransferID = ?", id));
+    }
+
+    // Transfer center: a new fill transfer from the sites picked, filled with what the receiving site lacks, saved
+    [Fact]
+    public void AFillTransferForThePickedSitesIsFilledToTheDesiredQuantityAndSaved()
+    {
+        TestDb.Sql("update Inventory set DesiredQOH = 6 where InventoryItem = ? and LocationID = ?", id + "I", to);
+        PBSystemFunctions.Open(ref app.w_generate_transfer);
+        Desktop.Pump();
+        Modal(() => app.w_transfer_location, () => app.w_generate_transfer.ue_create(new PBString("fill")), sites =>
+        {
+            sites.dw_locations.SetItem(new PBLong(1), new PBString("str_val"), new PBLong(from));
+            sites.dw_fill_transfer_for.SetItem(new PBLong(1), new PBString("str_val"), new PBLong(to));
+            sites.cbx_generate_items.Checked = new PBBoolean(true);
+            sites.rb_desired.Checked = new PBBoolean(true);
+            sites.rb_sales.Checked = new PBBoolean(false);
+            sites.ue_next();
+        });
+        string saved = null;
+        Modal(() => app.w_edit_fill_transfer_ml, Desktop.Pump, fill =>
+        {
+            Assert.Equal(1L, (long)fill.uo_transfer.dw_details.RowCount());
+            Assert.Equal(4m, (decimal)fill.uo_transfer.dw_details.GetItemDecimal(new PBLong(1), new PBString("orderquantity")));
+            fill.ue_save();
+            saved = fill.uo_transfer.is_transfer_id.Value;
+        });
+        Assert.Equal("Saved", Text("select Status from Transfer where ListID = ? and FillLocationID = ? and RecvLocationID = ?", saved, from, to));
+        Assert.Equal("4", Text("select FillQuantity from TransferItem where TransferID = ? and InventoryItem = ?", saved, id + "I"));
     }
 }
