@@ -48,8 +48,8 @@ public class TransfersTests : IDisposable
     {
         TestDb.Sql("insert into Transfer (QBListID, ListID, RefNumber, TransferDate, FillLocationID, RecvLocationID, Type, Status, QBLoaded) " +
             "values (?, ?, ?, current_date, ?, ?, ?, ?, 'N')", listId, listId, listId, from, to, type, status);
-        TestDb.Sql("insert into TransferItem (TransferID, QBLineID, LineID, InventoryItem, OrderQuantity, FillQuantity, ReceiveQuantity, ConversionRatio) " +
-            "values (?, ?, ?, ?, 4, 4, ?, 1)", listId, listId + "L", listId + "L", id + "I", received);
+        TestDb.Sql("insert into TransferItem (TransferID, QBLineID, LineID, InventoryItem, UnitOfMeasureSet, UnitOfMeasure, OrderQuantity, FillQuantity, ReceiveQuantity, ConversionRatio) " +
+            "values (?, ?, ?, ?, ?, ?, 4, 4, ?, 1)", listId, listId + "L", listId + "L", id + "I", id + "S", id + "U", received);
     }
 
     private static string Text(string sql, params object[] values)
@@ -164,5 +164,21 @@ public class TransfersTests : IDisposable
         });
         Assert.Equal("Saved", Text("select Status from Transfer where ListID = ? and FillLocationID = ? and RecvLocationID = ?", saved, from, to));
         Assert.Equal("4", Text("select FillQuantity from TransferItem where TransferID = ? and InventoryItem = ?", saved, id + "I"));
+    }
+
+    // Transfer center: receiving an applied fill stores the quantity received on the line
+    [Fact]
+    public void AReceiptOfAnAppliedFillStoresTheQuantityReceived()
+    {
+        Seed(id, "Fill", "Applied", 0);
+        c__w_generate_transfer w = Center(id);
+        Modal(() => app.w_edit_receive_transfer_ml, () => { w.ue_create(new PBString("receive")); Desktop.Pump(); }, receive =>
+        {
+            Assert.Equal(1L, (long)receive.uo_transfer.dw_details.RowCount());
+            receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(3m));
+            receive.ue_save();
+        });
+        Assert.Equal("Receive Saved", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
+        Assert.Equal("3", Text("select ReceiveQuantity from TransferItem where TransferID = ?", id));
     }
 }
