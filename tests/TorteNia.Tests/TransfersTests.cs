@@ -181,4 +181,20 @@ public class TransfersTests : IDisposable
         Assert.Equal("Receive Saved", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
         Assert.Equal("3", Text("select ReceiveQuantity from TransferItem where TransferID = ?", id));
     }
+
+    // Transfer discrepancy: a received transfer that differs from its fill is listed and marked resolved
+    [Fact]
+    public void ADiscrepancyIsListedAndMarkedResolved()
+    {
+        Seed(id, "Receive", "Applied", 3);
+        PBSystemFunctions.Open(ref app.w_transfer_discrepancy);
+        Desktop.Pump();
+        c__w_transfer_discrepancy w = app.w_transfer_discrepancy;
+        PBLong row = w.dw_list.Find(new PBString("listid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount());
+        Assert.True((long)row > 0, id + " is not listed");
+        Assert.Equal(-1m, (decimal)w.dw_list.GetItemDecimal(row, new PBString("discrepancy")));
+        w.dw_list.SetItem(row, new PBString("isresolved"), new PBLong(1));
+        Answer("OK", () => w.uf_save());
+        Assert.Equal("1", Text("select IsResolved from TransferItem where TransferID = ?", id));
+    }
 }
