@@ -100,6 +100,7 @@ namespace Sybase.PowerBuilder
             if (Def == null || Transaction == null || !Transaction.Connected()) return new PBLong(-1);
             List<object> values = new List<object>();
             string sql = BindArguments(select ?? Def.Select, args, values);
+            DataWindowDefinition src = Def.Source ?? Def;
             RetrieveChildren();
             ResetRows();
             try
@@ -110,12 +111,13 @@ namespace Sybase.PowerBuilder
                     using (OdbcDataReader r = c.ExecuteReader())
                         while (r.Read())
                         {
-                            DWRow row = new DWRow(Def.Columns.Count, PBDWItemStatus.NotModified);
-                            for (int i = 0; i < Def.Columns.Count && i < r.FieldCount; i++)
-                                row.Cur[i] = row.Orig[i] = Def.Columns[i].Coerce(r.IsDBNull(i) ? null : r.GetValue(i));
+                            DWRow row = new DWRow(src.Columns.Count, PBDWItemStatus.NotModified);
+                            for (int i = 0; i < src.Columns.Count && i < r.FieldCount; i++)
+                                row.Cur[i] = row.Orig[i] = src.Columns[i].Coerce(r.IsDBNull(i) ? null : r.GetValue(i));
                             Primary.Add(row);
                         }
                 }
+                if (src.Crosstab != null) { List<DWRow> cells = Primary.ToList(); Primary.Clear(); Def = src.Pivot(cells, Primary); }
                 Transaction.Ok(Primary.Count);
             }
             catch (Exception e)
@@ -659,7 +661,8 @@ namespace Sybase.PowerBuilder
                 DWRow r = new DWRow(Def.Columns.Count, PBDWItemStatus.NewModified);
                 for (int i = 0; i < v.Length; i++)
                 {
-                    r.Cur[i] = v[i] is string s && s.Length == 0 ? null : Def.Columns[i].Coerce(v[i]);
+                    // the imported values are also the row's original values, as RowsCopy leaves them
+                    r.Cur[i] = r.Orig[i] = v[i] is string s && s.Length == 0 ? null : Def.Columns[i].Coerce(v[i]);
                     r.Mod[i] = r.Cur[i] != null;
                 }
                 Primary.Add(r);
@@ -749,6 +752,9 @@ namespace Sybase.PowerBuilder
                     value = s.Substring(i, end - i);
                     i = end;
                 }
+                int dot = key.IndexOf('.');
+                if (key.StartsWith("#") && dot > 1 && int.TryParse(key.Substring(1, dot - 1), out int n) && n >= 1 && n <= (Def?.Columns.Count ?? 0))
+                    key = Def.Columns[n - 1].Name + key.Substring(dot); // #n is the column's name
                 if (key.Equals("DataWindow.Table.Select", StringComparison.OrdinalIgnoreCase)) select = value;
                 else props[key] = value;
             }
@@ -784,6 +790,7 @@ namespace Sybase.PowerBuilder
                     start = i + 1;
                 }
             }
+            if (quote != '\0' && start < s.Length) yield return s.Substring(start);   // a quote left open: the rest is one (unknown) property
         }
 
         string DescribeOne(string p)
@@ -807,7 +814,7 @@ namespace Sybase.PowerBuilder
             {
                 case "datawindow.column.count": return Def.Columns.Count.ToString(CultureInfo.InvariantCulture);
                 case "datawindow.table.select": return (select ?? "").Replace("~", "~~").Replace("\"", "~\""); // quotes escaped, as Modify reads them back
-                case "datawindow.syntax": return Def.ToSyntax();
+                case "datawindow.syntax": return Source();
                 case "datawindow.objects": return string.Join("\t", Def.Columns.Select(c => c.Name).Concat(Def.Texts.Keys));
                 case "datawindow.readonly": return "no";
             }
@@ -836,12 +843,46 @@ namespace Sybase.PowerBuilder
                 case "dddw.name": return col?.Dddw ?? "?";
                 case "protect": return "0";
                 case "border": return "0";
+                case "background.color": return "536870912";   // the painter's default: transparent
                 case "band": return col != null ? "detail" : "header";
             }
             return "?";
         }
 
         internal string Property(string obj, string prop) => DescribeOne(obj + "." + prop);
+
+        /// <summary>DataWindow.Syntax: the object as PowerBuilder source, one element a line (release, datawindow,
+        /// the bands, table with its columns, SELECT and arguments, then a text(…) or column(…) for each object with
+        /// its place and every property Modify set).</summary>
+        string Source()
+        {
+            StringBuilder b = new StringBuilder("release 9;\r\n");
+            b.Append("datawindow(").Append(Properties("datawindow", "units", "0")).Append(")\r\n");
+            foreach (string band in new[] { "header", "detail", "summary", "footer" }) b.Append(band).Append('(').Append(Properties(band, "height", "64")).Append(")\r\n");
+            b.Append("table(").Append(string.Join("\r\n ", Def.Columns.Select(c => "column=(type=" + c.Type + " name=" + c.Name + " dbname=" + Quoted(c.DbName ?? c.Name) + " )")));
+            b.Append("\r\n retrieve=").Append(Quoted(select ?? ""));
+            if (Def.Arguments.Count > 0) b.Append(" arguments=(").Append(string.Join(",", Def.Arguments.Select(a => "(" + Quoted(a.Key) + ", " + a.Value + ")"))).Append(')');
+            b.Append(" )\r\n");
+            foreach (KeyValuePair<string, string> t in Def.Texts) b.Append("text(").Append(Properties(t.Key, "band", "header", "text", t.Value)).Append(")\r\n");
+            for (int i = 0; i < Def.Columns.Count; i++) b.Append("column(").Append(Properties(Def.Columns[i].Name, "band", "detail", "id", (i + 1).ToString(CultureInfo.InvariantCulture))).Append(")\r\n");
+            return b.ToString();
+        }
+
+        /// <summary>An element's properties (name value pairs given first): its name and place, then those Modify
+        /// set; names in lower case, values other than whole numbers in quotes.</summary>
+        string Properties(string obj, params string[] given)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            bool named = Def.Column(obj) != null || Def.Texts.ContainsKey(obj);
+            if (named) p["name"] = obj;
+            for (int i = 0; i + 1 < given.Length; i += 2) p[given[i]] = given[i + 1];
+            if (named) foreach (string n in new[] { "x", "y", "width", "height", "visible" }) p[n] = DescribeOne(obj + "." + n);
+            foreach (KeyValuePair<string, string> kv in props.Where(kv => kv.Key.StartsWith(obj + ".", StringComparison.OrdinalIgnoreCase)))
+                p[kv.Key.Substring(obj.Length + 1)] = kv.Value;
+            return string.Concat(p.Select(kv => kv.Key.ToLowerInvariant() + "=" + (kv.Key == "name" || kv.Key == "band" || int.TryParse(kv.Value, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int n) ? kv.Value : Quoted(kv.Value)) + " "));
+        }
+
+        static string Quoted(string v) => "\"" + v.Replace("~", "~~").Replace("\"", "~\"").Replace("\r", "~r").Replace("\n", "~n") + "\"";
 
         // ---- late-bound access (dw.Object) ----
 
@@ -936,7 +977,7 @@ namespace Sybase.PowerBuilder
         public override bool TryConvert(System.Dynamic.ConvertBinder binder, out object result)
         {
             if (binder.Type.IsAssignableFrom(typeof(PBExtObject))) { result = ext; return true; }
-            if (binder.Type == typeof(PBDWObject)) { result = (PBDWObject)ext; return true; }
+            if (binder.Type == typeof(PBDWObject)) { result = ext.Target is PBDataStore d ? new PBDWObject { Owner = d, DWName = null } : (PBDWObject)ext; return true; }
             result = null;
             return false;
         }

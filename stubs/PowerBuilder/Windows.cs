@@ -27,8 +27,9 @@ namespace Sybase.PowerBuilder.Win
             inner = c;
             c.Dock = WF.DockStyle.Fill;
             Controls.Add(c);
-            c.GotFocus += (s, e) => OnPBGetFocus();
-            c.LostFocus += (s, e) => OnPBLoseFocus();
+            // a destroyed object (taken off its parent) raises no focus events
+            c.GotFocus += (s, e) => { if (!destroyed) OnPBGetFocus(); };
+            c.LostFocus += (s, e) => { if (!destroyed) OnPBLoseFocus(); };
         }
         internal virtual void OnPBGetFocus() { }
         internal virtual void OnPBLoseFocus() { }
@@ -504,12 +505,16 @@ namespace Sybase.PowerBuilder.Win
             PBInt i = FindItem(item, start);
             return i.v > 0 ? SelectItem(i) : new PBInt(0);
         }
-        /// <summary>The index of the first item after start that begins with the text, -1 if none.</summary>
+        /// <summary>The index of the first item after start that begins with the text, -1 if none; the search goes on
+        /// from the top of the list back to start, as the Windows list does.</summary>
         public PBInt FindItem(PBString item, PBInt start)
         {
             if (combo.Items.Count != Item.UpperBound) SyncItems();
-            for (int i = Math.Max(0, (int)start.v); i < combo.Items.Count; i++)
+            for (int k = 0, n = combo.Items.Count; k < n; k++)
+            {
+                int i = (Math.Max(0, (int)start.v) + k) % n;
                 if (combo.Items[i].ToString().StartsWith(item.Value ?? "", StringComparison.OrdinalIgnoreCase)) return new PBInt(i + 1);
+            }
             return new PBInt(-1);
         }
         protected override void OnCreateControl() { base.OnCreateControl(); if (combo.Items.Count != Item.UpperBound) SyncItems(); }
@@ -575,6 +580,8 @@ namespace Sybase.PowerBuilder.Win
                 name = value;
                 string p = PBSystemFunctions.LocalPath(value.Value);
                 try { picture.Image = p != null && System.IO.File.Exists(p) ? Image.FromFile(p) : null; } catch (Exception) { picture.Image = null; }
+                // with OriginalSize the control takes the picture's own size, as Width and Height then tell
+                if (OriginalSize && picture.Image != null) { Width = new PBInt(PixelsToUnitsX(picture.Image.Width)); Height = new PBInt(PixelsToUnitsY(picture.Image.Height)); }
             }
         }
         public PBBoolean OriginalSize { get => picture.SizeMode == WF.PictureBoxSizeMode.AutoSize; set => picture.SizeMode = value ? WF.PictureBoxSizeMode.AutoSize : WF.PictureBoxSizeMode.StretchImage; }

@@ -11,6 +11,10 @@
  *   convert(int, x) -> convert(x, signed)
  *   update t set ... from u where ... -> update t, u set ... where ...
  *   create local temporary table ... not transactional -> create temporary table ...
+ *   alter event e schedule ... start time 't' every n hours|on (d) handler begin ... end -> create or replace event e on
+ *     schedule every n hour|1 month starts today|day d of next month at t do call checkBackup() (the handler's
+ *     backup database is the copy the checkBackup procedure makes)
+ *   a key join b -> a join b on b.fk = a.pk, along the foreign keys in fkeys (the schema declares none)
  *   select e as a ... where ... a ... -> select e as a ... where ... (e) ..., for an alias that MariaDB reports
  *     as an unknown column (SQL Anywhere reads a select-list alias in WHERE; a real column stays a column)
  * An upsert reports one affected row for an updated row, as SQL Anywhere does. A :name used twice is one parameter,
@@ -240,6 +244,33 @@ static void insert_on_existing(rw_t *r, size_t i)
     r->upsert = 1;
 }
 
+/* alter event e ... start time 't' every n hours|on (d) handler ... (to the end) -> create or replace event e ... */
+static void alter_event(rw_t *r, size_t i, size_t j)
+{
+    const char *s = r->s; size_t n = r->n; int hit;
+    const char *ws[] = { "time", "every", "on", "handler", NULL };
+    size_t a = next(s, n, next(s, n, j) + 5), b = skip(s, n, a), p, t = 0, tl = 0; /* a..b: the event's name */
+    long every = 0, day = 0;
+    char unit[16] = "";
+    if (b == a) while (b < n && wc(s[b])) b++;
+    for (p = b; (p = scan(s, n, p, ws, &hit)) < n && hit >= 0 && hit < 3;) {
+        size_t k = next(s, n, p + strlen(ws[hit]));
+        if (hit == 0 && s[k] == '\'') { t = k; tl = skip(s, n, k) - k; }
+        else if (hit == 1 && sscanf(s + k, "%ld %15[a-zA-Z]", &every, unit) == 2 && strlen(unit) > 1 && strchr("sS", unit[strlen(unit) - 1]))
+            unit[strlen(unit) - 1] = 0; /* hours -> hour */
+        else if (hit == 2 && s[k] == '(') day = strtol(s + next(s, n, k + 1), NULL, 10);
+        p = k;
+    }
+    if (hit != 3 || !tl || (!every && !day)) return;
+    char *o = malloc(b - a + tl + 256);
+    int len = every ? sprintf(o, "create or replace event %.*s on schedule every %ld %s starts timestamp(current_date, "
+                              "str_to_date(%.*s, '%%h:%%i %%p')) do call checkBackup()", (int)(b - a), s + a, every, unit, (int)tl, s + t)
+        : sprintf(o, "create or replace event %.*s on schedule every 1 month starts timestamp(last_day(current_date) + interval %ld day, "
+                  "str_to_date(%.*s, '%%h:%%i %%p')) do call checkBackup()", (int)(b - a), s + a, day, (int)tl, s + t);
+    edit(r, i, n - i, o, (size_t)len);
+    free(o);
+}
+
 /* Each ? and :name -> ?N, N the caller's parameter number (one per ?, one per distinct name). */
 static void markers(rw_t *r)
 {
@@ -307,6 +338,37 @@ static void where_alias(rw_t *r, size_t i)
     }
 }
 
+/* The foreign keys the given SQL key-joins along: table, column -> referenced table, column. */
+static const char *fkeys[][4] = { { "Inventory", "InventoryItem", "InventoryDetails", "ListID" } };
+
+/* Whether the table name s[b..e) (maybe owner-qualified or quoted) is t. */
+static int named(const char *s, size_t b, size_t e, const char *t)
+{
+    for (size_t k = b; k < e; k++) if (s[k] == '.') b = k + 1;
+    if (e > b && s[b] == '"') { b++; e--; }
+    return e - b == strlen(t) && strncasecmp(s + b, t, e - b) == 0;
+}
+
+/* a key join b (i at "key", j past it) -> a join b on ..., the tables named as written */
+static void key_join(rw_t *r, size_t i, size_t j)
+{
+    const char *s = r->s; size_t n = r->n;
+    size_t le = trimback(s, 0, i), lb = le, rb = next(s, n, next(s, n, j) + 4), re = rb;
+    while (lb > 0 && (wc(s[lb - 1]) || s[lb - 1] == '.' || s[lb - 1] == '"')) lb--;
+    while (re < n && (wc(s[re]) || s[re] == '.' || s[re] == '"')) re++;
+    for (size_t f = 0; f < sizeof fkeys / sizeof *fkeys; f++)
+        for (int d = 0; d < 2; d++) {
+            size_t fb = d ? rb : lb, fe = d ? re : le, pb = d ? lb : rb, pe = d ? le : re;
+            if (!named(s, fb, fe, fkeys[f][0]) || !named(s, pb, pe, fkeys[f][2])) continue;
+            char *t = malloc(fe - fb + pe - pb + 64);
+            size_t l = (size_t)sprintf(t, " on %.*s.%s = %.*s.%s", (int)(fe - fb), s + fb, fkeys[f][1], (int)(pe - pb), s + pb, fkeys[f][3]);
+            edit(r, i, next(s, n, j) - i, "", 0);
+            edit(r, re, 0, t, l);
+            free(t);
+            return;
+        }
+}
+
 static void rules(rw_t *r, int pass)
 {
     const char *s = r->s; size_t n = r->n; int hit;
@@ -366,11 +428,16 @@ static void rules(rw_t *r, int pass)
             }
         } else if (word(s, n, i, "insert")) {
             insert_on_existing(r, i);
+        } else if (word(s, n, i, "key") && word(s, n, next(s, n, j), "join")) {
+            key_join(r, i, j);
         } else if (word(s, n, i, "current")) {
             k = next(s, n, j);
             const char *w[] = { "timestamp", "date", "time" }, *to[] = { "current_timestamp(3)", "current_date", "current_time" };
             for (int x = 0; x < 3; x++)
                 if (word(s, n, k, w[x])) { edit(r, i, k + strlen(w[x]) - i, to[x], strlen(to[x])); j = k + strlen(w[x]); break; }
+        } else if (word(s, n, i, "alter") && word(s, n, next(s, n, j), "event")) {
+            alter_event(r, i, j);
+            j = n;
         } else if (word(s, n, i, "local") && word(s, n, next(s, n, j), "temporary")) {
             edit(r, i, j - i, "", 0);
         } else if (word(s, n, i, "not") && word(s, n, next(s, n, j), "transactional")) {
