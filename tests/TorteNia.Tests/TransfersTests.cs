@@ -77,6 +77,36 @@ public class TransfersTests : IDisposable
         Assert.True(click.Wait(20000));
     }
 
+    // QuickBooks multi-location mode with bins (the qbml windows) for the steps, each site with a bin of its own
+    private void Qbml(Action steps)
+    {
+        string[] names = { "QB.Multi.Location.Available", "QB.Multi.Location.Enabled", "QB.Track.Bin.Locations" };
+        object[] kept = Array.ConvertAll(names, n => TestDb.Sql("select Value from Config where Name = ?", n));
+        TestDb.Sql("update Location set QBListID = concat(?, LocationID) where LocationID in (?, ?)", id, from, to);
+        TestDb.Sql("insert into Bin (ListID, Name, IsActive, ParentSite) values (?, ?, 1, ?), (?, ?, 1, ?)",
+            id + "BF", id + " bin F", id + from, id + "BT", id + " bin T", id + to);
+        TestDb.Sql("insert into InventoryBin (InventoryItem, Bin, QuantityOnHand) values (?, ?, 10)", id + "I", id + "BF");
+        try
+        {
+            foreach (string n in names)
+            {
+                TestDb.Sql("delete from Config where Name = ?", n);
+                TestDb.Sql("insert into Config (Name, Value) values (?, 'true')", n);
+            }
+            steps();
+        }
+        finally
+        {
+            for (int i = 0; i < names.Length; i++)
+            {
+                TestDb.Sql("delete from Config where Name = ?", names[i]);
+                if (kept[i] != null) TestDb.Sql("insert into Config (Name, Value) values (?, ?)", names[i], kept[i]);
+            }
+            TestDb.Sql("delete from InventoryBin where InventoryItem = ?", id + "I");
+            TestDb.Sql("delete from Bin where ListID in (?, ?)", id + "BF", id + "BT");
+        }
+    }
+
     // runs the steps in the response window that opening shows (Open returns when the window has closed)
     private static void Modal<T>(Func<T> window, Action open, Action<T> steps) where T : PBWindow
     {
@@ -196,5 +226,45 @@ public class TransfersTests : IDisposable
         w.dw_list.SetItem(row, new PBString("isresolved"), new PBLong(1));
         Answer("OK", () => w.uf_save());
         Assert.Equal("1", Text("select IsResolved from TransferItem where TransferID = ?", id));
+    }
+
+    // Fill transfer (qbml): a saved fill opens in the bins editor and saves the quantity from the bin picked
+    [Fact]
+    public void AQbmlFillIsSavedWithItsBin()
+    {
+        Seed(id, "Fill", "Saved", 0);
+        Qbml(() =>
+        {
+            c__w_generate_transfer w = Center(id);
+            Modal(() => app.w_edit_fill_transfer_qbml, () => { w.ue_edit(); Desktop.Pump(); }, fill =>
+            {
+                Assert.Equal(1L, (long)fill.uo_transfer.dw_details.RowCount());
+                fill.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("bin_listid"), new PBString(id + "BF"));
+                fill.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(3m));
+                fill.ue_save();
+            });
+        });
+        Assert.Equal("3 " + id + "BF", Text("select concat(FillQuantity, ' ', FillLocatorID) from TransferItem where TransferID = ?", id));
+    }
+
+    // Receive transfer (qbml): an applied fill is received into a bin of the receiving site
+    [Fact]
+    public void AQbmlReceiptIsSavedIntoItsBin()
+    {
+        Seed(id, "Fill", "Applied", 0);
+        TestDb.Sql("update TransferItem set FillLocatorID = ? where TransferID = ?", id + "BF", id);
+        Qbml(() =>
+        {
+            c__w_generate_transfer w = Center(id);
+            Modal(() => app.w_edit_receive_transfer_qbml, () => { w.ue_create(new PBString("receive")); Desktop.Pump(); }, receive =>
+            {
+                Assert.Equal(1L, (long)receive.uo_transfer.dw_details.RowCount());
+                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("bin_listid"), new PBString(id + "BT"));
+                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(4m));
+                receive.ue_save();
+            });
+        });
+        Assert.Equal("Receive Saved", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
+        Assert.Equal("4 " + id + "BT", Text("select concat(ReceiveQuantity, ' ', ReceiveLocatorID) from TransferItem where TransferID = ?", id));
     }
 }
