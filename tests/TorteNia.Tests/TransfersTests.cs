@@ -70,9 +70,13 @@ public class TransfersTests : IDisposable
     }
 
     // the answer the user gives to the message box the action raises
-    private static void Answer(string button, Action action)
+    private static void Answer(string button, Action action, int boxes = 1)
     {
-        Task click = Task.Run(() => X11.Click(X11.Find(button)));
+        Task click = Task.Run(() =>
+        {
+            for (int i = 0; i < boxes; i++, X11.Gone(button))
+                X11.Click(X11.Find(button));
+        });
         action();
         Assert.True(click.Wait(20000));
     }
@@ -266,5 +270,37 @@ public class TransfersTests : IDisposable
         });
         Assert.Equal("Receive Saved", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
         Assert.Equal("4 " + id + "BT", Text("select concat(ReceiveQuantity, ' ', ReceiveLocatorID) from TransferItem where TransferID = ?", id));
+    }
+
+    // Apply (fill, ml): applying a saved fill takes its quantity from the filling site
+    [Fact]
+    public void ApplyingAFillTakesTheStockFromTheFillingSite()
+    {
+        Seed(id, "Fill", "Saved", 0);
+        c__w_generate_transfer w = Center(id);
+        Modal(() => app.w_edit_fill_transfer_ml, () => { w.ue_edit(); Desktop.Pump(); }, fill => Answer("Yes", fill.ue_apply));
+        Assert.Equal("Applied", Text("select Status from Transfer where ListID = ?", id));
+        Assert.Equal("6", Text("select QuantityOnHand from Inventory where InventoryItem = ? and LocationID = ?", id + "I", from));
+    }
+
+    // Apply (receive, qbml): a receipt short of the fill is applied into its bin once the difference is accepted
+    [Fact]
+    public void ApplyingAShortQbmlReceiptAddsTheQuantityReceivedToItsBin()
+    {
+        Seed(id, "Fill", "Applied", 0);
+        TestDb.Sql("update TransferItem set FillLocatorID = ? where TransferID = ?", id + "BF", id);
+        Qbml(() =>
+        {
+            c__w_generate_transfer w = Center(id);
+            Modal(() => app.w_edit_receive_transfer_qbml, () => { w.ue_create(new PBString("receive")); Desktop.Pump(); }, receive =>
+            {
+                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("bin_listid"), new PBString(id + "BT"));
+                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(3m));
+                Answer("Yes", receive.ue_apply, 2);
+            });
+            Assert.Equal("3", Text("select QuantityOnHand from InventoryBin where InventoryItem = ? and Bin = ?", id + "I", id + "BT"));
+        });
+        Assert.Equal("Receive Applied", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
+        Assert.Equal("5", Text("select QuantityOnHand from Inventory where InventoryItem = ? and LocationID = ?", id + "I", to));
     }
 }
