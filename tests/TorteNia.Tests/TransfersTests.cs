@@ -111,6 +111,25 @@ public class TransfersTests : IDisposable
         }
     }
 
+    // the receipt (qbml) of an applied fill of 4 from the filling bin, of the quantity into the receiving bin
+    private void ReceiveQbml(decimal quantity, Action<c__w_edit_receive_transfer_qbml> finish, Action check = null)
+    {
+        Seed(id, "Fill", "Applied", 0);
+        TestDb.Sql("update TransferItem set FillLocatorID = ? where TransferID = ?", id + "BF", id);
+        Qbml(() =>
+        {
+            c__w_generate_transfer w = Center(id);
+            Modal(() => app.w_edit_receive_transfer_qbml, () => { w.ue_create(new PBString("receive")); Desktop.Pump(); }, receive =>
+            {
+                Assert.Equal(1L, (long)receive.uo_transfer.dw_details.RowCount());
+                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("bin_listid"), new PBString(id + "BT"));
+                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(quantity));
+                finish(receive);
+            });
+            check?.Invoke();
+        });
+    }
+
     // runs the steps in the response window that opening shows (Open returns when the window has closed)
     private static void Modal<T>(Func<T> window, Action open, Action<T> steps) where T : PBWindow
     {
@@ -255,19 +274,7 @@ public class TransfersTests : IDisposable
     [Fact]
     public void AQbmlReceiptIsSavedIntoItsBin()
     {
-        Seed(id, "Fill", "Applied", 0);
-        TestDb.Sql("update TransferItem set FillLocatorID = ? where TransferID = ?", id + "BF", id);
-        Qbml(() =>
-        {
-            c__w_generate_transfer w = Center(id);
-            Modal(() => app.w_edit_receive_transfer_qbml, () => { w.ue_create(new PBString("receive")); Desktop.Pump(); }, receive =>
-            {
-                Assert.Equal(1L, (long)receive.uo_transfer.dw_details.RowCount());
-                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("bin_listid"), new PBString(id + "BT"));
-                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(4m));
-                receive.ue_save();
-            });
-        });
+        ReceiveQbml(4m, receive => receive.ue_save());
         Assert.Equal("Receive Saved", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
         Assert.Equal("4 " + id + "BT", Text("select concat(ReceiveQuantity, ' ', ReceiveLocatorID) from TransferItem where TransferID = ?", id));
     }
@@ -287,19 +294,8 @@ public class TransfersTests : IDisposable
     [Fact]
     public void ApplyingAShortQbmlReceiptAddsTheQuantityReceivedToItsBin()
     {
-        Seed(id, "Fill", "Applied", 0);
-        TestDb.Sql("update TransferItem set FillLocatorID = ? where TransferID = ?", id + "BF", id);
-        Qbml(() =>
-        {
-            c__w_generate_transfer w = Center(id);
-            Modal(() => app.w_edit_receive_transfer_qbml, () => { w.ue_create(new PBString("receive")); Desktop.Pump(); }, receive =>
-            {
-                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("bin_listid"), new PBString(id + "BT"));
-                receive.uo_transfer.dw_details.SetItem(new PBLong(1), new PBString("orderquantity"), new PBDecimal(3m));
-                Answer("Yes", receive.ue_apply, 2);
-            });
-            Assert.Equal("3", Text("select QuantityOnHand from InventoryBin where InventoryItem = ? and Bin = ?", id + "I", id + "BT"));
-        });
+        ReceiveQbml(3m, receive => Answer("Yes", receive.ue_apply, 2),
+            () => Assert.Equal("3", Text("select QuantityOnHand from InventoryBin where InventoryItem = ? and Bin = ?", id + "I", id + "BT")));
         Assert.Equal("Receive Applied", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
         Assert.Equal("5", Text("select QuantityOnHand from Inventory where InventoryItem = ? and LocationID = ?", id + "I", to));
     }
