@@ -299,4 +299,18 @@ public class TransfersTests : IDisposable
         Assert.Equal("Receive Applied", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
         Assert.Equal("5", Text("select QuantityOnHand from Inventory where InventoryItem = ? and LocationID = ?", id + "I", to));
     }
+
+    // Current availability: the editor's Available button on a line shows the item's quantities at the filling site
+    [Fact]
+    public void TheAvailableButtonShowsTheLinesQuantitiesAtTheFillingSite()
+    {
+        Seed(id, "Fill", "Saved", 0);
+        TestDb.Sql("update Inventory set QuantityOnSalesOrder = 3 where InventoryItem = ? and LocationID = ?", id + "I", from);
+        c__w_generate_transfer w = Center(id);
+        string shown = null;
+        Modal(() => app.w_edit_fill_transfer_ml, () => { w.ue_edit(); Desktop.Pump(); }, fill =>
+            Modal(() => app.w_current_availability, () => fill.uo_transfer.dw_details.ue_current_availability(new PBLong(1)),
+                available => shown = available.st_onhand.Text + "; " + available.st_available.Text));
+        Assert.Equal("On hand: 10.00; Available: 7.00", shown);
+    }
 }
