@@ -130,6 +130,24 @@ public class TransfersTests : IDisposable
         });
     }
 
+    // the discrepancy report (qbml) of a receipt of 3 into the receiving bin for a fill of 4, its transfer ticked
+    private void DiscrepancyQbml(Action<c__w_transfer_discrepancy_qbml, PBLong> steps)
+    {
+        Seed(id, "Receive", "Applied", 3);
+        TestDb.Sql("update TransferItem set FillLocatorID = ?, ReceiveLocatorID = ? where TransferID = ?", id + "BF", id + "BT", id);
+        Qbml(() =>
+        {
+            TestDb.Sql("insert into InventoryBin (InventoryItem, Bin, QuantityOnHand) values (?, ?, 3)", id + "I", id + "BT");
+            PBSystemFunctions.Open(ref app.w_transfer_discrepancy_qbml);   // as the TransferDiscrepancy command does in this mode
+            Desktop.Pump();
+            c__w_transfer_discrepancy_qbml w = app.w_transfer_discrepancy_qbml;
+            PBLong row = w.dw_list.Find(new PBString("transfer_listid = '" + id + "'"), new PBLong(1), w.dw_list.RowCount());
+            Assert.True((long)row > 0, id + " is not listed");
+            w.dw_list.SetItem(row, new PBString("cb_transfer"), new PBLong(1));
+            steps(w, row);
+        });
+    }
+
     // runs the steps in the response window that opening shows (Open returns when the window has closed)
     private static void Modal<T>(Func<T> window, Action open, Action<T> steps) where T : PBWindow
     {
@@ -312,5 +330,30 @@ public class TransfersTests : IDisposable
             Modal(() => app.w_current_availability, () => fill.uo_transfer.dw_details.ue_current_availability(new PBLong(1)),
                 available => shown = available.st_onhand.Text + "; " + available.st_available.Text));
         Assert.Equal("On hand: 10.00; Available: 7.00", shown);
+    }
+
+    // Transfer discrepancy (qbml): voiding a received transfer takes the receipt back from the receiving site and bin
+    [Fact]
+    public void VoidingADiscrepantReceiptRevertsItToItsFill()
+    {
+        DiscrepancyQbml((w, row) =>
+        {
+            Answer("OK", () => w.cb_4.clicked());
+            Assert.Equal("0", Text("select QuantityOnHand from InventoryBin where InventoryItem = ? and Bin = ?", id + "I", id + "BT"));
+        });
+        Assert.Equal("Fill Applied", Text("select concat(Type, ' ', Status) from Transfer where ListID = ?", id));
+        Assert.Equal("0 -1", Text("select concat(t.ReceiveQuantity, ' ', i.QuantityOnHand) from TransferItem t join Inventory i on i.InventoryItem = t.InventoryItem and i.LocationID = ? where t.TransferID = ?", to, id));
+    }
+
+    // Transfer discrepancy (qbml): uploading a transfer with its received quantity picked makes that the filled one
+    [Fact]
+    public void UploadingADiscrepancyTakesTheQuantityPicked()
+    {
+        DiscrepancyQbml((w, row) =>
+        {
+            w.dw_list.SetItem(row, new PBString("cb_recv_item"), new PBLong(1));
+            Answer("OK", w.uf_upload_transfer);
+        });
+        Assert.Equal("3 3", Text("select concat(FillQuantity, ' ', ReceiveQuantity) from TransferItem where TransferID = ?", id));
     }
 }
