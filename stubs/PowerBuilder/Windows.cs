@@ -185,6 +185,8 @@ namespace Sybase.PowerBuilder.Win
         static readonly System.Collections.Generic.List<PBWindow> openWindows = new System.Collections.Generic.List<PBWindow>();
         WF.Timer timerControl;
         bool closing;
+        // response windows closed whose Open has not returned yet (see PBSessionBase.Post)
+        internal static int closedResponses;
 
         /// <summary>Opens the window: its form, create(), the controls' constructor events, then
         /// open(). A response window is shown modally and Open returns when it closes; any other
@@ -215,7 +217,11 @@ namespace Sybase.PowerBuilder.Win
             openWindows.Add(this);
             open();
             if (form == null || form.IsDisposed) return;
-            if (!(bool)MinBox && !(bool)MaxBox) form.ShowDialog();
+            if (!(bool)MinBox && !(bool)MaxBox)
+            {
+                form.ShowDialog();
+                if (closing) { closedResponses--; PBSessionBase.GetCurrentSession().RunDeferred(); }
+            }
             else form.Show();
         }
 
@@ -239,6 +245,7 @@ namespace Sybase.PowerBuilder.Win
             timerControl?.Dispose();
             destroyed = true;
             openWindows.Remove(this);
+            if (form != null && form.Modal) closedResponses++;
             if (form != null && !form.IsDisposed) { form.Close(); form.Dispose(); }
             return true;
         }
@@ -455,7 +462,8 @@ namespace Sybase.PowerBuilder.Win
 
     public class PBDropDownListBox : PBDragObject
     {
-        internal readonly WF.ComboBox combo = new WF.ComboBox { DropDownStyle = WF.ComboBoxStyle.DropDownList };
+        // Sorted is on unless the object turns it off, as in PowerBuilder.
+        internal readonly WF.ComboBox combo = new WF.ComboBox { DropDownStyle = WF.ComboBoxStyle.DropDownList, Sorted = true };
         public PBDropDownListBox()
         {
             Attach(combo);
