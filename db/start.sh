@@ -1,7 +1,6 @@
 #!/usr/bin/env bash
 # Brings up the MariaDB server that stands in for the SQL Anywhere database (DSN TorteNia):
-# datadir, socket and ini files under run/, database DBA recreated from db/*.sql on every start. As on SQL Anywhere
-# (isolation level 0), a read sees what other connections have committed, also within an open transaction.
+# datadir, socket and ini files under run/, database DBA recreated from db/*.sql on every start.
 set -euo pipefail
 . "$(dirname "${BASH_SOURCE[0]}")/../scripts/env.sh"
 D="$TORTENIA_RUN/mariadb"; S="$TORTENIA_RUN/mysqld.sock"; PORT="${TORTENIA_DB_PORT:-33061}"
@@ -16,8 +15,7 @@ if ! mariadb-admin --no-defaults --socket="$S" -uroot ping >/dev/null 2>&1; then
   mariadbd --no-defaults --datadir="$D" --socket="$S" --port="$PORT" --bind-address=127.0.0.1 --user=root \
     --pid-file="$TORTENIA_RUN/mysqld.pid" --log-error="$TORTENIA_RUN/mariadb.err" \
     --lower-case-table-names=1 --sql-mode=ANSI_QUOTES,PIPES_AS_CONCAT,IGNORE_SPACE,NO_ENGINE_SUBSTITUTION \
-    --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci --log-bin-trust-function-creators=1 --event-scheduler=ON \
-    --transaction-isolation=READ-COMMITTED >>"$TORTENIA_RUN/mariadb.err" 2>&1 9>&- &
+    --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci --log-bin-trust-function-creators=1 --event-scheduler=ON >>"$TORTENIA_RUN/mariadb.err" 2>&1 9>&- &
   for i in $(seq 60); do
     mariadb-admin --no-defaults --socket="$S" -uroot ping >/dev/null 2>&1 && break
     [ "$i" = 60 ] && { echo "mariadbd did not start, see $TORTENIA_RUN/mariadb.err" >&2; exit 1; }
