@@ -111,9 +111,15 @@ public class UploadTests
                 + "values (?, ?, ?, ?, now(), ?, ?, 1, 'N')", id, id, customer, "K" + i + s, seq, i == 0 ? seq : "0");
         }
 
-        server.sendRequest("UploadClosedSalesOrders");
-
-        XmlNode closed = Host("<SalesOrderQueryRq><TxnID>" + Id(orders[0]) + "</TxnID></SalesOrderQueryRq>");
+        // The handler skips the upload while another unit holds the company file, so the request is sent again
+        // until the first order is closed.
+        XmlNode closed = null;
+        for (int i = 0; i < 20 && (closed = Host("<SalesOrderQueryRq><TxnID>" + Id(orders[0]) + "</TxnID></SalesOrderQueryRq>"))
+            .SelectSingleNode("IsManuallyClosed") == null; i++)
+        {
+            server.sendRequest("UploadClosedSalesOrders");
+            Thread.Sleep(500);
+        }
         Assert.Equal("true", closed.SelectSingleNode("IsManuallyClosed").InnerText);
         Assert.Equal(closed.SelectSingleNode("EditSequence").InnerText, Sql("select EditSequence from SalesOrder where QBListID = ? and QBLoaded = 'Y'", Id(orders[0])));
         XmlNode kept = Host("<SalesOrderQueryRq><TxnID>" + Id(orders[1]) + "</TxnID></SalesOrderQueryRq>");
