@@ -37,8 +37,9 @@ namespace Sybase.PowerBuilder
         public static PBPowerObject PBClone(PBPowerObject obj) => obj is PBStructure s ? (PBPowerObject)s.Clone() : obj;
 
         public static PBLong UpperBound(PBAny array, PBLong dimension = default)
-            => array.Obj is PBArray a ? new PBLong(dimension.n || dimension.v == 0 ? a.UpperBound : a.UpperBoundOf(dimension.v)) : PBLong.NullValue;
-        public static PBLong UpperBound(PBArray array, PBLong dimension = default) => array == null ? PBLong.NullValue : new PBLong(array.UpperBound);
+            => UpperBound(array.Obj as PBArray, dimension);
+        public static PBLong UpperBound(PBArray array, PBLong dimension = default)
+            => array == null ? PBLong.NullValue : new PBLong(dimension.n || dimension.v == 0 ? array.UpperBound : array.UpperBoundOf(dimension.v));
         public static PBLong LowerBound(PBArray array) => array == null ? PBLong.NullValue : new PBLong(array.LowerBound);
 
         // ---- strings ----

@@ -119,10 +119,13 @@ namespace Sybase.PowerBuilder
             return string.Join("|", p.Select(s => s.Trim()));
         }
 
+        // the folder a file dialog opens in: the one given, else the current directory (as the Windows dialog does)
+        static string Folder(PBString initialDir) => string.IsNullOrEmpty(initialDir.Value) ? Environment.CurrentDirectory : initialDir.Value;
+
         /// <summary>File open dialog: 1 with the chosen path and file name, 0 when cancelled.</summary>
         public static PBInt GetFileOpenName(PBString title, ref PBString pathName, ref PBString fileName, PBString extension = default, PBString filter = default, PBString initialDir = default, PBLong options = default)
         {
-            using (WF.OpenFileDialog d = new WF.OpenFileDialog { Title = title.Value ?? "", Filter = Filter(filter), DefaultExt = extension.Value ?? "", InitialDirectory = initialDir.Value ?? "", FileName = fileName.Value ?? "" })
+            using (WF.OpenFileDialog d = new WF.OpenFileDialog { Title = title.Value ?? "", Filter = Filter(filter), DefaultExt = extension.Value ?? "", InitialDirectory = Folder(initialDir), FileName = fileName.Value ?? "" })
             {
                 if (d.ShowDialog() != WF.DialogResult.OK) return new PBInt(0);
                 pathName = new PBString(d.FileName);
@@ -134,7 +137,7 @@ namespace Sybase.PowerBuilder
         /// <summary>File open dialog choosing several files: the folder in pathName, the names in fileNames.</summary>
         public static PBInt GetFileOpenName(PBString title, ref PBString pathName, ref PBUnboundedStringArray fileNames, PBString extension = default, PBString filter = default, PBString initialDir = default, PBLong options = default)
         {
-            using (WF.OpenFileDialog d = new WF.OpenFileDialog { Title = title.Value ?? "", Filter = Filter(filter), DefaultExt = extension.Value ?? "", InitialDirectory = initialDir.Value ?? "", Multiselect = true })
+            using (WF.OpenFileDialog d = new WF.OpenFileDialog { Title = title.Value ?? "", Filter = Filter(filter), DefaultExt = extension.Value ?? "", InitialDirectory = Folder(initialDir), Multiselect = true })
             {
                 if (d.ShowDialog() != WF.DialogResult.OK) return new PBInt(0);
                 pathName = new PBString(d.FileNames.Length == 1 ? d.FileName : System.IO.Path.GetDirectoryName(d.FileName));
@@ -145,7 +148,7 @@ namespace Sybase.PowerBuilder
 
         public static PBInt GetFileSaveName(PBString title, ref PBString pathName, ref PBString fileName, PBString extension = default, PBString filter = default, PBString initialDir = default, PBLong options = default)
         {
-            using (WF.SaveFileDialog d = new WF.SaveFileDialog { Title = title.Value ?? "", Filter = Filter(filter), DefaultExt = extension.Value ?? "", InitialDirectory = initialDir.Value ?? "", FileName = fileName.Value ?? "" })
+            using (WF.SaveFileDialog d = new WF.SaveFileDialog { Title = title.Value ?? "", Filter = Filter(filter), DefaultExt = extension.Value ?? "", InitialDirectory = Folder(initialDir), FileName = fileName.Value ?? "" })
             {
                 if (d.ShowDialog() != WF.DialogResult.OK) return new PBInt(0);
                 pathName = new PBString(d.FileName);
