@@ -91,7 +91,10 @@ namespace Sybase.PowerBuilder.Win
             }
         }
 
-        public PBBoolean BringToTop { get => false; set { if (value) base.BringToFront(); } }
+        // _init sets it before the object has a parent: it takes effect when the object is placed on one.
+        bool onTop;
+        public PBBoolean BringToTop { get => onTop; set { onTop = value; if (value) base.BringToFront(); } }
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); if (onTop) base.BringToFront(); }
 
         public PBInt SetRedraw(PBBoolean redraw)
         {
