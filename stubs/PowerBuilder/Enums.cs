@@ -7,7 +7,9 @@ namespace Sybase.PowerBuilder
     public enum PBIcon { Information = 0, kInformation = 0, StopSign = 1, STOPSIGN = 1, Stop = 1, Error = 1, kStop = 1,
         Exclamation = 2, EXCLAMATION = 2, Warning = 2, kExclamation = 2, kIconWarning = 2, Question = 3, QUESTION = 3, kQuestion = 3, kIconQuestion = 3, None = 4 }
 
-    public enum PBButton { Ok = 0, OKCancel = 1, YesNo = 2, YESNO = 2, kYesNo = 2, kButtonYesNo = 2, YesNoCancel = 3, RetryCancel = 4, AbortRetryIgnore = 5 }
+    // Numbered as the callers' casts read the answers: (PBButton)4 asks to proceed with Retry as w_system_settings does
+    // by name, (PBButton)5 asks Yes/No/Cancel (c__cb_cancel).
+    public enum PBButton { Ok = 0, OKCancel = 1, YesNo = 2, YESNO = 2, kYesNo = 2, kButtonYesNo = 2, AbortRetryIgnore = 3, RetryCancel = 4, YesNoCancel = 5 }
 
     /// <summary>Character sets by their Windows numbers.</summary>
     public enum PBFontCharSet { Ansi = 0, ANSI = 0, PBFontCharSetAnsi = 0, Standard = 0, Russian = 204, RussianCharSet = 204, RUSSIAN = 204, PBRussianCharSet = 204,
