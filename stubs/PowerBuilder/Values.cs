@@ -352,7 +352,7 @@ namespace Sybase.PowerBuilder
         public PBDecimal(long value) { v = value; n = false; }
         public static PBDecimal DefaultValue => default;
         public static PBDecimal NullValue => new PBDecimal { n = true };
-        public decimal Value => v;
+        public decimal? Value => n ? (decimal?)null : v;
         bool IPBValue.IsNull => n;
         object IPBValue.ToClr() => n ? (object)null : v;
         public void SetNull() { v = 0; n = true; }
@@ -505,6 +505,7 @@ namespace Sybase.PowerBuilder
         public static implicit operator PBAny(int x) => new PBAny(new PBLong(x));
         public static implicit operator PBAny(long x) => new PBAny((object)new PBDecimal(x));
         public static implicit operator PBAny(decimal x) => new PBAny((object)new PBDecimal(x));
+        public static implicit operator PBAny(decimal? x) => new PBAny((object)(x.HasValue ? new PBDecimal(x.Value) : PBDecimal.NullValue));
         public static implicit operator PBAny(double x) => new PBAny((object)new PBDouble(x));
         public static implicit operator PBAny(PBString x) => new PBAny(x);
         public static implicit operator PBAny(PBBoolean x) => new PBAny(x);
