@@ -108,7 +108,7 @@ public partial class c__w_assign_po_select_location : PBWindow
 		}
 	}
 
-	[PBFieldInfoCollection(new object[] { "X", 82, typeof(PBInt), "Y", 208, typeof(PBInt), "Width", 1234, typeof(PBInt), "Height", 400, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "TextColor", 33554432, typeof(PBLong) })]
+	[PBFieldInfoCollection(new object[] { "X", 82, typeof(PBInt), "Y", 208, typeof(PBInt), "Width", 1234, typeof(PBInt), "Height", 400, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "TextColor", 33554432, typeof(PBLong), "Sorted", false, typeof(PBBoolean) })]
 	public class c__ddlb_location : PBDropDownListBox
 	{
 		[PBEventToken(PBEventTokens.GSAll)]
@@ -134,6 +134,7 @@ public partial class c__w_assign_po_select_location : PBWindow
 			FontFamily = new PBFontFamilyValue(PBFontFamily.Swiss);
 			FaceName = new PBString("Tahoma");
 			TextColor = new PBLong(33554432);
+			Sorted = new PBBoolean(false);
 			BorderStyle = new PBBorderStyleValue(PBBorderStyle.Shadowbox);
 			SelectionChangedEvent += new PBM_EventHandler_i(selectionchanged);
 			OnInitialUpdate();

@@ -1126,7 +1126,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 		}
 		
 	}
-	[PBFieldInfoCollection(new object[] {"X", 315, typeof(PBInt), "Y", 20, typeof(PBInt), "Width", 891, typeof(PBInt), "Height", 400, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "TextColor", 33554432, typeof(PBLong)})]
+	[PBFieldInfoCollection(new object[] {"X", 315, typeof(PBInt), "Y", 20, typeof(PBInt), "Width", 891, typeof(PBInt), "Height", 400, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "TextColor", 33554432, typeof(PBLong), "Sorted", false, typeof(PBBoolean)})]
 	public class c__ddlb_location : PBDropDownListBox {
 		[PBEventTokenAttribute(PBEventTokens.selectionchanged)]
 		[PBEventAttribute("selectionchanged")]
@@ -1169,6 +1169,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			FontFamily = PBFontFamilyValue.PBSwiss;
 			FaceName = (PBString)"Tahoma";
 			TextColor = (PBLong)33554432;
+			Sorted = (PBBoolean)false;
 			BorderStyle = PBBorderStyleValue.StyleLowered;
 			SelectionChangedEvent += new PBM_EventHandler_i(selectionchanged);
 			OnInitialUpdate();
