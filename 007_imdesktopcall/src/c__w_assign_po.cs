@@ -1,3 +1,4 @@
+[global::Sybase.PowerBuilder.PBFieldInfoCollection(new object[] { "Title", "Assign P.O.", typeof(global::Sybase.PowerBuilder.PBString) })]
 public partial class c__w_assign_po : c__uo_window {
     public c__dw_look_for dw_look_for;
     public c__cb_close cb_close;

@@ -4,6 +4,7 @@ using System.IO;
 
 using Sybase.PowerBuilder;
 
+[PBFieldInfoCollection(new object[] { "Width", 2779, typeof(PBInt), "Height", 2792, typeof(PBInt), "TitleBar", true, typeof(PBBoolean), "Title", "Import barcodes", typeof(PBString), "ControlMenu", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong), "Icon", "AppIcon!", typeof(PBString), "ClientEdge", true, typeof(PBBoolean), "Center", true, typeof(PBBoolean) })]
 public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 {
 	public c__st_rows st_rows;
@@ -657,6 +658,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		}
 	}
 	
+	[PBFieldInfoCollection(new object[] { "X", 2336, typeof(PBInt), "Y", 2576, typeof(PBInt), "Width", 402, typeof(PBInt), "Height", 108, typeof(PBInt), "TabOrder", 20, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "Text", "Close", typeof(PBString), "OriginalSize", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong) })]
 	public partial class c__pb_close : Sybase.PowerBuilder.Win.PBPictureButton
 	{
 		[PBEventTokenAttribute((Sybase.PowerBuilder.PBEventTokens)8)]
@@ -678,6 +680,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		}
 	}
 	
+	[PBFieldInfoCollection(new object[] { "X", 1911, typeof(PBInt), "Y", 2576, typeof(PBInt), "Width", 402, typeof(PBInt), "Height", 108, typeof(PBInt), "TabOrder", 20, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "Text", "Import", typeof(PBString), "Default", true, typeof(PBBoolean), "OriginalSize", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong) })]
 	public partial class c__pb_ok : Sybase.PowerBuilder.Win.PBPictureButton
 	{
 		[PBEventAttribute("clicked")]
@@ -694,6 +697,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		}
 	}
 	
+	[PBFieldInfoCollection(new object[] { "X", 2619, typeof(PBInt), "Y", 12, typeof(PBInt), "Width", 110, typeof(PBInt), "Height", 88, typeof(PBInt), "TabOrder", 10, typeof(PBInt), "TextSize", -10, typeof(PBInt), "Weight", 400, typeof(PBInt), "FaceName", "Tahoma", typeof(PBString), "Text", "...", typeof(PBString), "OriginalSize", true, typeof(PBBoolean), "BackColor", 67108864, typeof(PBLong) })]
 	public partial class c__pb_filename : Sybase.PowerBuilder.Win.PBPictureButton
 	{
 		[PBEventTokenAttribute((Sybase.PowerBuilder.PBEventTokens)8)]

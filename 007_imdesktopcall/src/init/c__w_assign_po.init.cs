@@ -6,6 +6,7 @@ partial class c__w_assign_po
 {
 	private void _init()
 	{
+		this.Title = new PBString("Assign P.O.");
 		this.OnInitialUpdate();
 	}
 }
