@@ -47,7 +47,9 @@ namespace Sybase.PowerBuilder.Win
         public new PBInt Height { get => height; set { height = value; ApplyBounds(); } }
 
         public new virtual PBString Text { get => text; set { text = value; View.Text = value.Value ?? ""; } }
-        public new PBBoolean Visible { get => base.Visible; set => base.Visible = value; }
+        // the object's own setting, as PowerBuilder reads it (Windows Forms answers false while the parent is not shown)
+        bool hidden;
+        public new PBBoolean Visible { get => !hidden; set { hidden = !value; base.Visible = value; } }
         public new PBBoolean Enabled { get => base.Enabled; set { base.Enabled = value; } }
         public new PBString Tag { get => base.Tag is PBString s ? s : PBString.DefaultValue; set => base.Tag = value; }
 
@@ -61,7 +63,8 @@ namespace Sybase.PowerBuilder.Win
         public new PBLong BackColor { get => backColor; set { backColor = value; base.BackColor = ToColor(value); if (inner != null && !(inner is WF.TextBoxBase)) inner.BackColor = ToColor(value); } }
 
         /// <summary>TextSize is negative points (or positive pixels). When the face is not installed the
-        /// substitute font is drawn at 90%: it runs wider and taller than the faces the sizes were laid out for.</summary>
+        /// substitute font is drawn at 80%: it runs wider than the faces the sizes were laid out for (DejaVu Sans against
+        /// Tahoma), and check boxes wrap a text that does not fit onto a line they do not show.</summary>
         void ApplyFont()
         {
             float size = textSize.v < 0 ? -textSize.v : Math.Max(1, textSize.v * 0.75f);
@@ -69,7 +72,7 @@ namespace Sybase.PowerBuilder.Win
             try
             {
                 Font f = new Font(faceName.Value ?? "Tahoma", size, style);
-                if (!string.Equals(f.Name, faceName.Value, StringComparison.OrdinalIgnoreCase)) f = new Font(f.FontFamily, size * 0.9f, style);
+                if (!string.Equals(f.Name, faceName.Value, StringComparison.OrdinalIgnoreCase)) f = new Font(f.FontFamily, size * 0.8f, style);
                 View.Font = f;
             }
             catch (ArgumentException) { }
