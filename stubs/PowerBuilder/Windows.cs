@@ -401,14 +401,26 @@ namespace Sybase.PowerBuilder.Win
 
     public class PBCheckBox : PBDragObject
     {
-        readonly WF.CheckBox box = new WF.CheckBox();
-        public PBCheckBox() { Attach(box); box.Click += (s, e) => _clickedEvent?.Invoke(); }
+        // A click cycles Unchecked → Checked (→ Indeterminate when three-state) → Unchecked, as on Windows
+        // (Mono's check box goes to Indeterminate first).
+        readonly WF.CheckBox box = new WF.CheckBox { AutoCheck = false };
+        bool automatic = true;
+        public PBCheckBox()
+        {
+            Attach(box);
+            box.Click += (s, e) =>
+            {
+                if (automatic) box.CheckState = box.CheckState == WF.CheckState.Unchecked ? WF.CheckState.Checked
+                    : box.CheckState == WF.CheckState.Checked && box.ThreeState ? WF.CheckState.Indeterminate : WF.CheckState.Unchecked;
+                _clickedEvent?.Invoke();
+            };
+        }
         PBM_EventHandler _clickedEvent;
         public event PBM_EventHandler ClickedEvent { add => _clickedEvent = PBEventList.Add(_clickedEvent, value); remove => _clickedEvent -= value; }
         public PBBoolean Checked { get => box.CheckState == WF.CheckState.Checked; set => box.CheckState = value ? WF.CheckState.Checked : WF.CheckState.Unchecked; }
         public PBBoolean ThreeState { get => box.ThreeState; set => box.ThreeState = value; }
         public PBBoolean ThirdState { get => box.CheckState == WF.CheckState.Indeterminate; set { if (value) box.CheckState = WF.CheckState.Indeterminate; } }
-        public PBBoolean Automatic { get => box.AutoCheck; set => box.AutoCheck = value; }
+        public PBBoolean Automatic { get => automatic; set => automatic = value; }
         public PBBoolean LeftText { get => box.CheckAlign == ContentAlignment.MiddleRight; set => box.CheckAlign = value ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft; }
         public virtual PBLong clicked() => new PBLong(0);
     }
