@@ -138,7 +138,7 @@ namespace Sybase.PowerBuilder.Win
         public event PBM_EventHandler LoseFocusEvent { add => _loseFocusEvent = PBEventList.Add(_loseFocusEvent, value); remove => _loseFocusEvent -= value; }
         internal override void OnPBGetFocus() => _getFocusEvent?.Invoke();
         internal override void OnPBLoseFocus() => _loseFocusEvent?.Invoke();
-        internal virtual void RaiseConstructor() => _constructorEvent?.Invoke();
+        internal void RaiseConstructor() => _constructorEvent?.Invoke();
 
         public virtual PBLong constructor() => new PBLong(0);
         public virtual PBLong destructor() => new PBLong(0);
@@ -325,10 +325,10 @@ namespace Sybase.PowerBuilder.Win
             return new PBInt(1);
         }
         public virtual PBLong selectionchanged(PBInt oldindex, PBInt newindex) => new PBLong(0);
-        // Created with its pages, the tab raises selectionchanged for the page it selects.
-        internal override void RaiseConstructor()
+        // Shown with its pages (after the window's open), the tab raises selectionchanged for the page it selects.
+        protected override void OnCreateControl()
         {
-            base.RaiseConstructor();
+            base.OnCreateControl();
             if (pages.Count > 0) { lastTab = Math.Max(1, (int)SelectedTab.v); _selectionChangedEvent?.Invoke(new PBInt(0), new PBInt(lastTab)); }
         }
 
