@@ -177,6 +177,7 @@ static class X11
     [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr d, string name, bool onlyIfExists);
     [DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr d, IntPtr w, int revert, IntPtr time);
     [DllImport("libX11.so.6")] static extern IntPtr XSetErrorHandler(ErrorHandler handler);
+    [DllImport("libX11.so.6")] static extern bool XTranslateCoordinates(IntPtr d, IntPtr src, IntPtr dest, int x, int y, out int dx, out int dy, out IntPtr child);
     delegate int ErrorHandler(IntPtr d, IntPtr error);
     // windows come and go while they are looked at: their errors are ignored, not fatal
     static readonly ErrorHandler ignore = (d, e) => 0;
@@ -313,6 +314,24 @@ static class X11
             Send(d, w, 5, 8, at, 0x80 << button, button);    // ButtonRelease
             XFlush(d);
         }
+        Thread.Sleep(300);
+    }
+
+    // a click where the window shows on the screen: it reaches the window on top at that point, as the pointer's does
+    public static void ClickOver(IntPtr w)
+    {
+        Assert.NotEqual(IntPtr.Zero, w);
+        IntPtr d = display, root = XDefaultRootWindow(d), child, at = root;
+        int[] a = new int[64];
+        int rx, ry, x = 0, y = 0;
+        XGetWindowAttributes(d, w, a);
+        XTranslateCoordinates(d, w, root, a[2] / 2, a[3] / 2, out rx, out ry, out child);
+        while (XTranslateCoordinates(d, root, at, rx, ry, out x, out y, out child) && child != IntPtr.Zero)
+            at = child;
+        long xy = x | (long)y << 32;
+        Send(d, at, 4, 4, xy, 0, 1);
+        Send(d, at, 5, 8, xy, 0x100, 1);
+        XFlush(d);
         Thread.Sleep(300);
     }
 

@@ -131,6 +131,24 @@ public class BarcodesTests : IDisposable
         Assert.Equal("B" + id, TestDb.Sql("select Barcode from Bin where ListID = ?", "BB-" + id));
     }
 
+    // Barcodes (bin tracking): Generate clicked before any tab is gives the Items tab's items without one a barcode
+    [Fact]
+    public void GenerateBeforeATabIsClickedFillsTheItemsBarcodes()
+    {
+        c__w_barcode_list w = OpenList(true);
+        System.Threading.Tasks.Task click = System.Threading.Tasks.Task.Run(() =>
+        {
+            X11.Click(X11.FindIn(X11.Find("Barcodes List"), "Generate"));
+            X11.Click(X11.FindIn(X11.Find("Attention"), "Yes"));
+        });
+        while (!click.IsCompleted) Desktop.Pump();
+        PBDataWindow items = w.tab_items_bins.tabpage_items.dw_list;
+        Assert.NotEqual("", items.GetItemString(Row(items, "listid = 'BI-" + id + "'"), new PBString("barcode")).Value ?? "");
+        System.Threading.Tasks.Task yes = System.Threading.Tasks.Task.Run(() => X11.Click(X11.FindIn(X11.Find("Confirmation"), "Yes")));
+        Sybase.PowerBuilder.Win.PBSystemFunctions.Close(w);   // saving the changes
+        while (!yes.IsCompleted) Desktop.Pump();
+    }
+
     // Label selection: Print Label passes the checked rows to the label window, whose print stores the label size
     [Fact]
     public void PrintingLabelsKeepsTheChosenLabelSize()
@@ -160,13 +178,20 @@ public class BarcodesTests : IDisposable
         }
     }
 
-    // Barcode import: the Export/Import window hands a CSV file found in the folder to the import window, whose OK
-    // writes the barcodes of the matched items
+    // Barcode import: the Export/Import window hands a CSV file found in the folder to the import window (titled and
+    // sized as its sibling), whose Import button writes the barcodes of the matched items
     [Fact]
     public void ABarcodeFileIsImportedThroughTheImportWindow()
     {
+        SynchronizationContext ui = SynchronizationContext.Current;
         Import("barcodes.csv", "Item,U/M,Barcode\r\nItem " + id + ",,C" + id + "\r\n", () => app.w_import_barcodes,
-            () => app.w_import_barcodes.dw_barcodes, () => app.w_import_barcodes.pb_ok.clicked(), () => app.w_reservation.uf_import_barcodes());
+            () => app.w_import_barcodes.dw_barcodes, () => System.Threading.Tasks.Task.Run(() =>
+            {
+                // the user clicks Import in the window titled so; without it the window is closed, nothing imported
+                IntPtr import = X11.FindIn(X11.Find("Import barcodes"), "Import");
+                if (import != IntPtr.Zero) X11.Click(import);
+                else ui.Post(_ => Sybase.PowerBuilder.Win.PBSystemFunctions.Close(app.w_import_barcodes), null);
+            }), () => app.w_reservation.uf_import_barcodes());
         Assert.Equal("BI-" + id, TestDb.Sql("select InventoryItem from InventoryBarcode where Barcode = ?", "C" + id));
     }
 

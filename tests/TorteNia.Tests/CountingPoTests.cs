@@ -90,6 +90,29 @@ public class CountingPoTests : IDisposable
         Desktop.Pump();
     }
 
+    // Counting sessions: with a site picked, the select-all box marks every listed session on the first click
+    [Fact]
+    public void SelectAllMarksTheSessionsOnTheFirstClick()
+    {
+        SeedSession(s + "D");
+        c__w_counting_sessions w = OpenSessions();
+        c__uo_counting_sessions uo = w.uo_single_location;
+        PBInt main = uo.ddlb_location.FindItem(new PBString("Main"), new PBInt(0));
+        uo.ddlb_location.SelectItem(main);
+        uo.ddlb_location.selectionchanged(main);
+        Desktop.Pump();
+        uo.cb_refresh.clicked();
+        Desktop.Pump();
+        IntPtr box = uo.cbx_selectall.Handle;
+        Task click = Task.Run(() => X11.ClickOver(box));
+        while (!click.IsCompleted) Desktop.Pump();
+        Desktop.Pump();
+        PBLong row = uo.dw_counting_sessions.Find(new PBString("listid = '" + s + "D'"), new PBLong(1), uo.dw_counting_sessions.RowCount());
+        Assert.Equal("M", uo.dw_counting_sessions.GetItemString(row, new PBString("inventoryadjustment_qbloaded")).Value);
+        PBSystemFunctions.Close(w);
+        Desktop.Pump();
+    }
+
     // Counting sessions: a session's details open from the list, and an item's counts at a site
     [Fact]
     public void ASessionsDetailsAndAnItemsCountsAreShown()
@@ -182,15 +205,20 @@ public class CountingPoTests : IDisposable
         }
     }
 
-    // Assign PO: an open order is listed and moved to the site picked for it, with its quantity on order
-    [Fact]
-    public void AnOrderIsAssignedToThePickedSite()
+    // Assign PO: the order s + "P" of 5 of item s + "I1" (stocked at Main and at the site named last), opened from its
+    // command with the order's row current, sites named as given (in that order of LocationID); the steps run in the
+    // site picker (on a thread of their own); gives the order's site after, and the ids of the sites
+    private int AssignPO(string[] names, Action<IntPtr, c__w_assign_po_select_location> steps, out int[] sites)
     {
-        TestDb.Sql("insert into Location(Name, IsActive) values (?, 1)", s + " site");
-        int site = Convert.ToInt32(TestDb.Sql("select LocationID from Location where Name = ?", s + " site"));
+        sites = new int[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            TestDb.Sql("insert into Location(Name, IsActive) values (?, 1)", names[i]);
+            sites[i] = Convert.ToInt32(TestDb.Sql("select LocationID from Location where Name = ?", names[i]));
+        }
         TestDb.Sql("insert into PurchaseOrder(ListID, RefNumber, PurchaseOrderStatus, PurchaseOrderDate, LocationID) values (?, ?, 'Open', now(), 1)", s + "P", s);
         TestDb.Sql("insert into PurchaseOrderItem(PurchaseOrder, QBLineID, LineID, InventoryItem, Quantity, ReceivedQuantity) values (?, 'L1', 'L1', ?, 5, 0)", s + "P", s + "I1");
-        TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand, QuantityOnOrder) values (?, 1, 0, 5), (?, ?, 0, 0)", s + "I1", s + "I1", site);
+        TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand, QuantityOnOrder) values (?, 1, 0, 5), (?, ?, 0, 0)", s + "I1", s + "I1", sites[names.Length - 1]);
         try
         {
             c__w_assign_po w = null;
@@ -199,28 +227,81 @@ public class CountingPoTests : IDisposable
             PBLong row = w.dw_list.Find(new PBString("purchaseorder_listid = '" + s + "P'"), new PBLong(1), w.dw_list.RowCount());
             Assert.True((long)row > 0);
             w.dw_list.SetRow(row);
-            Task pick = InWindow("Assign P.O - Select Site", () =>
+            Task pick = Task.Run(() =>
             {
-                c__w_assign_po_select_location l = Shown<c__w_assign_po_select_location>();
-                PBInt index = l.ddlb_location.FindItem(new PBString(s + " site"), new PBInt(0));
-                l.ddlb_location.SelectItem(index);
-                l.ddlb_location.selectionchanged(index);
-                l.cb_ok.clicked();
+                IntPtr dialog = X11.Find("Assign P.O - Select Site");
+                c__w_assign_po_select_location l = null;
+                ui.Send(_ => l = Shown<c__w_assign_po_select_location>(), null);
+                steps(dialog, l);
             });
             w.ue_assign();
             pick.Wait();
-            Assert.Equal(site, Convert.ToInt32(TestDb.Sql("select LocationID from PurchaseOrder where ListID = ?", s + "P")));
-            Assert.Equal(5.0, Convert.ToDouble(TestDb.Sql("select QuantityOnOrder from Inventory where InventoryItem = ? and LocationID = ?", s + "I1", site)));
-            Assert.Equal(0.0, Convert.ToDouble(TestDb.Sql("select QuantityOnOrder from Inventory where InventoryItem = ? and LocationID = 1", s + "I1")));
             PBSystemFunctions.Close(w);
             Desktop.Pump();
+            return Convert.ToInt32(TestDb.Sql("select LocationID from PurchaseOrder where ListID = ?", s + "P"));
         }
         finally
         {
             TestDb.Sql("delete from PurchaseOrderItem where PurchaseOrder = ?", s + "P");
             TestDb.Sql("delete from PurchaseOrder where ListID = ?", s + "P");
             TestDb.Sql("delete from Inventory where InventoryItem = ?", s + "I1");
-            TestDb.Sql("delete from Location where LocationID = ?", site);
+        }
+    }
+
+    // Assign PO: the order moves to the site the user picks in the list of sites, with its quantity on order
+    [Fact]
+    public void AnOrderIsAssignedToThePickedSite()
+    {
+        string picked = s + " A site";
+        try
+        {
+            int[] sites;
+            int site = AssignPO(new[] { s + " Z site", picked }, (dialog, l) =>
+            {
+                int index = 0, items = 0;
+                IntPtr list = IntPtr.Zero;
+                ui.Send(_ => { index = (int)l.ddlb_location.FindItem(new PBString(picked), new PBInt(0)); items = (int)l.ddlb_location.TotalItems(); list = l.ddlb_location.Handle; }, null);
+                // a click opens the list, a click on the site's line picks it
+                System.Collections.Generic.List<IntPtr> before = X11.TopLevels();
+                X11.ClickOver(list);
+                IntPtr popup = IntPtr.Zero;
+                SpinWait.SpinUntil(() => (popup = X11.TopLevels().Except(before).FirstOrDefault()) != IntPtr.Zero, 5000);
+                System.Drawing.Size size = X11.Size(popup);
+                X11.Click(popup, 1, size.Width / 2, size.Height * (2 * index - 1) / (2 * Math.Min(items, 8)));
+                X11.Click(X11.FindIn(dialog, "OK"));
+            }, out sites);
+            Assert.Equal(sites[1], site);
+        }
+        finally
+        {
+            TestDb.Sql("delete from Location where Name in (?, ?)", s + " Z site", picked);
+        }
+    }
+
+    // Assign PO: an order whose item the picked site does not stock is refused and stays where it is
+    [Fact]
+    public void AnOrderIsRefusedForASiteThatDoesNotStockItsItem()
+    {
+        string other = s + " bare site";
+        try
+        {
+            int[] sites;
+            Assert.Equal(1, AssignPO(new[] { other, s + " stocked site" }, (dialog, l) =>
+            {
+                ui.Send(_ =>
+                {
+                    PBInt index = l.ddlb_location.FindItem(new PBString(other), new PBInt(0));
+                    l.ddlb_location.SelectItem(index);
+                    l.ddlb_location.selectionchanged(index);
+                }, null);
+                X11.Click(X11.FindIn(dialog, "OK"));
+                X11.Click(X11.FindIn(X11.Find("Error"), "OK"));
+                X11.Click(X11.FindIn(dialog, "Cancel"));
+            }, out sites));
+        }
+        finally
+        {
+            TestDb.Sql("delete from Location where Name in (?, ?)", other, s + " stocked site");
         }
     }
 

@@ -128,6 +128,65 @@ public class ManagersTests : IDisposable
         }
     }
 
+    // MLManager: Cancel in a changed Edit Site asks whether to save with Yes, No and Cancel; No closes it unsaved
+    [Fact]
+    public void CancellingAChangedSiteAsksYesNoCancelAndNoLeavesItUnsaved()
+    {
+        string name = "Site " + id;
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_locations_manager);
+            Desktop.Pump();
+            When<c__w_edit_locations>(edit =>
+            {
+                edit.dw_edit_location.SetItem(new PBLong(1), new PBString("location_name"), new PBString(name));
+                Task.Run(() =>
+                {
+                    X11.Click(X11.FindIn(X11.Find("New Site"), "Cancel"));
+                    X11.Click(X11.FindIn(X11.Find("Confirmation"), "No"));
+                });
+            });
+            app.w_locations_manager.uf_open_edit_window(new PBString("New"));
+            Desktop.Pump();
+            Assert.False(X11.Windows().Any(p => p.Key == "New Site"));
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Sql("select count(*) from Location where Name = ?", name)));
+        }
+        finally
+        {
+            TestDb.Sql("delete from TransPrefix where LocationID in (select LocationID from Location where Name = ?)", name);
+            TestDb.Sql("delete from Location where Name = ?", name);
+        }
+    }
+
+    // UserManager (multi-location): the user editor shows Quick Transfers under Transfers
+    [Fact]
+    public void TheUserEditorShowsQuickTransfers()
+    {
+        app.gs_functionality = new PBString("INV");
+        PBSystemFunctions.Open(ref app.w_user_manager);
+        Desktop.Pump();
+        bool shown = false;
+        When<c__w_edit_user_manager>(edit =>
+        {
+            shown = X11.Find("Quick Transfers") != IntPtr.Zero;
+            edit.cb_close.clicked();
+        });
+        app.w_user_manager.cb_new.clicked();
+        Assert.True(shown);
+    }
+
+    // Settings: a check box's text fits on its line beside the box ("Manager approval is required")
+    [Fact]
+    public void ASettingsCheckBoxTextFitsOnItsLine()
+    {
+        app.gs_ini_file = new PBString(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorteNia.ini"));   // beside the program
+        PBSystemFunctions.OpenWithParm(ref app.w_system_settings, new PBString(""));
+        Desktop.Pump();
+        CheckBox box = (CheckBox)app.w_system_settings.tab_settings.tabpage_general.cbx_managerapprovaladj.Controls[0];
+        System.Drawing.Size text = TextRenderer.MeasureText(box.Text, box.Font, new System.Drawing.Size(box.Width - 16, 0), TextFormatFlags.WordBreak);
+        Assert.True(text.Height <= box.Height, box.Text + " takes " + text.Height + " of " + box.Height + " pixels");
+    }
+
     // UserManager: a user is listed, Edit loads its permissions and Save writes them back; Delete takes it off the list
     [Fact]
     public void AUsersPermissionsAreLoadedAndSavedAndADeletedUserLeavesTheList()

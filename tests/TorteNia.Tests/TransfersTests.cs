@@ -185,6 +185,23 @@ public class TransfersTests : IDisposable
         Assert.Equal("Saved", w.dw_transfer.GetItemString(row, new PBString("transfer_status")).Value);
     }
 
+    // Fill transfer (ml): the lines and their Add Item button show over the header; a click there adds a line
+    [Fact]
+    public void AddItemShowsOverTheHeaderAndAClickAddsALine()
+    {
+        Seed(id, "Fill", "Saved", 0);
+        c__w_generate_transfer w = Center(id);
+        long lines = 0;
+        Modal(() => app.w_edit_fill_transfer_ml, () => { w.ue_edit(); Desktop.Pump(); }, fill =>
+        {
+            Task click = Task.Run(() => X11.ClickOver(X11.Find("Add Item")));
+            while (!click.IsCompleted) Desktop.Pump();
+            Desktop.Pump();
+            lines = (long)fill.uo_transfer.dw_details.RowCount();
+        });
+        Assert.Equal(2L, lines);
+    }
+
     // Transfer center: voiding an applied fill puts its quantity back at the filling site
     [Fact]
     public void VoidingAnAppliedFillPutsTheStockBack()
