@@ -188,7 +188,7 @@ public class BarcodesTests : IDisposable
             () => app.w_import_barcodes.dw_barcodes, () => System.Threading.Tasks.Task.Run(() =>
             {
                 // the user clicks Import in the window titled so; without it the window is closed, nothing imported
-                IntPtr import = X11.FindIn(X11.Find("Import barcodes"), "Import");
+                IntPtr window = X11.Find("Import barcodes"), import = window == IntPtr.Zero ? IntPtr.Zero : X11.FindIn(window, "Import");
                 if (import != IntPtr.Zero) X11.Click(import);
                 else ui.Post(_ => Sybase.PowerBuilder.Win.PBSystemFunctions.Close(app.w_import_barcodes), null);
             }), () => app.w_reservation.uf_import_barcodes());

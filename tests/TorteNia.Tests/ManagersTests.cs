@@ -133,6 +133,7 @@ public class ManagersTests : IDisposable
     public void CancellingAChangedSiteAsksYesNoCancelAndNoLeavesItUnsaved()
     {
         string name = "Site " + id;
+        bool asked = false;
         try
         {
             PBSystemFunctions.Open(ref app.w_locations_manager);
@@ -143,11 +144,14 @@ public class ManagersTests : IDisposable
                 Task.Run(() =>
                 {
                     X11.Click(X11.FindIn(X11.Find("New Site"), "Cancel"));
-                    X11.Click(X11.FindIn(X11.Find("Confirmation"), "No"));
+                    IntPtr box = X11.Find("Confirmation"), no = X11.FindIn(box, "No");
+                    asked = no != IntPtr.Zero && X11.FindIn(box, "Yes") != IntPtr.Zero && X11.FindIn(box, "Cancel") != IntPtr.Zero;
+                    X11.Click(no != IntPtr.Zero ? no : X11.FindIn(box, "Retry"));   // else the second button, the one read as No
                 });
             });
             app.w_locations_manager.uf_open_edit_window(new PBString("New"));
             Desktop.Pump();
+            Assert.True(asked);
             Assert.False(X11.Windows().Any(p => p.Key == "New Site"));
             Assert.Equal(0L, Convert.ToInt64(TestDb.Sql("select count(*) from Location where Name = ?", name)));
         }
