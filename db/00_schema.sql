@@ -440,7 +440,7 @@ CREATE TABLE "InventoryDetails" (
   "Parent" varchar(255),
   "Sublevel" int,
   "ManufacturerPartNumber" varchar(255),
-  "UnitOfMeasureSet" varchar(255),
+  "UnitOfMeasureSet" varchar(255) DEFAULT 'NONE',
   "IsTaxIncluded" tinyint,
   "SalesTaxCode" varchar(255),
   "SalesDesc" text,
@@ -1052,6 +1052,11 @@ CREATE TABLE "UnitOfMeasureSetItem" (
   "TimeModified" datetime(3),
   UNIQUE KEY ("UnitOfMeasureSet", "UnitOfMeasure")
 );
+-- The unit of measure set 'NONE' of an item that has none in the accounting host (the sync service writes 'NONE' for
+-- it), with its one unit 'NONE' (an abbreviation the desktop shows as blank).
+INSERT INTO "UnitOfMeasureSet" ("ListID", "Name", "IsActive") VALUES ('NONE', 'NONE', 1);
+INSERT INTO "UnitOfMeasure" ("ListID", "Name", "Abbreviation") VALUES ('NONE', 'NONE', 'NONE');
+INSERT INTO "UnitOfMeasureSetItem" ("UnitOfMeasureSet", "UnitOfMeasure", "BaseUnit", "ConversionRatio") VALUES ('NONE', 'NONE', 1, 1);
 
 CREATE TABLE "Vendor" (
   "QBListID" varchar(255),

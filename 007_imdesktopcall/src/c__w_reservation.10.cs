@@ -54,7 +54,7 @@ public partial class @c__w_reservation : c__uo_window
 			@ll_rc = @ldw_import.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), @is_path_for_import + new Sybase.PowerBuilder.PBString("\\") + c__imdesktop.GetCurrentApplication().gs_userxml, new Sybase.PowerBuilder.PBAny[0]);
 		}
 
-		if (!(bool)(@ll_rc > (Sybase.PowerBuilder.PBLong)0))
+		if (!(bool)(@ll_rc >= (Sybase.PowerBuilder.PBLong)(-1)))
 		{
 			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Could not import"), new Sybase.PowerBuilder.PBString("Failed to import users data, an internal error occured. \r\nErrorCode: ") + Sybase.PowerBuilder.PBSystemFunctions.String(@ll_rc), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.StopSign));
 			return new Sybase.PowerBuilder.PBBoolean(false);
@@ -133,7 +133,7 @@ public partial class @c__w_reservation : c__uo_window
 			@lb_sales = new Sybase.PowerBuilder.PBBoolean(true);
 		}
 
-		if (!(bool)(@ll_rc > (Sybase.PowerBuilder.PBLong)0))
+		if (!(bool)(@ll_rc >= (Sybase.PowerBuilder.PBLong)(-1)))
 		{
 			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Could not import"), new Sybase.PowerBuilder.PBString("Failed to import user settings data, an internal error occured. \r\nErrorCode: ") + Sybase.PowerBuilder.PBSystemFunctions.String(@ll_rc), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.StopSign));
 			return new Sybase.PowerBuilder.PBBoolean(false);

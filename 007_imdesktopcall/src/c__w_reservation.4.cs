@@ -80,7 +80,8 @@ public partial class c__w_reservation : c__uo_window {
 
 		try {
 			ll_rc = ((Sybase.PowerBuilder.PBDataStore)lds_import).ImportFile(new PBSaveAsTypeValue((PBSaveAsType)15), is_path_for_import + new PBString("\\") + c__imdesktop.GetCurrentApplication().gs_barcodexml, new PBAny[0]);
-			if ((bool)(ll_rc > (PBLong)new PBInt(0))) {
+			// -1 is a list exported with no rows: nothing to merge.
+			if ((bool)(ll_rc >= (PBLong)new PBInt(-1))) {
 				ll_import_count = ((Sybase.PowerBuilder.PBDataStore)lds_import).RowCount();
 				// Taken once before the loop, so rows appended by InsertRow lie outside every
 				// later Find range. A file listing the same item and unit twice gets two new rows.
@@ -165,8 +166,8 @@ public partial class c__w_reservation : c__uo_window {
 				return new PBBoolean(true);
 			}
 
-			// These ImportFile codes are reported as a corrupted file. Any other non-positive
-			// code, including 0 rows, falls through to the generic error with the code shown.
+			// These ImportFile codes are reported as a corrupted file. Any other negative code
+			// falls through to the generic error with the code shown.
 			if ((bool)(ll_rc == (PBLong)new PBInt(-2)) || (bool)(ll_rc == (PBLong)new PBInt(-5)) || (bool)(ll_rc == (PBLong)new PBInt(-11))) {
 				Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Import error"), new PBString("The ") + c__imdesktop.GetCurrentApplication().gs_barcodexml + new PBString(" information cannot be imported. File is corrupted."), new PBIconValue((PBIcon)2));
 				return new PBBoolean(false);

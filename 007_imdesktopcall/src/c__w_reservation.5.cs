@@ -60,8 +60,8 @@ public partial class c__w_reservation : c__uo_window
             luo_ds_itemimptarget.DataObject = new PBString("d_inventory_counting_item_reservation");
             luo_ds_itemimptarget.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
             // Files are imported into separate temporary stores so their rows can be compared
-            // against what the database already holds. ImportFile returns the row count, so an
-            // empty file (0) is treated the same as an error and takes the failure branch.
+            // against what the database already holds. ImportFile returns the row count, or -1 for
+            // a list exported with no rows (nothing to import), or another negative code.
             ll_imp_row = luo_targetds.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), is_path_for_import + new PBString("\\") + is_inventory_countingxml);
             if ((PBBoolean)(ll_imp_row > 0))
             {
@@ -216,11 +216,10 @@ public partial class c__w_reservation : c__uo_window
                     return new PBBoolean(false);
                 }
             }
-            else
+            else if ((PBBoolean)(ll_imp_row != -1))
             {
-                // This is reached when the sessions file yields no rows or the import fails.
-                // ll_imp_row holds the ImportFile result, where 0 means no rows and a negative
-                // value means an error.
+                // This is reached when the import fails. ll_imp_row holds the ImportFile result,
+                // a negative value.
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Could not import"), new PBString("Failed to import Not applied Counting Sessions data, an internal error occured. \r\nErrorCode: ") + PBSystemFunctions.String(ll_imp_row), new PBIconValue(PBIcon.Stop));
                 return new PBBoolean(false);
             }

@@ -86,7 +86,7 @@ public partial class c__w_reservation : c__uo_window
 		try
 		{
 			ll_result = lds_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), is_path_for_import + new PBString("\\") + c__imdesktop.GetCurrentApplication().gs_binbarcodexml, new PBAny[0]);
-			if (ll_result > new PBInt(0))
+			if (ll_result >= new PBInt(-1))
 			{
 				ll_import_count = lds_import.RowCount();
 				ll_barcode_count = lds_barcodes.RowCount();
@@ -142,8 +142,8 @@ public partial class c__w_reservation : c__uo_window
 				ll_result = (PBLong)lds_barcodes.Update(new PBBoolean(true), new PBBoolean(false));
 				return new PBBoolean(true);
 			}
-			// These ImportFile results are reported as a corrupted file. Any other non-positive
-			// result gets the generic message with its code.
+			// These ImportFile results are reported as a corrupted file (-1, a list exported with no
+			// rows, is imported above as nothing). Any other negative result gets the generic message.
 			if (ll_result == new PBInt(-2) | ll_result == new PBInt(-5) | ll_result == new PBInt(-11))
 			{
 				PBSystemFunctions.MessageBox(new PBString("Import error"), new PBString("The ") + c__imdesktop.GetCurrentApplication().gs_binbarcodexml + new PBString(" information cannot be imported. File is corrupted."), new PBIconValue(PBIcon.Exclamation));
@@ -230,7 +230,7 @@ public partial class c__w_reservation : c__uo_window
 		try
 		{
 			ll_result = lds_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), is_path_for_import + new PBString("\\") + c__imdesktop.GetCurrentApplication().gs_qoh_desiredqoh_xml, new PBAny[0]);
-			if (ll_result > new PBInt(0))
+			if (ll_result >= new PBInt(-1))
 			{
 				ll_import_count = lds_import.RowCount();
 				this.uo_progressctrl.hpb_progress.SetRange(new PBInt(0), (PBInt)(ll_import_count + new PBInt(1)));

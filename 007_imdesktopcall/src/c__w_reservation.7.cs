@@ -60,9 +60,9 @@ public partial class c__w_reservation : c__uo_window
             this.ids_import.DataObject = new PBString("d_inventory_qty_reservation");
             this.ids_import.SetTransObject((PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
             ll_ret = this.ids_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), this.is_path_for_import + new PBString("\\") + this.is_inventory_qtyxml, new PBAny[] {});
-            // ImportFile reports rows read as a positive count, so an empty file (zero rows) and a
-            // read error (negative code) both take the failure branch below.
-            if ((bool)(ll_ret > (PBLong)new PBInt(0)))
+            // ImportFile reports rows read as a positive count and a list exported with no rows as
+            // -1; any other (negative) code takes the failure branch below.
+            if ((bool)(ll_ret >= (PBLong)new PBInt(-1)))
             {
                 ll_rowcount = this.ids_import.RowCount();
                 ll_rowcountorig = this.ids_orig.RowCount();
@@ -98,7 +98,7 @@ public partial class c__w_reservation : c__uo_window
             }
             else
             {
-                // ll_ret here is the ImportFile return code, zero or negative, shown to help trace
+                // ll_ret here is the ImportFile return code, negative, shown to help trace
                 // the cause.
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Could not import"), new PBString("Failed to import Quantity on Order, Quantity on Sales Order by site data, an internal error occured. \r\nErrorCode: ") + Sybase.PowerBuilder.PBSystemFunctions.String((PBAny)(PBValue)ll_ret), PBIconValue.StopSign);
                 return new PBBoolean(false);

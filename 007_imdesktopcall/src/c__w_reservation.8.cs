@@ -201,7 +201,8 @@ public partial class c__w_reservation : c__uo_window {
 				PBWinFunctions.FileReadEx(fileref, ref contents);
 				count = (PBLong)ln_location.ImportString(new PBSaveAsTypeValue(PBSaveAsType.XML), (PBString)(object)this.uf_prepare_old_devices(contents), new PBAny[]{(PBAny)(PBInt)0});
 			}
-			if ((bool)(count > (PBLong)0)) 
+			// -1: the list was exported with no rows, so there is nothing to merge.
+			if ((bool)(count >= (PBLong)(-1))) 
 			{
 				li_row = ln_location.RowCount();
 				li_find = syslocation.RowCount();
@@ -304,7 +305,7 @@ public partial class c__w_reservation : c__uo_window {
 			ln_location.DataObject = "d_TransPrefix_reservation";
 			ln_location.SetTransObject((PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 			count = (PBLong)((PBDataStore)ln_location).ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), is_path_for_import + "\\" + c__imdesktop.GetCurrentApplication().gs_transprefixxml, new PBAny[]{});
-			if ((bool)(count > (PBLong)0)) 
+			if ((bool)(count >= (PBLong)(-1))) 
 			{
 				li_row = ln_location.RowCount();
 				li_find = syslocation.RowCount();

@@ -27,9 +27,9 @@ public partial class c__w_reservation : c__uo_window
 		lnvo_tmp.DataObject = "d_tran_num_reservation";
 		lnvo_tmp.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
 		ll_imported_rows = lnvo_tmp.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + c__imdesktop.GetCurrentApplication().gs_tran_numbering_xml);
-		// ImportFile returns the number of rows read or a negative code. Zero rows is treated as a
-		// failure too, so an empty file is reported as an import error and nothing is saved.
-		if (ll_imported_rows > 0)
+		// ImportFile returns the number of rows read or a negative code; -1 is a list exported with
+		// no rows, which leaves nothing to merge. Any other code is reported as an import error.
+		if (ll_imported_rows >= -1)
 		{
 			// The row count of the imported copy drives the loop; the stored row count bounds
 			// every Find.
@@ -163,9 +163,9 @@ public partial class c__w_reservation : c__uo_window
 				lnvo_tmp2.Reset();
 			}
 			// Non-short-circuit & means both files are always imported, even when the header
-			// import fails. Each import must return more than zero rows, so an empty or unreadable
-			// file sends control to the error message.
-			if (lnvo_tmp.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + is_transferxml) > 0 & lnvo_tmp2.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + is_transferitemxml) > 0)
+			// import fails. Each import must return its rows or -1 (a list exported with no rows),
+			// so an unreadable file sends control to the error message.
+			if (lnvo_tmp.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + is_transferxml) >= -1 & lnvo_tmp2.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + is_transferitemxml) >= -1)
 			{
 				ll_existing_rows = lnvo_tmp.RowCount();
 				ll_imported_rows = lnvo_transfer_num.RowCount();

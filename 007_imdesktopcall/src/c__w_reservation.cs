@@ -217,7 +217,8 @@ public partial class c__w_reservation : c__uo_window {
 
         ids_import.DataObject = (PBString)as_datawindow_object;
         ids_import.SetTransObject((PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
-        if ((bool)(ids_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), (PBString)as_file, new PBAny[0]) > (PBLong)new PBInt(0)))
+        // -1 is a list exported with no rows: nothing to merge.
+        if ((bool)(ids_import.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), (PBString)as_file, new PBAny[0]) >= (PBLong)new PBInt(-1)))
         {
 
             li_import_rows = ids_import.RowCount();

@@ -615,11 +615,13 @@ namespace Sybase.PowerBuilder
 
         /// <summary>Appends rows from a file: CSV or tab-separated text (columns in order; an optional
         /// first argument is the first line to read), or XML whose row elements hold one element per
-        /// column name. Gives the number of rows imported, -1 when the file is missing, -2 when it holds no rows.</summary>
+        /// column name. Gives the number of rows imported, or PowerBuilder's codes: -1 when it holds no rows, -2 when it is
+        /// empty, -5 when the file can't be opened, -11 when the XML is not well formed.</summary>
         public PBLong ImportFile(PBSaveAsTypeValue type, PBString file, params PBAny[] args)
         {
             string p = PBSystemFunctions.LocalPath(file.Value);
-            if (Def == null || p == null || !File.Exists(p)) return new PBLong(-1);
+            if (Def == null) return new PBLong(-1);
+            if (p == null || !File.Exists(p)) return new PBLong(-5);
             return ImportString(type, new PBString(File.ReadAllText(p)), args);
         }
         public PBLong ImportFile(PBString file) => ImportFile(file.Value?.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) == true ? PBSaveAsType.XML : PBSaveAsType.Text, file);
@@ -627,11 +629,12 @@ namespace Sybase.PowerBuilder
         public PBLong ImportString(PBSaveAsTypeValue type, PBString text, params PBAny[] args)
         {
             if (Def == null || ((IPBValue)text).IsNull) return new PBLong(-1);
+            if (text.Value.Trim().Length == 0) return new PBLong(-2);
             List<object[]> rows = new List<object[]>();
             if (type.Value == PBSaveAsType.XML)
             {
                 XmlDocument x = new XmlDocument();
-                try { x.LoadXml(text.Value); } catch (XmlException) { return new PBLong(-3); }
+                try { x.LoadXml(text.Value); } catch (XmlException) { return new PBLong(-11); }
                 foreach (XmlElement row in x.DocumentElement.ChildNodes.OfType<XmlElement>())
                 {
                     object[] v = new object[Def.Columns.Count];
@@ -655,7 +658,7 @@ namespace Sybase.PowerBuilder
                     rows.Add(cells.Take(Def.Columns.Count).Cast<object>().Concat(Enumerable.Repeat<object>(null, Math.Max(0, Def.Columns.Count - cells.Count))).ToArray());
                 }
             }
-            if (rows.Count == 0) return new PBLong(-2);
+            if (rows.Count == 0) return new PBLong(-1);
             foreach (object[] v in rows)
             {
                 DWRow r = new DWRow(Def.Columns.Count, PBDWItemStatus.NewModified);

@@ -96,10 +96,10 @@ public partial class c__w_reservation : c__uo_window
 		uo_progressctrl.st_status.Text = "Importing " + is_qoh;
 		try
 		{
-			// ImportFile returns the number of rows read. Zero or a negative value ends the
-			// import, and that value is shown as the error code.
+			// ImportFile returns the number of rows read, or -1 for a list exported with no rows. Any
+			// other negative value ends the import, and that value is shown as the error code.
 			ll_row = lds_temp.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + ls_file);
-			if(ll_row <= 0)
+			if(ll_row < -1)
 			{
 				Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox("Could not import", "Failed to import Quantity on Hand data, an internal error occured. \r\nErrorCode: " + Sybase.PowerBuilder.PBSystemFunctions.String(ll_row), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation));
 				return new Sybase.PowerBuilder.PBBoolean(false);
@@ -220,7 +220,8 @@ public partial class c__w_reservation : c__uo_window
 			lds_temp.DataObject = "d_invoice_signature_reservation";
 			lds_temp.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
 			ll_row = lds_temp.ImportFile(new Sybase.PowerBuilder.PBSaveAsTypeValue(Sybase.PowerBuilder.PBSaveAsType.XML), is_path_for_import + "\\" + is_invoice_signaturexml);
-			if(ll_row > 0)
+			// -1 is a list exported with no rows: nothing to merge.
+			if(ll_row >= -1)
 			{
 				ll_rowcount = lds_temp.RowCount();
 				ll_rowcount1 = lds_custom_temp.RowCount();

@@ -43,10 +43,10 @@
 				lds_prefix.DataObject = (PBString)"d_TransPrefix_reservation";
 				lds_prefix.SetTransObject(((c__imdesktop)c__imdesktop.GetCurrentApplication()).sqlca);
 				ll_rows = lds_prefix.Retrieve();
-				// ImportFile returns the number of imported rows or a negative code, so zero rows
-				// also counts as a failure and the code is shown to the user.
+				// ImportFile returns the number of imported rows, -1 for a list exported with no rows
+				// (nothing to merge), or another negative code, which is shown to the user.
 				ll_rows = lds_devices_sales.ImportFile(new PBSaveAsTypeValue(PBSaveAsType.XML), this.is_path_for_import + (PBString)("\\") + ((c__imdesktop)c__imdesktop.GetCurrentApplication()).gs_devicexml);
-				if ((bool)(ll_rows > 0))
+				if ((bool)(ll_rows >= -1))
 				{
 					ll_rows2 = lds_devices_sales.RowCount();
 					ll_rows3 = lds_devices.RowCount();
