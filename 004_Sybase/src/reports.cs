@@ -193,7 +193,7 @@ public class c__gf_preview : PBFunction_Object
 			ls_value = lds_parameter.GetItemString(ll_row, new PBString("value"));
 			if (gf_isdatawindowsetting(ls_name, ls_value))
 			{
-				adw_preview.Modify(ls_name + new PBString("=") + c__gf_getevalstring.gf_getevalstring<c__uo_datastore, T>(ref lds_parameter, ref adw_preview, ls_value, as_report_id));
+				adw_preview.Modify(ls_name + new PBString("=") + gf_modifyvalue(c__gf_getevalstring.gf_getevalstring<c__uo_datastore, T>(ref lds_parameter, ref adw_preview, ls_value, as_report_id)));
 			}
 			ll_row += new PBLong(1);
 		}
@@ -217,6 +217,14 @@ public class c__gf_preview : PBFunction_Object
 		}
 		ls_property = Sybase.PowerBuilder.PBSystemFunctions.Lower(Sybase.PowerBuilder.PBSystemFunctions.Mid(as_name, Sybase.PowerBuilder.PBSystemFunctions.Pos(as_name, new PBString(".")) + new PBLong(1)));
 		return new PBBoolean(!(ls_property == new PBString("screen") || ls_property == new PBString("noshow") || ls_property == new PBString("protect") || ls_property == new PBString("linkedto") || ls_property == new PBString("order") || ls_property == new PBString("default_width")));
+	}
+
+	/// <summary>A setting's value as Modify takes it: in quotes (a face such as "Nimbus Sans" holds a space), unless it is
+	/// quoted already as the stored texts are.</summary>
+	public static PBString gf_modifyvalue(PBString as_value)
+	{
+		string ls_value = as_value.Value ?? "";
+		return ls_value.StartsWith("'") || ls_value.StartsWith("\"") ? as_value : new PBString("'" + ls_value.Replace("~", "~~").Replace("'", "~'") + "'");
 	}
 
 	/// <summary>Sets the preview's zoom to a stored percentage; a blank or non-numeric one leaves it.</summary>
@@ -260,7 +268,7 @@ public class c__gf_preview_full : PBFunction_Object
 			ls_value = lds_parameter.GetItemString(ll_row, new PBString("value"));
 			if (c__gf_preview.gf_isdatawindowsetting(ls_name, ls_value))
 			{
-				adw_preview.Modify(ls_name + new PBString("=") + c__gf_getevalstring_full.gf_getevalstring_full<T>(ref adw_preview, ls_value, as_report_id));
+				adw_preview.Modify(ls_name + new PBString("=") + c__gf_preview.gf_modifyvalue(c__gf_getevalstring_full.gf_getevalstring_full<T>(ref adw_preview, ls_value, as_report_id)));
 			}
 			ll_row += new PBLong(1);
 		}
