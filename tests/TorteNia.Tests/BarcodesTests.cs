@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Sybase.PowerBuilder;
 using Sybase.PowerBuilder.Win;
@@ -222,5 +223,66 @@ public class BarcodesTests : IDisposable
         app.sqlca.uf_commit();
         Assert.Equal("Signer", TestDb.Sql("select SignatureCustomerName from InvoiceSignature where Invoice = ?", "BV-" + id));
         Assert.Equal(new byte[] { 1, 2, 3 }, TestDb.Sql("select Signature from InvoiceSignature where Invoice = ?", "BV-" + id));
+    }
+
+    // Export/Import: the barcode of an item that has no unit of measure set (the 'NONE' set) is imported back
+    [Fact]
+    public void ABarcodeOfAnItemWithoutAUnitSetIsImportedBack()
+    {
+        TestDb.Sql("insert into InventoryBarcode(Barcode, InventoryItem, UnitOfMeasure) values (?, ?, 'NONE')", "N" + id, "BI-" + id);
+        Sybase.PowerBuilder.Win.PBSystemFunctions.Open(ref app.w_reservation);
+        Desktop.Pump();
+        c__w_reservation w = app.w_reservation;
+        w.is_path_to_export = new PBString(dir);
+        Assert.True((bool)w.uf_export_barcodes());
+
+        TestDb.Sql("delete from InventoryBarcode where InventoryItem = ?", "BI-" + id);
+        w.is_path_for_import = new PBString(dir);
+        Assert.True((bool)w.uf_import_barcodes());
+        app.sqlca.uf_commit();
+        Assert.Equal("BI-" + id, TestDb.Sql("select InventoryItem from InventoryBarcode where Barcode = ? and UnitOfMeasure = 'NONE'", "N" + id));
+    }
+
+    // Export/Import: a list exported with no rows (here the user's settings) imports as nothing, and the import goes
+    // on with the list beside it (the user); a "Could not import" box is closed and counted
+    [Fact]
+    public void AListExportedWithNoRowsImportsAsNothing()
+    {
+        TestDb.Sql("insert into SystemUser(ListID, Name, Login, Password, IsActive) values (?, ?, ?, 'pw', 1)", "BU-" + id, "User " + id, "u" + id);
+        int refused = 0;
+        System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Text == "Could not import").ToList())
+            {
+                refused++;
+                f.Close();
+            }
+        };
+        try
+        {
+            Sybase.PowerBuilder.Win.PBSystemFunctions.Open(ref app.w_reservation);
+            Desktop.Pump();
+            c__w_reservation w = app.w_reservation;
+            Sybase.PowerBuilder.Win.PBDataStore lds = new Sybase.PowerBuilder.Win.PBDataStore();
+            Assert.True((bool)w.uf_export_transaction_Sybase_PowerBuilder_Win_PBDataStore(new PBString("users"), new PBString("d_user_reservation"), ref lds,
+                new PBString(Path.Combine(dir, "users.xml")), new PBString("listid = 'BU-" + id + "'")));
+            Assert.True((bool)w.uf_export_transaction_Sybase_PowerBuilder_Win_PBDataStore(new PBString("settings"), new PBString("d_user_sett_reservation"), ref lds,
+                new PBString(Path.Combine(dir, "usersettings.xml")), new PBString("systemuser = 'BU-" + id + "'")));
+
+            TestDb.Sql("delete from SystemUser where ListID = ?", "BU-" + id);
+            w.is_path_for_import = new PBString(dir);
+            closer.Start();
+            Assert.True((bool)w.uf_import_users());
+            Assert.Equal(0, refused);
+            app.sqlca.uf_commit();
+            Assert.Equal("User " + id, TestDb.Sql("select Name from SystemUser where ListID = ?", "BU-" + id));
+        }
+        finally
+        {
+            closer.Dispose();
+            TestDb.Sql("delete from SystemUserSetting where SystemUser = ?", "BU-" + id);
+            TestDb.Sql("delete from SystemUser where ListID = ?", "BU-" + id);
+        }
     }
 }

@@ -266,10 +266,12 @@ public class CustomizeReportsTests : IDisposable
         });
     }
 
-    // basic customization: a colour scheme, a font, the company details shown and a logo are stored for the template
+    // basic customization: a colour scheme, a font, the company details shown and a logo are stored for the template;
+    // a face picked with a space in its name (as "Nimbus Sans") is kept whole in the stored layout
     [Fact]
     public void BasicCustomizationStoresTheColoursFontsCompanyDetailsAndLogo()
     {
+        string face = null;
         string logo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "reports_logo_" + Guid.NewGuid().ToString("N") + ".bmp");
         using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(20, 10))
             bmp.Save(logo, System.Drawing.Imaging.ImageFormat.Bmp);
@@ -283,7 +285,13 @@ public class CustomizeReportsTests : IDisposable
                 b.cb_applycolor.clicked();
                 b.lb_font_for.SelectItem(new PBInt(1));
                 Assert.Equal("Title", b.lb_font_for.SelectedItem().Value);
-                While("Font", h => Click(h, "OK"), () => b.cb_changefont.clicked());
+                While("Font", h =>
+                {
+                    ListBox faces = All(h).OfType<ListBox>().Where(l => l.Items.Count > 0 && !char.IsDigit(l.GetItemText(l.Items[0])[0])).OrderByDescending(l => l.Items.Count).First();
+                    faces.SelectedIndex = faces.Items.Cast<object>().ToList().FindIndex(x => faces.GetItemText(x).Contains(" "));
+                    face = faces.GetItemText(faces.SelectedItem);
+                    Click(h, "OK");
+                }, () => b.cb_changefont.clicked());
                 b.cbx_fax.Checked = new PBBoolean(false);
                 b.cbx_fax.clicked();
                 b.cbx_logo.Checked = new PBBoolean(true);
@@ -298,7 +306,8 @@ public class CustomizeReportsTests : IDisposable
             {
                 Assert.Equal("16711680", Setting(id, "txn_title.Color"));
                 Assert.Equal("16711680", Setting(id, "label_fax.Color"));
-                Assert.False(string.IsNullOrEmpty(Setting(id, "txn_title.Font.Face")));
+                Assert.Equal(face, Setting(id, "txn_title.Font.Face"));
+                Assert.Contains("font.face=\"" + face + "\"", System.Text.Encoding.Unicode.GetString((byte[])TestDb.Sql("select SRD_Orig from Report where ListID = ?", id)));
                 Assert.Equal("0", Setting(id, "label_fax.Visible"));
                 Assert.Equal("1", Setting(id, "comp_logo.Visible"));
                 Assert.Equal(new System.IO.FileInfo(logo).Length, Convert.ToInt64(TestDb.Sql("select length(Logo) from Report where ListID = ?", id)));

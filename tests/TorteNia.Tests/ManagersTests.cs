@@ -128,6 +128,44 @@ public class ManagersTests : IDisposable
         }
     }
 
+    // MLManager: Delete takes a site that came from the accounting host off the list as it does one made in TorteNia
+    // ("Failed to clear site" when its prefix row is missing is closed and counted)
+    [Fact]
+    public void ASiteFromTheAccountingHostIsDeleted()
+    {
+        string name = "Host site " + id;
+        TestDb.Sql("insert into Location (QBListID, Name, IsActive, IsDefaultSite) values (?, ?, 1, 0)", id, name);
+        int failed = 0;
+        System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Error").ToList())
+            {
+                failed++;
+                f.Close();
+            }
+        };
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_locations_manager);
+            Desktop.Pump();
+            c__w_locations_manager w = app.w_locations_manager;
+            w.dw_locations_list.SetRow(w.dw_locations_list.Find(new PBString("location_name = '" + name + "'"), new PBLong(1), w.dw_locations_list.RowCount()));
+            Answer("Delete site", "Yes");
+            closer.Start();
+            w.cb_delete.clicked();
+            Assert.Equal(0, failed);
+            app.sqlca.uf_commit();
+            Assert.Equal(0L, Convert.ToInt64(TestDb.Sql("select IsActive from Location where Name = ?", name)));
+        }
+        finally
+        {
+            closer.Dispose();
+            TestDb.Sql("delete from TransPrefix where LocationID in (select LocationID from Location where Name = ?)", name);
+            TestDb.Sql("delete from Location where Name = ?", name);
+        }
+    }
+
     // UserManager: a user is listed, Edit loads its permissions and Save writes them back; Delete takes it off the list
     [Fact]
     public void AUsersPermissionsAreLoadedAndSavedAndADeletedUserLeavesTheList()
