@@ -182,14 +182,20 @@ public class BarcodesTests : IDisposable
     }
 
     // Export/Import: the barcodes list is exported to its XML file and imported back from it into the database
-    // (an imported barcode is taken for a unit of the item's unit of measure set)
-    [Fact]
-    public void BarcodesExportedToXmlAreImportedBack()
+    // (an imported barcode is taken for a unit of the item's unit of measure set; an item without one has the set 'NONE')
+    [Theory]
+    [InlineData("BU-")]
+    [InlineData("NONE")]
+    public void BarcodesExportedToXmlAreImportedBack(string unit)
     {
-        TestDb.Sql("insert into UnitOfMeasure(ListID, Name) values (?, 'Box')", "BU-" + id);
-        TestDb.Sql("insert into UnitOfMeasureSetItem(UnitOfMeasureSet, UnitOfMeasure) values (?, ?)", "BS-" + id, "BU-" + id);
-        TestDb.Sql("update InventoryDetails set UnitOfMeasureSet = ? where ListID = ?", "BS-" + id, "BI-" + id);
-        TestDb.Sql("insert into InventoryBarcode(Barcode, InventoryItem, UnitOfMeasure) values (?, ?, ?)", "X" + id, "BI-" + id, "BU-" + id);
+        if (unit != "NONE")
+        {
+            unit += id;
+            TestDb.Sql("insert into UnitOfMeasure(ListID, Name) values (?, 'Box')", unit);
+            TestDb.Sql("insert into UnitOfMeasureSetItem(UnitOfMeasureSet, UnitOfMeasure) values (?, ?)", "BS-" + id, unit);
+            TestDb.Sql("update InventoryDetails set UnitOfMeasureSet = ? where ListID = ?", "BS-" + id, "BI-" + id);
+        }
+        TestDb.Sql("insert into InventoryBarcode(Barcode, InventoryItem, UnitOfMeasure) values (?, ?, ?)", "X" + id, "BI-" + id, unit);
         Sybase.PowerBuilder.Win.PBSystemFunctions.Open(ref app.w_reservation);
         Desktop.Pump();
         c__w_reservation w = app.w_reservation;
@@ -223,24 +229,6 @@ public class BarcodesTests : IDisposable
         app.sqlca.uf_commit();
         Assert.Equal("Signer", TestDb.Sql("select SignatureCustomerName from InvoiceSignature where Invoice = ?", "BV-" + id));
         Assert.Equal(new byte[] { 1, 2, 3 }, TestDb.Sql("select Signature from InvoiceSignature where Invoice = ?", "BV-" + id));
-    }
-
-    // Export/Import: the barcode of an item that has no unit of measure set (the 'NONE' set) is imported back
-    [Fact]
-    public void ABarcodeOfAnItemWithoutAUnitSetIsImportedBack()
-    {
-        TestDb.Sql("insert into InventoryBarcode(Barcode, InventoryItem, UnitOfMeasure) values (?, ?, 'NONE')", "N" + id, "BI-" + id);
-        Sybase.PowerBuilder.Win.PBSystemFunctions.Open(ref app.w_reservation);
-        Desktop.Pump();
-        c__w_reservation w = app.w_reservation;
-        w.is_path_to_export = new PBString(dir);
-        Assert.True((bool)w.uf_export_barcodes());
-
-        TestDb.Sql("delete from InventoryBarcode where InventoryItem = ?", "BI-" + id);
-        w.is_path_for_import = new PBString(dir);
-        Assert.True((bool)w.uf_import_barcodes());
-        app.sqlca.uf_commit();
-        Assert.Equal("BI-" + id, TestDb.Sql("select InventoryItem from InventoryBarcode where Barcode = ? and UnitOfMeasure = 'NONE'", "N" + id));
     }
 
     // Export/Import: a list exported with no rows (here the user's settings) imports as nothing, and the import goes
