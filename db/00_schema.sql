@@ -1257,3 +1257,26 @@ INSERT INTO "Location" ("LocationID", "Name", "IsActive", "IsDefaultSite") VALUE
 -- Config rows the sync service updates on start (licence functionality and edition, QBXML versions).
 INSERT INTO "Config" ("Name", "ConfigType") VALUES ('Functionality', 'string'), ('TorteNiaVersion', 'string'),
   ('QBXMLVersion', 'string'), ('QBXMLVersionMAX', 'string');
+-- The settings the programs read, each with the value they take while its row is missing (for a setting IMDesktop's
+-- settings window shows, the value the window shows; '' where the code reads "not set"). InstallationDate is not
+-- here: the first download adds it ("on existing skip").
+INSERT INTO "Config" ("Name", "Value", "ConfigType") VALUES
+  ('Generate.Barcode', 'true', 'boolean'), ('Adjustment.Account', '', 'string'),
+  ('Manager.Approval.Adjustment', 'true', 'boolean'), ('Manager.Approval.Adjustment.Main', '', 'boolean'),
+  ('Manager.Approval.Adjustment.Mobile', '', 'boolean'), ('AllItemAvailableOnAllLocations', 'true', 'boolean'),
+  ('NotReassignTransactions', 'true', 'boolean'), ('Take.Customers.Signature', 'true', 'boolean'),
+  ('Customers.Signature.Mandatory', 'true', 'boolean'), ('Pack.Order', 'false', 'boolean'),
+  ('Pack.Paid.Invoice', 'false', 'boolean'), ('Pack.Paid.Invoice.Not.Older.Than', '', 'days'),
+  ('Pack.Sales.Receipt', 'false', 'boolean'), ('Pack.Sales.Receipt.Not.Older.Than', '', 'days'),
+  ('Pack.All', 'false', 'boolean'), ('Keep.SalesRep.After.Editing', 'false', 'boolean'),
+  ('Description.On.Transactions', '', 'string'), ('Download.Data.From.QB.While.HH.Syhch', 'true', 'boolean'),
+  ('Download.Credit.Memos.And.Payments.In.Recovery', 'false', 'boolean'), ('Transactions.Recovery.Period', '1', 'string'),
+  ('HF.Tracking.Serial.Or.Lot', 'None', 'string'), ('QB.Tracking.Serial.Or.Lot', 'None', 'string'),
+  ('Warn.On.Problem.With.Item.Number', 'true', 'boolean'), ('Backup.Path', '', 'string'),
+  ('Bin.Label.Size', 'Normal', 'string'), ('Item.Label.Size', 'Normal', 'string'), ('Invoice.Format', '', 'string'),
+  ('QB.Multi.Location.Available', 'false', 'string'), ('QB.Multi.Location.Enabled', 'false', 'string'),
+  ('QB.Track.Bin.Locations', 'false', 'string'), ('Inventory.Assembly.Lines.Are.Downloaded', 'false', 'string'),
+  ('Download.Total.Quantity.After.Transaction', 'false', 'string'), ('Classes.Are.Downloaded', 'false', 'string'),
+  ('PreferChangesOnHandheldSalesOrder', 'false', 'string'), ('IsSalesTaxEnabled', 'false', 'string'),
+  ('Is.Tax.Included.By.Default', 'false', 'string'), ('QuickBooksCountry', '', 'string'),
+  ('QuickBooksProductName', '', 'string'), ('Report.SaveControlInformation', 'false', 'string');

@@ -15,10 +15,8 @@ public class UploadTests
 {
     private static readonly Lazy<TorteNiaRemotingServer> service = new Lazy<TorteNiaRemotingServer>(() =>
     {
-        // As the service runs: English regional settings; its first recovery runs once barcodes are configured.
+        // As the service runs: English regional settings.
         CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
-        Sql("insert into Config (Name, Value) select 'Generate.Barcode', 'true' from dual " +
-            "where not exists (select 1 from Config where Name = 'Generate.Barcode')");
         CQBHandler.getInstance();
         for (int i = 0; i < 240 && Sql("select stmp_value from svs_timestamp where action = 'qb_download' and stmp_type = 'finish'") == null; i++)
             Thread.Sleep(500);

@@ -154,7 +154,7 @@ using Interop.QBFC12;
 			{
 				
 				ds = dbWrapper.getDataSet(
-					"SELECT stmp_value FROM symenia_timestamp " +
+					"SELECT stmp_value FROM svs_timestamp " +
 					"WHERE action = 'qb_download' and stmp_type = 'finish';" );
 				
 				// Zero rows or more than one row both fall through to true, so an ambiguous
