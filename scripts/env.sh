@@ -8,5 +8,7 @@ export MONO_REGISTRY_PATH="$TORTENIA_RUN/registry"
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 mkdir -p "$TORTENIA_RUN"
 export LANG=en_US.UTF-8
-# First use: the installer's registry values (scripts/install-registry.cs).
-[ -d "$MONO_REGISTRY_PATH/LocalMachine" ] || csharp "$TORTENIA_ROOT/scripts/install-registry.cs" >/dev/null
+# First use: the installer's registry values (scripts/install-registry.cs; also once more in a registry that has
+# no InstallLocation yet).
+grep -qs InstallLocation "$MONO_REGISTRY_PATH/LocalMachine/software/microsoft/windows/currentversion/uninstall/tortenia/values.xml" ||
+  csharp "$TORTENIA_ROOT/scripts/install-registry.cs" >/dev/null

@@ -458,7 +458,7 @@ namespace TorteNia
 			string			cmdLine;
 			try
 			{
-				cmdLine = "\"" + Path.GetDirectoryName( Application.ExecutablePath ) + "\\Documentation\\handheld_setup\\handheld_setup.htm\"";
+				cmdLine = Path.GetDirectoryName( Application.ExecutablePath ) + "\\Documentation\\handheld_setup\\handheld_setup.htm";
 				Process.Start( cmdLine );
 			}
 			catch( Exception exception0113 )

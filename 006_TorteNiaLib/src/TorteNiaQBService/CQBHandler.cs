@@ -154,11 +154,11 @@ using Microsoft.Win32;
             dataEventNode = null;
             ownerIDList = null;
 
-            // Shows the first-start help page only before the first download. The quoted path is
+            // Shows the first-start help page only before the first download. The page's path is
             // handed to the logging service as an STS_HELP message.
             if (isFirstDownload())
             {
-                logMessage("\"" + System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\Documentation\\initial_download\\first_start.htm\"", SeverityStatus.STS_HELP);
+                logMessage(System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\Documentation\\initial_download\\first_start.htm", SeverityStatus.STS_HELP);
             }
             
             // Log session start.

@@ -700,9 +700,7 @@ namespace TorteNiaMonitor
 
 			try
 			{
-				// The path is wrapped in quotes so that a path with spaces is passed to the shell
-				// as one argument.
-				directory = "\"" + Path.GetDirectoryName( Application.ExecutablePath ) + "\\Documentation\\handheld_setup\\handheld_setup.htm\"";
+				directory = Path.GetDirectoryName( Application.ExecutablePath ) + "\\Documentation\\handheld_setup\\handheld_setup.htm";
 				Process.Start( directory );
 			}
 			catch( Exception ucExc )
