@@ -4,8 +4,17 @@ set -euo pipefail
 cd "$(dirname "$0")"
 ./build.sh
 . scripts/env.sh
+# The tests leave run/ as they found it (the README's starts work after them: no lock file of a service they
+# ended, no records of theirs in the company file or the registry); the database is made anew on every start.
+kept=$(mktemp -d)
+tar -C "$TORTENIA_RUN" --exclude=./mariadb --exclude=./mysqld.sock --exclude=./tests.log --exclude=./totals -cf "$kept/run.tar" .
+restore() {
+  "$TORTENIA_ROOT/db/stop.sh"
+  find "$TORTENIA_RUN" -mindepth 1 -maxdepth 1 ! -name mariadb ! -name tests.log ! -name totals -exec rm -rf {} +
+  tar -C "$TORTENIA_RUN" -xf "$kept/run.tar" && rm -rf "$kept"
+}
 db/start.sh
-trap '"$TORTENIA_ROOT/db/stop.sh"' EXIT
+trap restore EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 cd bin
 # runs the tests; prints the runner's totals as "total errors failed skipped" into $TORTENIA_RUN/totals
