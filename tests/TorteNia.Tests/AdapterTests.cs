@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Galbevex.Visual;
 using Xunit;
@@ -104,11 +105,12 @@ static class Programs
         AppDomain.CurrentDomain.ProcessExit += end;
     }
 
-    public static Process Start(string args, string home = null)
+    public static Process Start(string args, string home = null, string trace = null)
     {
         ProcessStartInfo psi = new ProcessStartInfo("mono", args) { UseShellExecute = false, WorkingDirectory = Bin };
         if (home != null)
             psi.EnvironmentVariables["HOME"] = home;
+        Trace(psi, trace);
         Process p = Process.Start(psi);
         lock (started) started.Add(p);
         return p;
@@ -123,6 +125,24 @@ static class Programs
         Directory.CreateDirectory(Home);
         adapter = Start("TorteNiaAdapter.exe", Home);
         Thread.Sleep(3000);
+    }
+
+    // Mono's trace of the programs the process starts, into the file given (none for null)
+    public static void Trace(ProcessStartInfo psi, string file)
+    {
+        if (file == null)
+            return;
+        psi.EnvironmentVariables["MONO_LOG_DEST"] = file;
+        psi.EnvironmentVariables["MONO_LOG_LEVEL"] = "debug";
+        psi.EnvironmentVariables["MONO_LOG_MASK"] = "io-layer-process";
+    }
+
+    // the files the process handed to Mono to start (a program, or a document for the desktop), in order, as
+    // Mono's trace names them once it has turned the path's backslashes round
+    public static List<string> Handed(string trace)
+    {
+        string text = File.Exists(trace) ? File.ReadAllText(trace) : "";
+        return Regex.Matches(text, @"process_create: (?:Exec prog \[|Couldn't find executable )([^\]\n]*)").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
     }
 
     // the event logger as its README command starts it, unless one answers already

@@ -1,10 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
 // The COM request handler (001) as the accounting host's stand-in (QBHost.exe in bin/) creates it by its
-// CLSID and calls inform(): after the sync service has subscribed it ("Subscribe").
+// CLSID and calls inform(): after the sync service's start has subscribed it (the installer's "Initialize").
 [Collection("TorteNia services")]
 public class ComHandlerTests
 {
@@ -14,7 +15,7 @@ public class ComHandlerTests
     {
         this.services = services;
         // A company close is delivered (exit code 0) once the handler is subscribed.
-        TorteNiaServices.SendUntil("Subscribe", () => TorteNiaServices.Host("close") == 0);
+        WaitFor(() => TorteNiaServices.Host("close") == 0);
     }
 
     // The process whose command line runs IMDesktop.exe with the given screen, or 0.
@@ -37,6 +38,25 @@ public class ComHandlerTests
         for (; i < 60 && !done(); i++)
             Thread.Sleep(500);
         return i;
+    }
+
+    [Fact]
+    public void TheServiceStartSubscribesTheHandlerToCompanyEvents()
+    {
+        Assert.Equal(0, TorteNiaServices.Host("open"));
+        Assert.Equal(0, TorteNiaServices.Host("close"));
+    }
+
+    // Handheld Help (the 18th menu item) hands the desktop a page beside the programs, as Mono's trace names it.
+    [Fact]
+    public void HandheldHelpHandsOnItsPage()
+    {
+        string trace = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".trace");
+        Assert.Equal(0, TorteNiaServices.Host("menu " + new string('T', 18), trace));
+
+        string page = Programs.Handed(trace).Last();
+        Assert.True(File.Exists(page), page);
+        Assert.EndsWith("/Documentation/handheld_setup/handheld_setup.htm", page);
     }
 
     [Fact]

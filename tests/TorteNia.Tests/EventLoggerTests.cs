@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
@@ -30,7 +31,30 @@ public sealed class TorteNiaServices : IDisposable
 
         Start("TorteNiaEvtSrv", () => EventLog().LogMessage("ping", DateTime.Now, (int)SeverityStatus.STS_DEBUG));
         Assert.True(EventLog().LogMessage("ipc://" + props["portName"] + "/Log", DateTime.Now, (int)SpecialValue.handlerRegistration));
+        StartSyncService();
+    }
+
+    // The sync service as the README starts it: with the installer's Initialize sent beside it.
+    private void StartSyncService()
+    {
         Start("TorteNiaQBService", () => MainService().sendRequest("IsAlive"));
+        started.Add(Process.Start(new ProcessStartInfo("csharp", "../scripts/install-subscription.cs") { WorkingDirectory = Bin, UseShellExecute = false }));
+    }
+
+    // Stops the sync service as its users do (kill $(cat run/TorteNiaQBService.lock)) and starts it again.
+    public void RestartSyncService()
+    {
+        Process service = started.Find(p => !p.HasExited && p.StartInfo.Arguments.Contains("TorteNiaQBService"));
+        Process.Start("kill", service.Id.ToString()).WaitForExit();
+        Assert.True(service.WaitForExit(30000));
+        started.Remove(service);
+        StartSyncService();
+    }
+
+    // The service's first download is done (its finish mark is stored), waiting up to two minutes for it.
+    public static bool Downloaded()
+    {
+        return SpinWait.SpinUntil(() => TestDb.Sql("select stmp_value from svs_timestamp where action = 'qb_download' and stmp_type = 'finish'") != null, 120000);
     }
 
     public static IEvtLogInterface EventLog()
@@ -79,12 +103,14 @@ public sealed class TorteNiaServices : IDisposable
         catch (Exception) { return false; }
     }
 
-    // Runs the host stand-in as the accounting host raises an event; returns its exit code.
-    public static int Host(string args)
+    // Runs the host stand-in as the accounting host raises an event (with Mono's trace of the programs it starts
+    // into the file given); returns its exit code.
+    public static int Host(string args, string trace = null)
     {
         ProcessStartInfo psi = new ProcessStartInfo("mono", "QBHost.exe " + args);
         psi.WorkingDirectory = Bin;
         psi.UseShellExecute = false;
+        Programs.Trace(psi, trace);
         using (Process p = Process.Start(psi))
         {
             p.WaitForExit(60000);
@@ -96,7 +122,7 @@ public sealed class TorteNiaServices : IDisposable
     {
         // mono-service stops a service (OnStop) on SIGTERM; the last started stops first.
         started.Reverse();
-        foreach (Process p in started)
+        foreach (Process p in started.Where(p => !p.HasExited))
         {
             Process.Start("kill", p.Id.ToString()).WaitForExit();
             if (!p.WaitForExit(30000))
@@ -119,14 +145,17 @@ public sealed class TorteNiaServices : IDisposable
             return true;
         }
 
-        // Waits for a message that contains text; returns it as "<sts> <message>" or null.
-        public string WaitFor(string text, int seconds = 30)
+        public int Count { get { lock (messages) return messages.Count; } }
+
+        // Waits for a message that contains text (from the message numbered "from" on); returns it as
+        // "<sts> <message>" or null.
+        public string WaitFor(string text, int seconds = 30, int from = 0)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             lock (messages)
                 while (true)
                 {
-                    string found = messages.Find(m => m.Contains(text));
+                    string found = messages.Skip(from).FirstOrDefault(m => m.Contains(text));
                     if (found != null || DateTime.Now > end)
                         return found;
                     Monitor.Wait(messages, 500);

@@ -14,6 +14,8 @@ using Xunit;
 public class MonitorTests
 {
     private const string Uninstall = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\TorteNia";
+    // Mono's trace of what the monitor starts
+    private static readonly string trace = Path.Combine(Path.GetTempPath(), "monitor-" + Guid.NewGuid() + ".trace");
     private static readonly Lazy<Tray> tray = new Lazy<Tray>(() =>
     {
         Programs.EventLogger();
@@ -25,7 +27,7 @@ public class MonitorTests
             k.SetValue("VersionType", "SL");
         }
         Tray t = new Tray();
-        Programs.Start("TorteNiaMonitor.exe");
+        Programs.Start("TorteNiaMonitor.exe", null, trace);
         Assert.NotEqual(IntPtr.Zero, t.WaitIcon());
         Thread.Sleep(3000);   // the monitor subscribes to the event logger
         return t;
@@ -53,6 +55,32 @@ public class MonitorTests
     {
         IEvtLogInterface logger = (IEvtLogInterface)Activator.GetObject(typeof(IEvtLogInterface), "ipc://TorteNiaEventLogService/TorteNia");
         logger.LogMessage(message, DateTime.Now, severity);
+    }
+
+    // picks the tray menu item; returns the file the monitor handed on to be opened, as Mono's trace names it
+    private static string HandedOn(int item)
+    {
+        Assert.NotEqual(IntPtr.Zero, tray.Value.Icon);
+        int before = Programs.Handed(trace).Count;
+        Menu(item);
+        SpinWait.SpinUntil(() => Programs.Handed(trace).Count > before, 10000);
+        return Programs.Handed(trace).LastOrDefault();
+    }
+
+    // Help: the Documentation folder where the installer put the programs (the registry's InstallLocation)
+    [Fact]
+    public void HelpHandsOnTheDocumentationFolder()
+    {
+        string folder = HandedOn(4);
+        Assert.True(Directory.Exists(folder), folder);
+        Assert.EndsWith("/Documentation", folder);
+    }
+
+    [Fact]
+    public void DirectionsToInstallOnAMobileDeviceHandOnTheirPage()
+    {
+        string page = HandedOn(5);
+        Assert.True(File.Exists(page), page);
     }
 
     [Fact]
