@@ -1264,10 +1264,11 @@ INSERT INTO "Config" ("Name", "ConfigType") VALUES ('Functionality', 'string'), 
   ('QBXMLVersion', 'string'), ('QBXMLVersionMAX', 'string');
 -- The settings the programs read, each with the value they take while its row is missing (for a setting IMDesktop's
 -- settings window shows, the value the window shows; '' where the code reads "not set"). InstallationDate is not
--- here: the first download adds it ("on existing skip").
+-- here: the first download adds it ("on existing skip"). Nor are the settings a missing row leaves at the default the
+-- code takes (Adjustment.Account, Manager.Approval.Adjustment, QB.Multi.Location.Available/Enabled,
+-- QB.Track.Bin.Locations: not set, false), which the settings window and the sync service add when they are set.
 INSERT INTO "Config" ("Name", "Value", "ConfigType") VALUES
-  ('Generate.Barcode', 'true', 'boolean'), ('Adjustment.Account', '', 'string'),
-  ('Manager.Approval.Adjustment', 'true', 'boolean'), ('Manager.Approval.Adjustment.Main', '', 'boolean'),
+  ('Generate.Barcode', 'true', 'boolean'), ('Manager.Approval.Adjustment.Main', '', 'boolean'),
   ('Manager.Approval.Adjustment.Mobile', '', 'boolean'), ('AllItemAvailableOnAllLocations', 'true', 'boolean'),
   ('NotReassignTransactions', 'true', 'boolean'), ('Take.Customers.Signature', 'true', 'boolean'),
   ('Customers.Signature.Mandatory', 'true', 'boolean'), ('Pack.Order', 'false', 'boolean'),
@@ -1279,8 +1280,7 @@ INSERT INTO "Config" ("Name", "Value", "ConfigType") VALUES
   ('HF.Tracking.Serial.Or.Lot', 'None', 'string'), ('QB.Tracking.Serial.Or.Lot', 'None', 'string'),
   ('Warn.On.Problem.With.Item.Number', 'true', 'boolean'), ('Backup.Path', '', 'string'),
   ('Bin.Label.Size', 'Normal', 'string'), ('Item.Label.Size', 'Normal', 'string'), ('Invoice.Format', '', 'string'),
-  ('QB.Multi.Location.Available', 'false', 'string'), ('QB.Multi.Location.Enabled', 'false', 'string'),
-  ('QB.Track.Bin.Locations', 'false', 'string'), ('Inventory.Assembly.Lines.Are.Downloaded', 'false', 'string'),
+  ('Inventory.Assembly.Lines.Are.Downloaded', 'false', 'string'),
   ('Download.Total.Quantity.After.Transaction', 'false', 'string'), ('Classes.Are.Downloaded', 'false', 'string'),
   ('PreferChangesOnHandheldSalesOrder', 'false', 'string'), ('IsSalesTaxEnabled', 'false', 'string'),
   ('Is.Tax.Included.By.Default', 'false', 'string'), ('QuickBooksCountry', '', 'string'),
