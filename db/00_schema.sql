@@ -440,7 +440,7 @@ CREATE TABLE "InventoryDetails" (
   "Parent" varchar(255),
   "Sublevel" int,
   "ManufacturerPartNumber" varchar(255),
-  "UnitOfMeasureSet" varchar(255),
+  "UnitOfMeasureSet" varchar(255) DEFAULT 'NONE',
   "IsTaxIncluded" tinyint,
   "SalesTaxCode" varchar(255),
   "SalesDesc" text,
@@ -1052,6 +1052,11 @@ CREATE TABLE "UnitOfMeasureSetItem" (
   "TimeModified" datetime(3),
   UNIQUE KEY ("UnitOfMeasureSet", "UnitOfMeasure")
 );
+-- The unit of measure set 'NONE' of an item that has none in the accounting host (the sync service writes 'NONE' for
+-- it), with its one unit 'NONE' (an abbreviation the desktop shows as blank).
+INSERT INTO "UnitOfMeasureSet" ("ListID", "Name", "IsActive") VALUES ('NONE', 'NONE', 1);
+INSERT INTO "UnitOfMeasure" ("ListID", "Name", "Abbreviation") VALUES ('NONE', 'NONE', 'NONE');
+INSERT INTO "UnitOfMeasureSetItem" ("UnitOfMeasureSet", "UnitOfMeasure", "BaseUnit", "ConversionRatio") VALUES ('NONE', 'NONE', 1, 1);
 
 CREATE TABLE "Vendor" (
   "QBListID" varchar(255),
@@ -1257,3 +1262,26 @@ INSERT INTO "Location" ("LocationID", "Name", "IsActive", "IsDefaultSite") VALUE
 -- Config rows the sync service updates on start (licence functionality and edition, QBXML versions).
 INSERT INTO "Config" ("Name", "ConfigType") VALUES ('Functionality', 'string'), ('TorteNiaVersion', 'string'),
   ('QBXMLVersion', 'string'), ('QBXMLVersionMAX', 'string');
+-- The settings the programs read, each with the value they take while its row is missing (for a setting IMDesktop's
+-- settings window shows, the value the window shows; '' where the code reads "not set"). InstallationDate is not
+-- here: the first download adds it ("on existing skip"). Nor are the settings a missing row leaves at the default the
+-- code takes (Adjustment.Account, Manager.Approval.Adjustment, QB.Multi.Location.Available/Enabled,
+-- QB.Track.Bin.Locations: not set, false), which the settings window and the sync service add when they are set.
+INSERT INTO "Config" ("Name", "Value", "ConfigType") VALUES
+  ('Generate.Barcode', 'true', 'boolean'), ('Manager.Approval.Adjustment.Main', '', 'boolean'),
+  ('Manager.Approval.Adjustment.Mobile', '', 'boolean'), ('AllItemAvailableOnAllLocations', 'true', 'boolean'),
+  ('NotReassignTransactions', 'true', 'boolean'), ('Take.Customers.Signature', 'true', 'boolean'),
+  ('Customers.Signature.Mandatory', 'true', 'boolean'), ('Pack.Order', 'false', 'boolean'),
+  ('Pack.Paid.Invoice', 'false', 'boolean'), ('Pack.Paid.Invoice.Not.Older.Than', '', 'days'),
+  ('Pack.Sales.Receipt', 'false', 'boolean'), ('Pack.Sales.Receipt.Not.Older.Than', '', 'days'),
+  ('Pack.All', 'false', 'boolean'), ('Keep.SalesRep.After.Editing', 'false', 'boolean'),
+  ('Description.On.Transactions', '', 'string'), ('Download.Data.From.QB.While.HH.Syhch', 'true', 'boolean'),
+  ('Download.Credit.Memos.And.Payments.In.Recovery', 'false', 'boolean'), ('Transactions.Recovery.Period', '1', 'string'),
+  ('HF.Tracking.Serial.Or.Lot', 'None', 'string'), ('QB.Tracking.Serial.Or.Lot', 'None', 'string'),
+  ('Warn.On.Problem.With.Item.Number', 'true', 'boolean'), ('Backup.Path', '', 'string'),
+  ('Bin.Label.Size', 'Normal', 'string'), ('Item.Label.Size', 'Normal', 'string'), ('Invoice.Format', '', 'string'),
+  ('Inventory.Assembly.Lines.Are.Downloaded', 'false', 'string'),
+  ('Download.Total.Quantity.After.Transaction', 'false', 'string'), ('Classes.Are.Downloaded', 'false', 'string'),
+  ('PreferChangesOnHandheldSalesOrder', 'false', 'string'), ('IsSalesTaxEnabled', 'false', 'string'),
+  ('Is.Tax.Included.By.Default', 'false', 'string'), ('QuickBooksCountry', '', 'string'),
+  ('QuickBooksProductName', '', 'string'), ('Report.SaveControlInformation', 'false', 'string');
