@@ -210,14 +210,16 @@ BEGIN
   END IF;
 END//
 
--- A new mobile site (made in IMDesktop's Edit Site or come from the accounting host) holds its transactions prefix: the
--- one the dialog took and showed (the last 'Mobile' one handed out), or the next one when some row holds that already.
+-- A new mobile site holds its transactions prefix: one made in IMDesktop's Edit Site the one the dialog took and showed
+-- (the last 'Mobile' one handed out), or the next one when some row holds that already; one come from the accounting
+-- host the next one.
 CREATE TRIGGER location_transprefix AFTER INSERT ON "Location" FOR EACH ROW
 BEGIN
   DECLARE v_prefix varchar(255) DEFAULT (SELECT concat('S', "IncrementValue", '-') FROM "TransactionIncrements"
     WHERE "Prefix" = 'S' AND "TransactionName" = 'TransPrefix');
   IF ifnull(NEW."IsDefaultSite", 0) <> 1 THEN
-    IF v_prefix IS NULL OR EXISTS (SELECT 1 FROM "TransPrefix" WHERE trim(lower("TransPrefix")) = lower(v_prefix)) THEN
+    IF NEW."QBListID" IS NOT NULL OR v_prefix IS NULL
+       OR EXISTS (SELECT 1 FROM "TransPrefix" WHERE trim(lower("TransPrefix")) = lower(v_prefix)) THEN
       SET v_prefix = hf_get_next_transactions_prefix('Mobile');
     END IF;
     INSERT INTO "TransPrefix" ("TransPrefix", "LocationID") VALUES (v_prefix, NEW."LocationID");
