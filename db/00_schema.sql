@@ -1276,7 +1276,7 @@ INSERT INTO "Config" ("Name", "Value", "ConfigType") VALUES
   ('Pack.Sales.Receipt', 'false', 'boolean'), ('Pack.Sales.Receipt.Not.Older.Than', '', 'days'),
   ('Pack.All', 'false', 'boolean'), ('Keep.SalesRep.After.Editing', 'false', 'boolean'),
   ('Description.On.Transactions', '', 'string'), ('Download.Data.From.QB.While.HH.Syhch', 'true', 'boolean'),
-  ('Download.Credit.Memos.And.Payments.In.Recovery', 'false', 'boolean'), ('Transactions.Recovery.Period', '1', 'string'),
+  ('Download.Credit.Memos.And.Payments.In.Recovery', 'false', 'boolean'), ('Transactions.Recovery.Period', '', 'string'),
   ('HF.Tracking.Serial.Or.Lot', 'None', 'string'), ('QB.Tracking.Serial.Or.Lot', 'None', 'string'),
   ('Warn.On.Problem.With.Item.Number', 'true', 'boolean'), ('Backup.Path', '', 'string'),
   ('Bin.Label.Size', 'Normal', 'string'), ('Item.Label.Size', 'Normal', 'string'), ('Invoice.Format', '', 'string'),
