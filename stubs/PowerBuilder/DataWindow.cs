@@ -134,6 +134,7 @@ namespace Sybase.PowerBuilder.Win
                 DataWindowDefinition d = data.Def;
                 grid.Rows.Clear();
                 grid.Columns.Clear();
+                if (DataWindowReport.Shown(this)) return;   // report templates: drawn as a report (DataWindowReport.cs)
                 if (d == null) return;
                 grid.ReadOnly = string.Equals(data.Property("DataWindow", "ReadOnly"), "yes", StringComparison.OrdinalIgnoreCase);
                 foreach (DWColumn c in d.Columns)
