@@ -231,6 +231,24 @@ public class CustomizeReportsTests : IDisposable
         });
     }
 
+    // the preview drawn as a report: the template's header texts and its columns' headings, and no column whose
+    // print box the user turned off
+    [Fact]
+    public void ThePreviewIsDrawnAsTheReportWithoutAHiddenColumn()
+    {
+        Customize(id =>
+        {
+            c__w_customization c = app.w_customization;
+            Func<string[]> report = () => c.dw_preview.Controls.Cast<Control>().Single(x => x.Visible).Text.Split('\n');
+            Assert.Contains("Invoice", report());
+            Assert.Contains("Description", report());
+            Sybase.PowerBuilder.Win.PBDataWindow columns = c.idw_list_columns;
+            Edit(columns, columns.Find(new PBString("name = 'description'"), new PBLong(1), columns.RowCount()), "isprint", "0");
+            Assert.Contains("Invoice", report());
+            Assert.DoesNotContain("Description", report());
+        });
+    }
+
     // the user's edit of a cell in a list of w_customization, as the list raises it
     private static void Edit(Sybase.PowerBuilder.Win.PBDataWindow list, PBLong row, string column, string value)
     {
