@@ -2,6 +2,7 @@
 // PBDataStore holds the data engine (DataWindowEngine.cs); Win.PBDataStore and PBDataWindowChild
 // derive from it, and Win.PBDataWindow (a control) shows one in a grid and hands every call on to it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using WF = System.Windows.Forms;
 
@@ -48,12 +49,12 @@ namespace Sybase.PowerBuilder.Win
 {
     /// <summary>A DataWindow control: a grid showing the rows of its data (a DataStore) and raising
     /// the DataWindow events; every data call goes to the data.</summary>
-    public class PBDataWindow : PBDragObject
+    public partial class PBDataWindow : PBDragObject
     {
         internal readonly Sybase.PowerBuilder.PBDataStore data = new Sybase.PowerBuilder.PBDataStore();
         internal readonly WF.DataGridView grid = new WF.DataGridView { ReadOnly = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
             SelectionMode = WF.DataGridViewSelectionMode.CellSelect, MultiSelect = false, AllowUserToResizeRows = false };
-        bool refreshing, dirty, pending;
+        bool refreshing, dirty, pending, accepting, focused;
         string pointerObject = "", pointerBand = "";
 
         public PBDataWindow()
@@ -86,18 +87,16 @@ namespace Sybase.PowerBuilder.Win
                 Pointer(e.RowIndex, e.ColumnIndex);
                 _doubleClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
             };
-            grid.CellValidating += (s, e) =>
+            grid.CellValidating += (s, e) => { if (!refreshing && e.RowIndex >= 0 && !Accept(e.RowIndex, e.ColumnIndex, Convert.ToString(e.FormattedValue))) e.Cancel = true; };
+            grid.CellBeginEdit += (s, e) => { if (grid.Columns[e.ColumnIndex] is WF.DataGridViewComboBoxColumn c) Fill(c.Items, e.ColumnIndex, new[] { grid[e.ColumnIndex, e.RowIndex].Value }); };
+            grid.DataError += (s, e) => e.ThrowException = false;
+            grid.EditingControlShowing += (s, e) =>
             {
-                if (refreshing || !grid.IsCurrentCellDirty) return;
-                string text = Convert.ToString(e.FormattedValue);
-                PBDWObject dwo = new PBDWObject { Owner = data, DWName = grid.Columns[e.ColumnIndex].Name };
-                long action = _itemChangedEvent?.Invoke(new PBLong(e.RowIndex + 1), dwo, new PBString(text)).v ?? 0;
-                if (action == 0) data.SetItem(new PBLong(e.RowIndex + 1), new PBAny(new PBString(dwo.DWName)), new PBString(text));
-                else { grid.CancelEdit(); if (action == 1) e.Cancel = true; }
-            };
-            grid.EditingControlShowing += (s, e) => e.Control.TextChanged += (x, y) =>
-            {
-                if (grid.CurrentCell != null) _editChangedEvent?.Invoke(new PBLong(grid.CurrentCell.RowIndex + 1), new PBDWObject { Owner = data, DWName = grid.Columns[grid.CurrentCell.ColumnIndex].Name }, new PBString(e.Control.Text));
+                e.Control.TextChanged -= EditChanged;
+                e.Control.TextChanged += EditChanged;
+                if (!(e.Control is WF.ComboBox cb)) return;
+                cb.SelectionChangeCommitted -= Picked;
+                cb.SelectionChangeCommitted += Picked;
             };
             grid.Scroll += (s, e) => { if (e.ScrollOrientation == WF.ScrollOrientation.VerticalScroll) _scrollVerticalEvent?.Invoke(new PBLong(e.NewValue)); };
         }
@@ -114,6 +113,56 @@ namespace Sybase.PowerBuilder.Win
         {
             string o = pointerObject, name = o.Contains("\t") ? o.Substring(0, o.IndexOf('\t')) : o;
             return new PBDWObject { Owner = data, DWName = name.Length == 0 ? "datawindow" : name };
+        }
+
+        void EditChanged(object s, EventArgs e)
+        {
+            if (grid.CurrentCell != null) _editChangedEvent?.Invoke(new PBLong(grid.CurrentCell.RowIndex + 1), new PBDWObject { Owner = data, DWName = grid.Columns[grid.CurrentCell.ColumnIndex].Name }, new PBString(((WF.Control)s).Text));
+        }
+
+        /// <summary>getfocus/losefocus when the focus comes into / leaves the control, not when it moves to or from an edit control inside.</summary>
+        internal override void OnPBGetFocus() { if (!focused) { focused = true; base.OnPBGetFocus(); } }
+        internal override void OnPBLoseFocus() { if (IsHandleCreated) BeginInvoke((Action)(() => { if (focused && !ContainsFocus) { focused = false; base.OnPBLoseFocus(); } })); }
+
+        /// <summary>A pick in a drop-down cell is taken at once, as PowerBuilder takes it.</summary>
+        void Picked(object s, EventArgs e)
+        {
+            if (grid.CurrentCell != null && Accept(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, Convert.ToString(((WF.ComboBox)s).SelectedItem))) grid.EndEdit();
+        }
+
+        /// <summary>A value the user ended in a cell or field (0-based row and column), as its text or drop-down display
+        /// value: unless it is the value shown, itemchanged gets its data value; on 0 SetItem takes it, 2 shows the
+        /// value kept again. False when itemchanged rejects it and keeps the focus (1).</summary>
+        bool Accept(int row, int col, string text)
+        {
+            if (accepting || data.Def == null || col >= data.Def.Columns.Count || text == (PBConvert.ToText(data.LookupDisplay(row + 1, col)) ?? "")) return true;
+            DWColumn c = data.Def.Columns[col];
+            text = Choices(c).Where(p => p.Key == text).Select(p => PBConvert.ToText(p.Value)).FirstOrDefault() ?? text;
+            accepting = true;
+            try
+            {
+                long action = _itemChangedEvent?.Invoke(new PBLong(row + 1), new PBDWObject { Owner = data, DWName = c.Name }, new PBString(text)).v ?? 0;
+                if (action == 0) data.SetItem(new PBLong(row + 1), new PBAny(new PBString(c.Name)), new PBString(text));
+                else if (action == 2) data.Changed?.Invoke();
+                return action != 1;
+            }
+            finally { accepting = false; }
+        }
+
+        /// <summary>The list a drop-down column offers: display text and data value of its code table or drop-down DataWindow's rows.</summary>
+        List<KeyValuePair<string, object>> Choices(DWColumn c)
+        {
+            if (c.Values.Count > 0) return c.Values.Select(p => new KeyValuePair<string, object>(p.Key, p.Value)).ToList();
+            Sybase.PowerBuilder.PBDataStore ch = data.Child(c.Name);
+            int v = ch?.Def?.Index(c.DddwData) ?? -1, t = ch?.Def?.Index(c.DddwDisplay) ?? -1;
+            return Enumerable.Range(1, v < 0 ? 0 : ch.Primary.Count).Select(i => new KeyValuePair<string, object>(PBConvert.ToText(ch.Value(i, t < 0 ? v : t)) ?? "", ch.Value(i, v))).ToList();
+        }
+
+        /// <summary>Fills a drop-down's items with the column's display values (and the values shown, when not among them).</summary>
+        void Fill(System.Collections.IList items, int col, IEnumerable<object> shown)
+        {
+            items.Clear();
+            foreach (string t in Choices(data.Def.Columns[col]).Select(p => p.Key).Concat(shown.Select(Convert.ToString)).Where(x => x.Length > 0).Distinct()) items.Add(t);
         }
 
         /// <summary>Shows the primary buffer in the grid: one column per visible column (header from
@@ -134,11 +183,12 @@ namespace Sybase.PowerBuilder.Win
                 DataWindowDefinition d = data.Def;
                 grid.Rows.Clear();
                 grid.Columns.Clear();
-                if (d == null) return;
+                if (d == null || ShowFields()) return;
                 grid.ReadOnly = string.Equals(data.Property("DataWindow", "ReadOnly"), "yes", StringComparison.OrdinalIgnoreCase);
                 foreach (DWColumn c in d.Columns)
                 {
-                    int k = grid.Columns.Add(c.Name, d.Texts.TryGetValue(c.Header ?? c.Name + "_t", out string h) ? h : c.Name);
+                    string h = d.Texts.TryGetValue(c.Header ?? c.Name + "_t", out string t) ? t : c.Name;
+                    int k = c.Dddw != null || c.Values.Count > 0 ? grid.Columns.Add(new WF.DataGridViewComboBoxColumn { Name = c.Name, HeaderText = h, DisplayStyle = WF.DataGridViewComboBoxDisplayStyle.Nothing }) : grid.Columns.Add(c.Name, h);
                     WF.DataGridViewColumn col = grid.Columns[k];
                     col.Visible = data.Property(c.Name, "visible") != "0";
                     col.ReadOnly = data.Property(c.Name, "protect") == "1";
@@ -150,6 +200,8 @@ namespace Sybase.PowerBuilder.Win
                     int k = grid.Rows.Add(Enumerable.Range(0, d.Columns.Count).Select(i => (object)(PBConvert.ToText(data.LookupDisplay(r, i)) ?? "")).ToArray());
                     if (data.Primary[r - 1].Selected) grid.Rows[k].DefaultCellStyle.BackColor = System.Drawing.SystemColors.Highlight;
                 }
+                foreach (WF.DataGridViewComboBoxColumn c in grid.Columns.OfType<WF.DataGridViewComboBoxColumn>().ToList())
+                    Fill(c.Items, c.Index, grid.Rows.Cast<WF.DataGridViewRow>().Select(r => r.Cells[c.Index].Value));
             }
             finally { refreshing = false; }
             ShowCurrent();
@@ -157,6 +209,7 @@ namespace Sybase.PowerBuilder.Win
 
         void ShowCurrent()
         {
+            if (ShowFields()) return;
             int r = data.GetRow().v - 1;
             if (r < 0 || r >= grid.Rows.Count) return;
             WF.DataGridViewCell cell = grid.Rows[r].Cells.Cast<WF.DataGridViewCell>().Where(x => x.Visible)
@@ -182,7 +235,14 @@ namespace Sybase.PowerBuilder.Win
         public PBInt DeleteRow(PBLong row) => data.DeleteRow(row);
         public PBInt Reset() => data.Reset();
         public PBInt ResetUpdate() => data.ResetUpdate();
-        public PBInt AcceptText() => data.AcceptText();
+        /// <summary>Takes the value being edited (cell or field) as ending its edit would; -1 when itemchanged rejects it.</summary>
+        public PBInt AcceptText()
+        {
+            WF.DataGridViewCell cell = grid.CurrentCell;
+            bool ok = IsFreeform ? AcceptFields() : cell == null || Accept(cell.RowIndex, cell.ColumnIndex, grid.IsCurrentCellInEditMode ? grid.EditingControl?.Text : Convert.ToString(cell.FormattedValue));
+            if (ok && !IsFreeform) grid.EndEdit();
+            return new PBInt(ok ? 1 : -1);
+        }
         public PBInt Update() => data.Update();
         public PBInt Update(PBBoolean accept, PBBoolean resetFlags) => data.Update(accept, resetFlags);
         public PBString GetItemString(PBLong row, PBAny column) => data.GetItemString(row, column);
