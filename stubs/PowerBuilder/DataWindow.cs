@@ -54,7 +54,7 @@ namespace Sybase.PowerBuilder.Win
         internal readonly Sybase.PowerBuilder.PBDataStore data = new Sybase.PowerBuilder.PBDataStore();
         internal readonly WF.DataGridView grid = new WF.DataGridView { ReadOnly = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
             SelectionMode = WF.DataGridViewSelectionMode.CellSelect, MultiSelect = false, AllowUserToResizeRows = false };
-        bool refreshing, dirty, pending, accepting, focused;
+        bool refreshing, dirty, pending, accepting, focused, edited; // edited: the user changed an editor's text since the rows were shown or a value taken
         string pointerObject = "", pointerBand = "";
 
         public PBDataWindow()
@@ -117,6 +117,7 @@ namespace Sybase.PowerBuilder.Win
 
         void EditChanged(object s, EventArgs e)
         {
+            edited |= !refreshing;
             if (grid.CurrentCell != null) _editChangedEvent?.Invoke(new PBLong(grid.CurrentCell.RowIndex + 1), new PBDWObject { Owner = data, DWName = grid.Columns[grid.CurrentCell.ColumnIndex].Name }, new PBString(((WF.Control)s).Text));
         }
 
@@ -127,15 +128,18 @@ namespace Sybase.PowerBuilder.Win
         /// <summary>A pick in a drop-down cell is taken at once, as PowerBuilder takes it.</summary>
         void Picked(object s, EventArgs e)
         {
+            edited = true;
             if (grid.CurrentCell != null && Accept(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, Convert.ToString(((WF.ComboBox)s).SelectedItem))) grid.EndEdit();
         }
 
-        /// <summary>A value the user ended in a cell or field (0-based row and column), as its text or drop-down display
-        /// value: unless it is the value shown, itemchanged gets its data value; on 0 SetItem takes it, 2 shows the
+        /// <summary>A value the user edited and ended in a cell or field (0-based row and column), as its text or drop-down
+        /// display value: unless it is the value shown, itemchanged gets its data value; on 0 SetItem takes it, 2 shows the
         /// value kept again. False when itemchanged rejects it and keeps the focus (1).</summary>
         bool Accept(int row, int col, string text)
         {
-            if (accepting || data.Def == null || col >= data.Def.Columns.Count || text == (PBConvert.ToText(data.LookupDisplay(row + 1, col)) ?? "")) return true;
+            if (accepting || !edited || data.Def == null || col >= data.Def.Columns.Count) return true;
+            edited = false;
+            if (text == (PBConvert.ToText(data.LookupDisplay(row + 1, col)) ?? "")) return true;
             DWColumn c = data.Def.Columns[col];
             text = Choices(c).Where(p => p.Key == text).Select(p => PBConvert.ToText(p.Value)).FirstOrDefault() ?? text;
             accepting = true;
@@ -144,6 +148,7 @@ namespace Sybase.PowerBuilder.Win
                 long action = _itemChangedEvent?.Invoke(new PBLong(row + 1), new PBDWObject { Owner = data, DWName = c.Name }, new PBString(text)).v ?? 0;
                 if (action == 0) data.SetItem(new PBLong(row + 1), new PBAny(new PBString(c.Name)), new PBString(text));
                 else if (action == 2) data.Changed?.Invoke();
+                edited = action == 1;
                 return action != 1;
             }
             finally { accepting = false; }
@@ -177,7 +182,7 @@ namespace Sybase.PowerBuilder.Win
         {
             if (refreshing) return;
             refreshing = true;
-            dirty = false;
+            dirty = edited = false;
             try
             {
                 DataWindowDefinition d = data.Def;

@@ -12,6 +12,7 @@ namespace Sybase.PowerBuilder.Win
     public partial class PBDataWindow
     {
         WF.Panel fields;
+        WF.Control typedIn; // the field the user edited last
         readonly List<Tuple<WF.Label, WF.Control, int>> boxes = new List<Tuple<WF.Label, WF.Control, int>>();
 
         bool IsFreeform => data.Def?.Style == "freeform";
@@ -64,13 +65,14 @@ namespace Sybase.PowerBuilder.Win
             if (box is WF.ComboBox cb)
             {
                 cb.DropDown += (s, e) => Fill(cb.Items, i, new object[] { cb.Text });
-                cb.SelectionChangeCommitted += (s, e) => { cb.Text = Convert.ToString(cb.SelectedItem); accept(); };
+                cb.SelectionChangeCommitted += (s, e) => { cb.Text = Convert.ToString(cb.SelectedItem); edited = true; accept(); };
             }
             box.GotFocus += (s, e) => OnPBGetFocus();
             box.LostFocus += (s, e) => OnPBLoseFocus();
             box.KeyDown += (s, e) => { if (e.KeyCode == WF.Keys.Enter) accept(); };
             box.Leave += (s, e) => { if (!accept()) BeginInvoke((Action)(() => box.Focus())); };
-            box.TextChanged += (s, e) => { if (!refreshing && data.GetRow().v > 0) _editChangedEvent?.Invoke(data.GetRow(), new PBDWObject { Owner = data, DWName = c.Name }, new PBString(box.Text)); };
+            box.Tag = i;
+            box.TextChanged += (s, e) => { if (refreshing || data.GetRow().v < 1) return; edited = true; typedIn = box; _editChangedEvent?.Invoke(data.GetRow(), new PBDWObject { Owner = data, DWName = c.Name }, new PBString(box.Text)); };
             if (label != null) fields.Controls.Add(label);
             fields.Controls.Add(box);
             return Tuple.Create(label, box, i);
@@ -93,7 +95,7 @@ namespace Sybase.PowerBuilder.Win
             }
         }
 
-        /// <summary>AcceptText of the freeform presentation: every field's text is taken as ending its edit would.</summary>
-        bool AcceptFields() => boxes.All(f => data.GetRow().v < 1 || Accept(data.GetRow().v - 1, f.Item3, f.Item2.Text));
+        /// <summary>AcceptText of the freeform presentation: the text of the field edited last is taken as ending its edit would.</summary>
+        bool AcceptFields() => typedIn == null || data.GetRow().v < 1 || Accept(data.GetRow().v - 1, (int)typedIn.Tag, typedIn.Text);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Sybase.PowerBuilder;
@@ -121,6 +122,31 @@ public class QohViewerTests : IDisposable
         Assert.Equal(0L, (long)w.dw_list.itemchanged(row, dwo, new PBString("20")));
         w.ue_save();
         Assert.Equal(20.0, Convert.ToDouble(Db("select DesiredQOH from Inventory where InventoryItem = ? and LocationID = ?")));
+        PBSystemFunctions.Close(w);
+    }
+
+    // desired QOH typed in the list's cell as the user does (the edit ended by moving to the next cell) and saved
+    [Fact]
+    public void ADesiredQuantityTypedInTheListIsSaved()
+    {
+        PBSystemFunctions.Open(ref app.w_desired_qoh_level);
+        Desktop.Pump();
+        c__w_desired_qoh_level w = app.w_desired_qoh_level;
+        PBInt index = w.ddlb_location.FindItem(new PBString(siteName), new PBInt(0));
+        w.ddlb_location.SelectItem(index);
+        w.ddlb_location.selectionchanged(index);
+        Desktop.Pump();
+        int row = (int)w.dw_list.Find(new PBString("list_id = '" + id + "'"), new PBLong(1), w.dw_list.RowCount()) - 1;
+        System.Windows.Forms.DataGridView grid = w.dw_list.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+        grid.Focus();
+        grid.CurrentCell = grid["des_qoh", row];
+        Desktop.Pump();
+        Assert.True(grid.BeginEdit(true));
+        grid.EditingControl.Text = "25";
+        grid.CurrentCell = grid["isactive", row];
+        Desktop.Pump();
+        w.ue_save();
+        Assert.Equal(25.0, Convert.ToDouble(Db("select DesiredQOH from Inventory where InventoryItem = ? and LocationID = ?")));
         PBSystemFunctions.Close(w);
     }
 

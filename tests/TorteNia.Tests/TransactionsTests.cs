@@ -98,6 +98,24 @@ public class TransactionsTests : IDisposable
         Sybase.PowerBuilder.Win.PBSystemFunctions.Close(w);
     }
 
+    // InventoryTransactions: the item picked in the header's drop-down list with the keyboard (the one above it
+    // shown, then Down and Enter) is the header's item
+    [Fact]
+    public void AnItemPickedInTheHeadersListIsItsItem()
+    {
+        c__w_inventory_transactions w = null;
+        PBSystemFunctions.Open(ref w);
+        Desktop.Pump();
+        WF.ComboBox item = w.dw_header.Controls.OfType<WF.Panel>().Single().Controls.OfType<WF.ComboBox>().First();
+        item.Focus();
+        item.SelectedIndex = item.Items.IndexOf(id) - 1;
+        Task keys = Task.Run(() => X11.Keys(X11.Find("Inventory Transactions by Site"), "Down", "Return"));
+        while (!keys.IsCompleted) Desktop.Pump();
+        Desktop.Pump();
+        Assert.Equal(id, w.dw_header.GetItemString(new PBLong(1), new PBString("item")).Value);
+        Sybase.PowerBuilder.Win.PBSystemFunctions.Close(w);
+    }
+
     // PrintInvoice: the handheld invoices with an open balance are listed (one that came in while the window was
     // open shows on Refresh) and one is previewed
     [Fact]
