@@ -69,6 +69,7 @@ namespace Sybase.PowerBuilder.Win
             data.RowFocusChanged = r => { _rowFocusChangedEvent?.Invoke(new PBLong(r)); ShowCurrent(); };
             data.RetrieveEnd = n => _retrieveEndEvent?.Invoke(new PBLong(n));
             data.DbError = (code, text, sql) => dberror(new PBLong(code), new PBString(text), new PBString(sql), PBDWBuffer.Primary, new PBLong(0)).v == 1;
+            data.Page = ShownRows;
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (refreshing || grid.CurrentCell == null) return;
@@ -108,6 +109,13 @@ namespace Sybase.PowerBuilder.Win
             string name = col >= 0 && col < grid.Columns.Count ? grid.Columns[col].Name : "";
             if (row < 0) { pointerObject = name.Length > 0 ? (data.Def?.Columns[col].Header ?? name + "_t") + "\t0" : ""; pointerBand = "header\t0"; }
             else { pointerObject = name + "\t" + (row + 1); pointerBand = "detail\t" + (row + 1); }
+        }
+
+        /// <summary>DataWindow.FirstRowOnPage and LastRowOnPage: the rows the grid shows (null while it shows other rows than the data's).</summary>
+        int[] ShownRows()
+        {
+            int first = grid.FirstDisplayedScrollingRowIndex;
+            return dirty || first < 0 || grid.Rows.Count != data.Primary.Count ? null : new[] { first + 1, first + Math.Max(1, grid.DisplayedRowCount(true)) };
         }
 
         PBDWObject DWO()

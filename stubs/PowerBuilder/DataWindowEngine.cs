@@ -40,6 +40,8 @@ namespace Sybase.PowerBuilder
         internal Action<int> RowFocusChanged;
         internal Action<int> RetrieveEnd;
         internal Func<int, string, string, bool> DbError;
+        /// <summary>The first and last rows the DataWindow control shows (null: no view, or not drawn yet).</summary>
+        internal Func<int[]> Page;
 
         /// <summary>The DataWindow object: setting it loads its definition and empties the buffers.</summary>
         public PBString DataObject
@@ -820,6 +822,8 @@ namespace Sybase.PowerBuilder
                 case "datawindow.syntax": return Source();
                 case "datawindow.objects": return string.Join("\t", Def.Columns.Select(c => c.Name).Concat(Def.Texts.Keys));
                 case "datawindow.readonly": return "no";
+                case "datawindow.firstrowonpage": return (Page?.Invoke()?[0] ?? Math.Min(1, Primary.Count)).ToString(CultureInfo.InvariantCulture);
+                case "datawindow.lastrowonpage": return (Page?.Invoke()?[1] ?? Primary.Count).ToString(CultureInfo.InvariantCulture);
             }
             int dot = p.IndexOf('.');
             if (dot < 0) return "!";
