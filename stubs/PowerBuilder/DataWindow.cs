@@ -81,6 +81,7 @@ namespace Sybase.PowerBuilder.Win
             {
                 Pointer(e.RowIndex, e.ColumnIndex);
                 _clickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
+                if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] is WF.DataGridViewButtonColumn) _buttonClickedEvent?.Invoke(new PBLong(e.RowIndex + 1), new PBLong(0), DWO());
             };
             grid.CellMouseDoubleClick += (s, e) =>
             {
@@ -107,7 +108,7 @@ namespace Sybase.PowerBuilder.Win
         void Pointer(int row, int col)
         {
             string name = col >= 0 && col < grid.Columns.Count ? grid.Columns[col].Name : "";
-            if (row < 0) { pointerObject = name.Length > 0 ? (data.Def?.Columns[col].Header ?? name + "_t") + "\t0" : ""; pointerBand = "header\t0"; }
+            if (row < 0) { pointerObject = name.Length > 0 ? (grid.Columns[col] is WF.DataGridViewButtonColumn ? grid.Columns[col].Tag as string ?? "" : data.Def?.Columns[col].Header ?? name + "_t") + "\t0" : ""; pointerBand = "header\t0"; }
             else { pointerObject = name + "\t" + (row + 1); pointerBand = "detail\t" + (row + 1); }
         }
 
@@ -153,6 +154,7 @@ namespace Sybase.PowerBuilder.Win
                     col.SortMode = WF.DataGridViewColumnSortMode.NotSortable;
                     if (int.TryParse(data.Property(c.Name, "width"), out int w) && w > 0) col.Width = Math.Max(20, UnitsToPixelsX(w));
                 }
+                ShowButtons(d);
                 for (int r = 1; r <= data.Primary.Count; r++)
                 {
                     int k = grid.Rows.Add(Enumerable.Range(0, d.Columns.Count).Select(i => (object)(PBConvert.ToText(data.LookupDisplay(r, i)) ?? "")).ToArray());
@@ -161,6 +163,14 @@ namespace Sybase.PowerBuilder.Win
             }
             finally { refreshing = false; }
             ShowCurrent();
+        }
+
+        /// <summary>The definition's buttons: a button column each after the columns, headed by its header text.</summary>
+        void ShowButtons(DataWindowDefinition d)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, string[]> b in d.Buttons)
+                grid.Columns.Add(new WF.DataGridViewButtonColumn { Name = b.Key, Tag = b.Value[0], HeaderText = b.Value[0] != null && d.Texts.TryGetValue(b.Value[0], out string h) ? h : "",
+                    Text = b.Value[1], UseColumnTextForButtonValue = true, Visible = data.Property(b.Key, "visible") != "0", SortMode = WF.DataGridViewColumnSortMode.NotSortable, Width = UnitsToPixelsX(160) });
         }
 
         void ShowCurrent()

@@ -12,6 +12,8 @@
 //   compute:   column expression                (a computed field: the column shows the expression's value)
 //   group:     expression, …                    (one line per group level, for FindGroupChange)
 //   text:      name the text (header texts, name_t …)
+//   button:    name header text                 (a button in the detail band; a grid shows it as a button column headed
+//              by the text object header, "-" for none; a click raises clicked and buttonclicked with dwo.name = name)
 //   crosstab:  column value                     (one value column per distinct column value; see Pivot)
 //   style:     grid|tabular|freeform
 using System;
@@ -62,6 +64,7 @@ namespace Sybase.PowerBuilder
         internal readonly List<KeyValuePair<string, string>> Arguments = new List<KeyValuePair<string, string>>();
         internal readonly List<string> Groups = new List<string>();
         internal readonly Dictionary<string, string> Texts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        internal readonly Dictionary<string, string[]> Buttons = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase); // name: header text object, caption
         internal string[] Crosstab;           // the column whose values head the value columns, and the value column
         internal DataWindowDefinition Source; // a crosstab's columns as the SELECT gives them
 
@@ -143,6 +146,10 @@ namespace Sybase.PowerBuilder
                         int sp = value.IndexOf(' ');
                         d.Texts[sp < 0 ? value : value.Substring(0, sp)] = sp < 0 ? "" : value.Substring(sp + 1).Trim();
                         break;
+                    case "button":
+                        string[] bw = value.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                        d.Buttons[bw[0]] = new[] { bw.Length > 1 && bw[1] != "-" ? bw[1] : null, bw.Length > 2 ? bw[2] : "" };
+                        break;
                 }
             }
             return d;
@@ -167,6 +174,7 @@ namespace Sybase.PowerBuilder
             foreach (string g in Groups) b.Append("group: ").Append(g).Append('\n');
             foreach (DWColumn c in Columns.Where(x => x.Dddw != null)) b.Append("dddw: ").Append(c.Name).Append(' ').Append(c.Dddw).Append(' ').Append(c.DddwData).Append(' ').Append(c.DddwDisplay).Append('\n');
             foreach (KeyValuePair<string, string> t in Texts) b.Append("text: ").Append(t.Key).Append(' ').Append(t.Value).Append('\n');
+            foreach (KeyValuePair<string, string[]> t in Buttons) b.Append("button: ").Append(t.Key).Append(' ').Append(t.Value[0] ?? "-").Append(' ').Append(t.Value[1]).Append('\n');
             return b.ToString();
         }
 

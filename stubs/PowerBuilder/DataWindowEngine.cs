@@ -820,7 +820,7 @@ namespace Sybase.PowerBuilder
                 case "datawindow.column.count": return Def.Columns.Count.ToString(CultureInfo.InvariantCulture);
                 case "datawindow.table.select": return (select ?? "").Replace("~", "~~").Replace("\"", "~\""); // quotes escaped, as Modify reads them back
                 case "datawindow.syntax": return Source();
-                case "datawindow.objects": return string.Join("\t", Def.Columns.Select(c => c.Name).Concat(Def.Texts.Keys));
+                case "datawindow.objects": return string.Join("\t", Def.Columns.Select(c => c.Name).Concat(Def.Texts.Keys).Concat(Def.Buttons.Keys));
                 case "datawindow.readonly": return "no";
                 case "datawindow.firstrowonpage": return (Page?.Invoke()?[0] ?? Math.Min(1, Primary.Count)).ToString(CultureInfo.InvariantCulture);
                 case "datawindow.lastrowonpage": return (Page?.Invoke()?[1] ?? Primary.Count).ToString(CultureInfo.InvariantCulture);
@@ -829,15 +829,16 @@ namespace Sybase.PowerBuilder
             if (dot < 0) return "!";
             string obj = p.Substring(0, dot), prop = p.Substring(dot + 1).ToLowerInvariant();
             DWColumn col = obj.StartsWith("#") && int.TryParse(obj.Substring(1), out int n) && n >= 1 && n <= Def.Columns.Count ? Def.Columns[n - 1] : Def.Column(obj);
-            if (col == null && !Def.Texts.ContainsKey(obj)) return "!";
+            bool button = col == null && Def.Buttons.ContainsKey(obj);
+            if (col == null && !button && !Def.Texts.ContainsKey(obj)) return "!";
             if (col != null && props.TryGetValue(col.Name + "." + prop, out set)) return set;
             int index = col != null ? Def.Columns.IndexOf(col) : Def.Columns.Count + Def.Texts.Keys.ToList().FindIndex(k => k.Equals(obj, StringComparison.OrdinalIgnoreCase));
             switch (prop)
             {
                 case "name": return col?.Name ?? obj;
-                case "type": return col != null ? "column" : "text";
+                case "type": return col != null ? "column" : button ? "button" : "text";
                 case "coltype": return col?.PBType ?? "!";
-                case "text": return col == null ? Def.Texts[obj] : "!";
+                case "text": return button ? Def.Buttons[obj][1] : col == null ? Def.Texts[obj] : "!";
                 case "visible": return "1";
                 case "x": return (9 + 320 * (col != null ? index : Math.Max(0, Def.Columns.FindIndex(c => obj.StartsWith(c.Name, StringComparison.OrdinalIgnoreCase))))).ToString(CultureInfo.InvariantCulture);
                 case "y": return col != null ? "8" : "4";
@@ -851,7 +852,7 @@ namespace Sybase.PowerBuilder
                 case "protect": return "0";
                 case "border": return "0";
                 case "background.color": return "536870912";   // the painter's default: transparent
-                case "band": return col != null ? "detail" : "header";
+                case "band": return col != null || button ? "detail" : "header";
             }
             return "?";
         }

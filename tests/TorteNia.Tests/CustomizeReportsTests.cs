@@ -243,7 +243,8 @@ public class CustomizeReportsTests : IDisposable
         Desktop.Pump();
     }
 
-    // format a field: a mask and an alignment picked in Format for a column are stored for its field
+    // format a field: a click on the Format button of a column's row opens Format; a mask and an alignment picked
+    // there are stored for its field
     [Fact]
     public void AFormatPickedForAColumnIsStoredForItsField()
     {
@@ -259,7 +260,7 @@ public class CustomizeReportsTests : IDisposable
                 Assert.Equal("12,345.67", format.st_sample.Text.Value);
                 format.rb_center.Checked = new PBBoolean(true);
                 format.cb_ok.clicked();
-            }, () => columns.buttonclicked(row, new PBLong(0), null));
+            }, () => ClickCell(columns, (int)row - 1, "b_format"));
             Assert.Equal("'###,##0.00'", Setting(id, "qty.format"));
             Assert.Equal("2", Setting(id, "qty.alignment"));
             Assert.Equal("###,##0.00", app.w_customization.dw_preview.Describe(new PBString("qty.format")).Value);
@@ -323,6 +324,17 @@ public class CustomizeReportsTests : IDisposable
     private static System.Collections.Generic.IEnumerable<Control> All(Control c)
     {
         return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+    }
+
+    // a mouse click on a DataWindow's cell (its row from 0, its column by name), as Windows Forms gets it from the display
+    private static void ClickCell(Control dw, int row, string column)
+    {
+        DataGridView grid = All(dw).OfType<DataGridView>().First();
+        grid.FirstDisplayedScrollingColumnIndex = grid.Columns[column].Index;
+        System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+        foreach (string on in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            typeof(DataGridView).GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { e });
     }
 
     // a click on the dialog's button of that caption
