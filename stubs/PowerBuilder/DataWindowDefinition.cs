@@ -6,7 +6,7 @@
 //   select:    the SELECT, retrieval arguments written :name
 //   arguments: name type, name type, …          (in the order Retrieve passes them)
 //   table:     the update table
-//   column:    name type [key] [update] [dbname=table.column] [values=display/data|display/data]
+//   column:    name type [key] [update] [dbname=table.column] [visible=0] [header=text] [values=display/data|display/data]
 //              one per SELECT column, in SELECT order; type string|char(n)|long|number|decimal(n)|date|datetime|time|blob
 //   dddw:      column childobject datacolumn displaycolumn
 //   compute:   column expression                (a computed field: the column shows the expression's value)
@@ -29,7 +29,7 @@ namespace Sybase.PowerBuilder
     internal class DWColumn
     {
         internal string Name, Type = "string", DbName;
-        internal bool Key, Update;
+        internal bool Key, Update, Hidden;
         internal List<KeyValuePair<string, string>> Values = new List<KeyValuePair<string, string>>();
         internal string Dddw, DddwData, DddwDisplay, Compute, Header; // Header: the text heading it when not name_t
         DWExpression expr;
@@ -121,6 +121,8 @@ namespace Sybase.PowerBuilder
                             if (o == "key") c.Key = true;
                             else if (o == "update") c.Update = true;
                             else if (o.StartsWith("dbname=")) c.DbName = o.Substring(7);
+                            else if (o == "visible=0") c.Hidden = true;
+                            else if (o.StartsWith("header=")) c.Header = o.Substring(7);
                             else if (o.StartsWith("values="))
                                 foreach (string pair in o.Substring(7).Split('|'))
                                 {
@@ -168,6 +170,8 @@ namespace Sybase.PowerBuilder
                 if (c.Key) b.Append(" key");
                 if (c.Update) b.Append(" update");
                 if (c.DbName != null) b.Append(" dbname=").Append(c.DbName);
+                if (c.Hidden) b.Append(" visible=0");
+                if (c.Header != null) b.Append(" header=").Append(c.Header);
                 b.Append('\n');
             }
             foreach (DWColumn c in Columns.Where(x => x.Compute != null)) b.Append("compute: ").Append(c.Name).Append(' ').Append(c.Compute).Append('\n');

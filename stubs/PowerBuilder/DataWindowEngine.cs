@@ -839,7 +839,7 @@ namespace Sybase.PowerBuilder
                 case "type": return col != null ? "column" : button ? "button" : "text";
                 case "coltype": return col?.PBType ?? "!";
                 case "text": return button ? Def.Buttons[obj][1] : col == null ? Def.Texts[obj] : "!";
-                case "visible": return "1";
+                case "visible": return col?.Hidden == true ? "0" : "1";
                 case "x": return (9 + 320 * (col != null ? index : Math.Max(0, Def.Columns.FindIndex(c => obj.StartsWith(c.Name, StringComparison.OrdinalIgnoreCase))))).ToString(CultureInfo.InvariantCulture);
                 case "y": return col != null ? "8" : "4";
                 case "width": return "311";

@@ -113,6 +113,39 @@ public class CountingPoTests : IDisposable
         Desktop.Pump();
     }
 
+    // Counting sessions: with the sessions marked by a click on the select-all box, a click on View shows the
+    // details window with the session's lines
+    [Fact]
+    public void ViewShowsTheMarkedSessionsDetails()
+    {
+        SeedSession(s + "E");
+        c__w_counting_sessions w = OpenSessions();
+        c__uo_counting_sessions uo = w.uo_single_location;
+        PBInt main = uo.ddlb_location.FindItem(new PBString("Main"), new PBInt(0));
+        uo.ddlb_location.SelectItem(main);
+        uo.ddlb_location.selectionchanged(main);
+        Desktop.Pump();
+        uo.cb_refresh.clicked();
+        Desktop.Pump();
+        IntPtr box = uo.cbx_selectall.Handle, view = uo.cb_view.Handle;
+        bool shown = false;
+        int lines = -1;
+        Task details = InWindow("Inventory Counting Details", () =>
+        {
+            c__w_inventory_counting d = app.w_inventory_counting;
+            shown = d.Visible && d.dw_details.Visible;
+            lines = d.dw_details.Controls.OfType<System.Windows.Forms.DataGridView>().First().Rows.Count;
+            d.cb_close.clicked();
+        });
+        Task click = Task.Run(() => { X11.ClickOver(box); X11.ClickOver(view); });
+        while (!details.IsCompleted) Desktop.Pump();
+        details.Wait();
+        Assert.True(shown);
+        Assert.Equal(1, lines);
+        PBSystemFunctions.Close(w);
+        Desktop.Pump();
+    }
+
     // Counting sessions: a session's details open from the list, and an item's counts at a site
     [Fact]
     public void ASessionsDetailsAndAnItemsCountsAreShown()

@@ -326,15 +326,14 @@ public class CustomizeReportsTests : IDisposable
         return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
     }
 
-    // a mouse click on a DataWindow's cell (its row from 0, its column by name), as Windows Forms gets it from the display
+    // a mouse click on a DataWindow's cell (its row from 0, its column by name), sent through the display
     private static void ClickCell(Control dw, int row, string column)
     {
         DataGridView grid = All(dw).OfType<DataGridView>().First();
         grid.FirstDisplayedScrollingColumnIndex = grid.Columns[column].Index;
         System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
-        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-        foreach (string on in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-            typeof(DataGridView).GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { e });
+        X11.Click(grid.Handle, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+        Desktop.Pump();
     }
 
     // a click on the dialog's button of that caption

@@ -217,6 +217,16 @@ public class ManagersTests : IDisposable
         Assert.True(shown);
     }
 
+    // UserManager: the list shows the users' names and logins under their headings, and no password or id column
+    [Fact]
+    public void TheUserListShowsNoPasswordColumn()
+    {
+        PBSystemFunctions.Open(ref app.w_user_manager);
+        Desktop.Pump();
+        DataGridView grid = app.w_user_manager.dw_list.Controls.OfType<DataGridView>().First();
+        Assert.Equal(new[] { "Name", "Login" }, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+    }
+
     // Settings: a check box's text fits on its line beside the box ("Manager approval is required")
     [Fact]
     public void ASettingsCheckBoxTextFitsOnItsLine()
