@@ -153,6 +153,7 @@ namespace Sybase.PowerBuilder.Win
                     col.ReadOnly = data.Property(c.Name, "protect") == "1";
                     col.SortMode = WF.DataGridViewColumnSortMode.NotSortable;
                     if (int.TryParse(data.Property(c.Name, "width"), out int w) && w > 0) col.Width = Math.Max(20, UnitsToPixelsX(w));
+                    if (!col.Visible) { col.MinimumWidth = 2; col.Width = 2; }   // Mono's grid counts hidden columns in its scroll range
                 }
                 ShowButtons(d);
                 for (int r = 1; r <= data.Primary.Count; r++)
