@@ -226,6 +226,23 @@ namespace Sybase.PowerBuilder.Win
                     Text = b.Value[1], UseColumnTextForButtonValue = true, Visible = data.Property(b.Key, "visible") != "0", SortMode = WF.DataGridViewColumnSortMode.NotSortable, Width = UnitsToPixelsX(160) });
         }
 
+        /// <summary>The definition's buttons in the freeform presentation: a line of buttons below the fields; a click
+        /// raises clicked and buttonclicked for the current row.</summary>
+        void FieldButtons(DataWindowDefinition d)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, string[]> b in d.Buttons)
+            {
+                WF.Button button = new WF.Button { Text = b.Value[1], Dock = WF.DockStyle.Bottom, Visible = data.Property(b.Key, "visible") != "0" };
+                button.Click += (s, e) =>
+                {
+                    PBDWObject dwo = new PBDWObject { Owner = data, DWName = b.Key };
+                    _clickedEvent?.Invoke(new PBInt(0), new PBInt(0), data.GetRow(), dwo);
+                    _buttonClickedEvent?.Invoke(data.GetRow(), new PBLong(0), dwo);
+                };
+                fields.Controls.Add(button);
+            }
+        }
+
         void ShowCurrent()
         {
             if (ShowFields()) return;

@@ -35,6 +35,7 @@ namespace Sybase.PowerBuilder.Win
                 foreach (WF.Control c in fields.Controls.Cast<WF.Control>().ToList()) c.Dispose();
                 boxes.Clear();
                 for (int i = 0; i < d.Columns.Count; i++) boxes.Add(Field(d, i));
+                FieldButtons(d);
             }
             LayoutFields();
             int row = data.GetRow().v;
