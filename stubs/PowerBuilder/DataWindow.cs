@@ -70,6 +70,7 @@ namespace Sybase.PowerBuilder.Win
             data.RowFocusChanged = r => { _rowFocusChangedEvent?.Invoke(new PBLong(r)); ShowCurrent(); };
             data.RetrieveEnd = n => _retrieveEndEvent?.Invoke(new PBLong(n));
             data.DbError = (code, text, sql) => dberror(new PBLong(code), new PBString(text), new PBString(sql), PBDWBuffer.Primary, new PBLong(0)).v == 1;
+            data.Page = ShownRows;
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (refreshing || grid.CurrentCell == null) return;
@@ -81,6 +82,7 @@ namespace Sybase.PowerBuilder.Win
             {
                 Pointer(e.RowIndex, e.ColumnIndex);
                 _clickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
+                if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] is WF.DataGridViewButtonColumn) _buttonClickedEvent?.Invoke(new PBLong(e.RowIndex + 1), new PBLong(0), DWO());
             };
             grid.CellMouseDoubleClick += (s, e) =>
             {
@@ -105,8 +107,15 @@ namespace Sybase.PowerBuilder.Win
         void Pointer(int row, int col)
         {
             string name = col >= 0 && col < grid.Columns.Count ? grid.Columns[col].Name : "";
-            if (row < 0) { pointerObject = name.Length > 0 ? (data.Def?.Columns[col].Header ?? name + "_t") + "\t0" : ""; pointerBand = "header\t0"; }
+            if (row < 0) { pointerObject = name.Length > 0 ? (grid.Columns[col] is WF.DataGridViewButtonColumn ? grid.Columns[col].Tag as string ?? "" : data.Def?.Columns[col].Header ?? name + "_t") + "\t0" : ""; pointerBand = "header\t0"; }
             else { pointerObject = name + "\t" + (row + 1); pointerBand = "detail\t" + (row + 1); }
+        }
+
+        /// <summary>DataWindow.FirstRowOnPage and LastRowOnPage: the rows the grid shows (null while it shows other rows than the data's).</summary>
+        int[] ShownRows()
+        {
+            int first = grid.FirstDisplayedScrollingRowIndex;
+            return dirty || first < 0 || grid.Rows.Count != data.Primary.Count ? null : new[] { first + 1, first + Math.Max(1, grid.DisplayedRowCount(true)) };
         }
 
         PBDWObject DWO()
@@ -200,7 +209,9 @@ namespace Sybase.PowerBuilder.Win
                     col.ReadOnly = data.Property(c.Name, "protect") == "1";
                     col.SortMode = WF.DataGridViewColumnSortMode.NotSortable;
                     if (int.TryParse(data.Property(c.Name, "width"), out int w) && w > 0) col.Width = Math.Max(20, UnitsToPixelsX(w));
+                    if (!col.Visible) { col.MinimumWidth = 2; col.Width = 2; }   // Mono's grid counts hidden columns in its scroll range
                 }
+                ShowButtons(d);
                 for (int r = 1; r <= data.Primary.Count; r++)
                 {
                     int k = grid.Rows.Add(Enumerable.Range(0, d.Columns.Count).Select(i => (object)(PBConvert.ToText(data.LookupDisplay(r, i)) ?? "")).ToArray());
@@ -211,6 +222,31 @@ namespace Sybase.PowerBuilder.Win
             }
             finally { refreshing = false; }
             ShowCurrent();
+        }
+
+        /// <summary>The definition's buttons: a button column each after the columns, headed by its header text.</summary>
+        void ShowButtons(DataWindowDefinition d)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, string[]> b in d.Buttons)
+                grid.Columns.Add(new WF.DataGridViewButtonColumn { Name = b.Key, Tag = b.Value[0], HeaderText = b.Value[0] != null && d.Texts.TryGetValue(b.Value[0], out string h) ? h : "",
+                    Text = b.Value[1], UseColumnTextForButtonValue = true, Visible = data.Property(b.Key, "visible") != "0", SortMode = WF.DataGridViewColumnSortMode.NotSortable, Width = UnitsToPixelsX(160) });
+        }
+
+        /// <summary>The definition's buttons in the freeform presentation: a line of buttons below the fields; a click
+        /// raises clicked and buttonclicked for the current row.</summary>
+        void FieldButtons(DataWindowDefinition d)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, string[]> b in d.Buttons)
+            {
+                WF.Button button = new WF.Button { Text = b.Value[1], Dock = WF.DockStyle.Bottom, Visible = data.Property(b.Key, "visible") != "0" };
+                button.Click += (s, e) =>
+                {
+                    PBDWObject dwo = new PBDWObject { Owner = data, DWName = b.Key };
+                    _clickedEvent?.Invoke(new PBInt(0), new PBInt(0), data.GetRow(), dwo);
+                    _buttonClickedEvent?.Invoke(data.GetRow(), new PBLong(0), dwo);
+                };
+                fields.Controls.Add(button);
+            }
         }
 
         void ShowCurrent()

@@ -6,12 +6,14 @@
 //   select:    the SELECT, retrieval arguments written :name
 //   arguments: name type, name type, …          (in the order Retrieve passes them)
 //   table:     the update table
-//   column:    name type [key] [update] [dbname=table.column] [values=display/data|display/data]
+//   column:    name type [key] [update] [dbname=table.column] [visible=0] [header=text] [values=display/data|display/data]
 //              one per SELECT column, in SELECT order; type string|char(n)|long|number|decimal(n)|date|datetime|time|blob
 //   dddw:      column childobject datacolumn displaycolumn
 //   compute:   column expression                (a computed field: the column shows the expression's value)
 //   group:     expression, …                    (one line per group level, for FindGroupChange)
 //   text:      name the text (header texts, name_t …)
+//   button:    name header text                 (a button in the detail band; a grid shows it as a button column headed
+//              by the text object header, "-" for none; a click raises clicked and buttonclicked with dwo.name = name)
 //   crosstab:  column value                     (one value column per distinct column value; see Pivot)
 //   style:     grid|tabular|freeform
 using System;
@@ -27,7 +29,7 @@ namespace Sybase.PowerBuilder
     internal class DWColumn
     {
         internal string Name, Type = "string", DbName;
-        internal bool Key, Update;
+        internal bool Key, Update, Hidden;
         internal List<KeyValuePair<string, string>> Values = new List<KeyValuePair<string, string>>();
         internal string Dddw, DddwData, DddwDisplay, Compute, Header; // Header: the text heading it when not name_t
         DWExpression expr;
@@ -62,6 +64,7 @@ namespace Sybase.PowerBuilder
         internal readonly List<KeyValuePair<string, string>> Arguments = new List<KeyValuePair<string, string>>();
         internal readonly List<string> Groups = new List<string>();
         internal readonly Dictionary<string, string> Texts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        internal readonly Dictionary<string, string[]> Buttons = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase); // name: header text object, caption
         internal string[] Crosstab;           // the column whose values head the value columns, and the value column
         internal DataWindowDefinition Source; // a crosstab's columns as the SELECT gives them
 
@@ -118,6 +121,8 @@ namespace Sybase.PowerBuilder
                             if (o == "key") c.Key = true;
                             else if (o == "update") c.Update = true;
                             else if (o.StartsWith("dbname=")) c.DbName = o.Substring(7);
+                            else if (o == "visible=0") c.Hidden = true;
+                            else if (o.StartsWith("header=")) c.Header = o.Substring(7);
                             else if (o.StartsWith("values="))
                                 foreach (string pair in o.Substring(7).Split('|'))
                                 {
@@ -143,6 +148,10 @@ namespace Sybase.PowerBuilder
                         int sp = value.IndexOf(' ');
                         d.Texts[sp < 0 ? value : value.Substring(0, sp)] = sp < 0 ? "" : value.Substring(sp + 1).Trim();
                         break;
+                    case "button":
+                        string[] bw = value.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                        d.Buttons[bw[0]] = new[] { bw.Length > 1 && bw[1] != "-" ? bw[1] : null, bw.Length > 2 ? bw[2] : "" };
+                        break;
                 }
             }
             return d;
@@ -161,12 +170,15 @@ namespace Sybase.PowerBuilder
                 if (c.Key) b.Append(" key");
                 if (c.Update) b.Append(" update");
                 if (c.DbName != null) b.Append(" dbname=").Append(c.DbName);
+                if (c.Hidden) b.Append(" visible=0");
+                if (c.Header != null) b.Append(" header=").Append(c.Header);
                 b.Append('\n');
             }
             foreach (DWColumn c in Columns.Where(x => x.Compute != null)) b.Append("compute: ").Append(c.Name).Append(' ').Append(c.Compute).Append('\n');
             foreach (string g in Groups) b.Append("group: ").Append(g).Append('\n');
             foreach (DWColumn c in Columns.Where(x => x.Dddw != null)) b.Append("dddw: ").Append(c.Name).Append(' ').Append(c.Dddw).Append(' ').Append(c.DddwData).Append(' ').Append(c.DddwDisplay).Append('\n');
             foreach (KeyValuePair<string, string> t in Texts) b.Append("text: ").Append(t.Key).Append(' ').Append(t.Value).Append('\n');
+            foreach (KeyValuePair<string, string[]> t in Buttons) b.Append("button: ").Append(t.Key).Append(' ').Append(t.Value[0] ?? "-").Append(' ').Append(t.Value[1]).Append('\n');
             return b.ToString();
         }
 
