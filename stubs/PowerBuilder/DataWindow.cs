@@ -54,7 +54,7 @@ namespace Sybase.PowerBuilder.Win
         internal readonly Sybase.PowerBuilder.PBDataStore data = new Sybase.PowerBuilder.PBDataStore();
         internal readonly WF.DataGridView grid = new WF.DataGridView { ReadOnly = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
             SelectionMode = WF.DataGridViewSelectionMode.CellSelect, MultiSelect = false, AllowUserToResizeRows = false };
-        bool refreshing, dirty, pending, accepting, focused;
+        bool refreshing, dirty, pending, accepting, focused, editing;
         string pointerObject = "", pointerBand = "";
 
         public PBDataWindow()
@@ -89,7 +89,9 @@ namespace Sybase.PowerBuilder.Win
                 Pointer(e.RowIndex, e.ColumnIndex);
                 _doubleClickedEvent?.Invoke(new PBInt(PixelsToUnitsX(e.X)), new PBInt(PixelsToUnitsY(e.Y)), new PBLong(e.RowIndex + 1), DWO());
             };
-            grid.CellValidating += (s, e) => { if (!refreshing && e.RowIndex >= 0 && !Accept(e.RowIndex, e.ColumnIndex, Convert.ToString(e.FormattedValue))) e.Cancel = true; };
+            grid.CellBeginEdit += (s, e) => editing = true;   // only a cell the user edited ends with a value to accept
+            grid.CellEndEdit += (s, e) => editing = false;
+            grid.CellValidating += (s, e) => { if (!refreshing && editing && e.RowIndex >= 0 && !Accept(e.RowIndex, e.ColumnIndex, Convert.ToString(e.FormattedValue))) e.Cancel = true; };
             grid.CellBeginEdit += (s, e) => { if (grid.Columns[e.ColumnIndex] is WF.DataGridViewComboBoxColumn c) Fill(c.Items, e.ColumnIndex, new[] { grid[e.ColumnIndex, e.RowIndex].Value }); };
             grid.DataError += (s, e) => e.ThrowException = false;
             grid.EditingControlShowing += (s, e) =>
@@ -275,7 +277,7 @@ namespace Sybase.PowerBuilder.Win
         public PBInt AcceptText()
         {
             WF.DataGridViewCell cell = grid.CurrentCell;
-            bool ok = IsFreeform ? AcceptFields() : cell == null || Accept(cell.RowIndex, cell.ColumnIndex, grid.IsCurrentCellInEditMode ? grid.EditingControl?.Text : Convert.ToString(cell.FormattedValue));
+            bool ok = IsFreeform ? AcceptFields() : cell == null || !editing || Accept(cell.RowIndex, cell.ColumnIndex, grid.IsCurrentCellInEditMode ? grid.EditingControl?.Text : Convert.ToString(cell.FormattedValue));
             if (ok && !IsFreeform) grid.EndEdit();
             return new PBInt(ok ? 1 : -1);
         }

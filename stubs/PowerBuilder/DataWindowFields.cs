@@ -13,6 +13,7 @@ namespace Sybase.PowerBuilder.Win
     {
         WF.Panel fields;
         readonly List<Tuple<WF.Label, WF.Control, int>> boxes = new List<Tuple<WF.Label, WF.Control, int>>();
+        readonly HashSet<WF.Control> edited = new HashSet<WF.Control>();   // fields the user typed in or picked in since they were shown
 
         bool IsFreeform => data.Def?.Style == "freeform";
 
@@ -48,6 +49,7 @@ namespace Sybase.PowerBuilder.Win
                     string text = row > 0 ? PBConvert.ToText(data.LookupDisplay(row, f.Item3)) ?? "" : "";
                     if (f.Item2 is WF.ComboBox cb && !cb.Items.Contains(text)) Fill(cb.Items, f.Item3, new object[] { text });
                     if (f.Item2.Text != text) f.Item2.Text = text;
+                    edited.Remove(f.Item2);
                     f.Item2.Enabled = row > 0 && data.Property(d.Columns[f.Item3].Name, "protect") != "1";
                 }
             }
@@ -61,7 +63,7 @@ namespace Sybase.PowerBuilder.Win
             DWColumn c = d.Columns[i];
             WF.Label label = d.Texts.TryGetValue(c.Header ?? c.Name + "_t", out string h) && h.Length > 0 ? new WF.Label { Text = h, AutoSize = true } : null;
             WF.Control box = c.Dddw != null || c.Values.Count > 0 ? new WF.ComboBox { DropDownStyle = WF.ComboBoxStyle.DropDown } : (WF.Control)new WF.TextBox();
-            Func<bool> accept = () => refreshing || data.GetRow().v < 1 || Accept(data.GetRow().v - 1, i, box.Text);
+            Func<bool> accept = () => refreshing || !edited.Contains(box) || data.GetRow().v < 1 || Accept(data.GetRow().v - 1, i, box.Text) && edited.Remove(box);
             if (box is WF.ComboBox cb)
             {
                 cb.DropDown += (s, e) => Fill(cb.Items, i, new object[] { cb.Text });
@@ -71,7 +73,7 @@ namespace Sybase.PowerBuilder.Win
             box.LostFocus += (s, e) => OnPBLoseFocus();
             box.KeyDown += (s, e) => { if (e.KeyCode == WF.Keys.Enter) accept(); };
             box.Leave += (s, e) => { if (!accept()) BeginInvoke((Action)(() => box.Focus())); };
-            box.TextChanged += (s, e) => { if (!refreshing && data.GetRow().v > 0) _editChangedEvent?.Invoke(data.GetRow(), new PBDWObject { Owner = data, DWName = c.Name }, new PBString(box.Text)); };
+            box.TextChanged += (s, e) => { if (!refreshing) edited.Add(box); if (!refreshing && data.GetRow().v > 0) _editChangedEvent?.Invoke(data.GetRow(), new PBDWObject { Owner = data, DWName = c.Name }, new PBString(box.Text)); };
             if (label != null) fields.Controls.Add(label);
             fields.Controls.Add(box);
             return Tuple.Create(label, box, i);
@@ -95,6 +97,6 @@ namespace Sybase.PowerBuilder.Win
         }
 
         /// <summary>AcceptText of the freeform presentation: every field's text is taken as ending its edit would.</summary>
-        bool AcceptFields() => boxes.All(f => data.GetRow().v < 1 || Accept(data.GetRow().v - 1, f.Item3, f.Item2.Text));
+        bool AcceptFields() => boxes.All(f => !edited.Contains(f.Item2) || data.GetRow().v < 1 || Accept(data.GetRow().v - 1, f.Item3, f.Item2.Text) && edited.Remove(f.Item2));
     }
 }
