@@ -104,27 +104,6 @@ public class QohViewerTests : IDisposable
         Assert.Equal("12.00", onHand);
     }
 
-    // desired QOH: the items of the site picked, a desired quantity edited and saved
-    [Fact]
-    public void ADesiredQuantityEditedAtASiteIsSaved()
-    {
-        PBSystemFunctions.Open(ref app.w_desired_qoh_level);
-        Desktop.Pump();
-        c__w_desired_qoh_level w = app.w_desired_qoh_level;
-        PBInt index = w.ddlb_location.FindItem(new PBString(siteName), new PBInt(0));
-        w.ddlb_location.SelectItem(index);
-        w.ddlb_location.selectionchanged(index);
-        PBLong row = w.dw_list.Find(new PBString("list_id = '" + id + "'"), new PBLong(1), w.dw_list.RowCount());
-        Assert.Equal(7.0, (double)w.dw_list.GetItemNumber(row, new PBString("qoh")));
-
-        w.dw_list.SetItem(row, new PBString("des_qoh"), new PBDecimal(20m));
-        PBDWObject dwo = w.dw_list.Object.des_qoh;
-        Assert.Equal(0L, (long)w.dw_list.itemchanged(row, dwo, new PBString("20")));
-        w.ue_save();
-        Assert.Equal(20.0, Convert.ToDouble(Db("select DesiredQOH from Inventory where InventoryItem = ? and LocationID = ?")));
-        PBSystemFunctions.Close(w);
-    }
-
     // desired QOH typed in the list's cell as the user does (the edit ended by moving to the next cell) and saved
     [Fact]
     public void ADesiredQuantityTypedInTheListIsSaved()
