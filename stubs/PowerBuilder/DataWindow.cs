@@ -74,8 +74,8 @@ namespace Sybase.PowerBuilder.Win
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (refreshing || grid.CurrentCell == null) return;
+                data.SetColumn(new PBAny(new PBString(grid.Columns[grid.CurrentCell.ColumnIndex].Name)));   // first: rowfocuschanged keeps the clicked column
                 data.SetRow(new PBLong(grid.CurrentCell.RowIndex + 1));
-                data.SetColumn(new PBAny(new PBString(grid.Columns[grid.CurrentCell.ColumnIndex].Name)));
             };
             grid.CellMouseMove += (s, e) => Pointer(e.RowIndex, e.ColumnIndex);
             grid.CellMouseClick += (s, e) =>
