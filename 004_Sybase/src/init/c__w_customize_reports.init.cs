@@ -29,6 +29,8 @@ partial class c__w_customize_reports
 			this.DataObject = new PBString("d_reports");
 			this.VScrollBar = new PBBoolean(true);
 			this.LiveScroll = new PBBoolean(true);
+			this.ItemChangedEvent -= this.itemchanged;
+			this.ItemChangedEvent += this.itemchanged;
 			this.OnInitialUpdate();
 		}
 	}
