@@ -61,11 +61,17 @@ public class CustomizeReportsTests : IDisposable
         return w.dw_report_list.GetItemString(row, new PBString("name")).Value;
     }
 
-    // the user's edit of a template's name, as the list raises it
-    private PBLong Rename(PBLong row, string name)
+    // the user's edit of a template's name, typed in the list's cell and ended by moving to the next cell
+    private void Rename(PBLong row, string name)
     {
-        PBDWObject dwo = w.dw_report_list.Object.name;
-        return w.dw_report_list.itemchanged(row, dwo, new PBString(name));
+        DataGridView grid = w.dw_report_list.Controls.OfType<DataGridView>().Single();
+        grid.Focus();
+        grid.CurrentCell = grid["name", (int)row - 1];
+        Desktop.Pump();
+        Assert.True(grid.BeginEdit(true));
+        grid.EditingControl.Text = name;
+        grid.CurrentCell = grid["size", (int)row - 1];
+        Desktop.Pump();
     }
 
 
@@ -145,12 +151,12 @@ public class CustomizeReportsTests : IDisposable
         string taken = Name(second), old = Name(first);
         // the refusal is told in a message box, which the user closes
         Task ok = Task.Run(() => X11.Click(X11.Find("OK")));
-        Assert.Equal(2L, (long)Rename(first, taken.ToUpperInvariant()));
+        Rename(first, taken.ToUpperInvariant());
         Assert.True(ok.Wait(20000));
         Assert.Equal(old, Name(first));
 
         string free = "Renamed " + Guid.NewGuid().ToString("N").Substring(0, 6);
-        Assert.Equal(0L, (long)Rename(first, free));
+        Rename(first, free);
         Assert.Equal(free, Name(first));
         Assert.Equal(free, app.sqlca.getreportparameter(w.dw_report_list.GetItemString(first, new PBString("listid")), new PBString("report.name")).Value);
     }
