@@ -227,7 +227,7 @@ namespace Sybase.PowerBuilder.Win
         /// <summary>The definition's buttons: a button column each after the columns, headed by its header text.</summary>
         void ShowButtons(DataWindowDefinition d)
         {
-            foreach (System.Collections.Generic.KeyValuePair<string, string[]> b in d.Buttons)
+            foreach (KeyValuePair<string, string[]> b in d.Buttons)
                 grid.Columns.Add(new WF.DataGridViewButtonColumn { Name = b.Key, Tag = b.Value[0], HeaderText = b.Value[0] != null && d.Texts.TryGetValue(b.Value[0], out string h) ? h : "",
                     Text = b.Value[1], UseColumnTextForButtonValue = true, Visible = data.Property(b.Key, "visible") != "0", SortMode = WF.DataGridViewColumnSortMode.NotSortable, Width = UnitsToPixelsX(160) });
         }
@@ -236,7 +236,7 @@ namespace Sybase.PowerBuilder.Win
         /// raises clicked and buttonclicked for the current row.</summary>
         void FieldButtons(DataWindowDefinition d)
         {
-            foreach (System.Collections.Generic.KeyValuePair<string, string[]> b in d.Buttons)
+            foreach (KeyValuePair<string, string[]> b in d.Buttons)
             {
                 WF.Button button = new WF.Button { Text = b.Value[1], Dock = WF.DockStyle.Bottom, Visible = data.Property(b.Key, "visible") != "0" };
                 button.Click += (s, e) =>

@@ -71,6 +71,17 @@ public class CountingPoTests : IDisposable
         return w;
     }
 
+    // the user picks the site Main and clicks Refresh
+    private static void ListAtMain(c__uo_counting_sessions uo)
+    {
+        PBInt main = uo.ddlb_location.FindItem(new PBString("Main"), new PBInt(0));
+        uo.ddlb_location.SelectItem(main);
+        uo.ddlb_location.selectionchanged(main);
+        Desktop.Pump();
+        uo.cb_refresh.clicked();
+        Desktop.Pump();
+    }
+
     // Counting sessions: the waiting sessions are listed; the marked one is voided in the database
     [Fact]
     public void WaitingSessionsAreListedAndAMarkedOneIsVoided()
@@ -97,12 +108,7 @@ public class CountingPoTests : IDisposable
         SeedSession(s + "D");
         c__w_counting_sessions w = OpenSessions();
         c__uo_counting_sessions uo = w.uo_single_location;
-        PBInt main = uo.ddlb_location.FindItem(new PBString("Main"), new PBInt(0));
-        uo.ddlb_location.SelectItem(main);
-        uo.ddlb_location.selectionchanged(main);
-        Desktop.Pump();
-        uo.cb_refresh.clicked();
-        Desktop.Pump();
+        ListAtMain(uo);
         IntPtr box = uo.cbx_selectall.Handle;
         Task click = Task.Run(() => X11.ClickOver(box));
         while (!click.IsCompleted) Desktop.Pump();
@@ -121,12 +127,7 @@ public class CountingPoTests : IDisposable
         SeedSession(s + "E");
         c__w_counting_sessions w = OpenSessions();
         c__uo_counting_sessions uo = w.uo_single_location;
-        PBInt main = uo.ddlb_location.FindItem(new PBString("Main"), new PBInt(0));
-        uo.ddlb_location.SelectItem(main);
-        uo.ddlb_location.selectionchanged(main);
-        Desktop.Pump();
-        uo.cb_refresh.clicked();
-        Desktop.Pump();
+        ListAtMain(uo);
         IntPtr box = uo.cbx_selectall.Handle, view = uo.cb_view.Handle;
         bool shown = false;
         int lines = -1;
