@@ -312,7 +312,8 @@ public class CustomizeReportsTests : IDisposable
                 Assert.Equal("Title", b.lb_font_for.SelectedItem().Value);
                 While("Font", h =>
                 {
-                    ListBox faces = All(h).OfType<ListBox>().Where(l => l.Items.Count > 0 && !char.IsDigit(l.GetItemText(l.Items[0])[0])).OrderByDescending(l => l.Items.Count).First();
+                    var families = new System.Collections.Generic.HashSet<string>(System.Drawing.FontFamily.Families.Select(f => f.Name));
+                    ListBox faces = All(h).OfType<ListBox>().OrderByDescending(l => l.Items.Cast<object>().Count(x => families.Contains(l.GetItemText(x)))).First();
                     faces.SelectedIndex = faces.Items.Cast<object>().ToList().FindIndex(x => faces.GetItemText(x).Contains(" "));
                     face = faces.GetItemText(faces.SelectedItem);
                     Click(h, "OK");
