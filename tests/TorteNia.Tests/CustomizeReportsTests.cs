@@ -324,7 +324,12 @@ public class CustomizeReportsTests : IDisposable
                 b.cbx_logo.clicked();
                 While("Open logo picture", h =>
                 {
-                    All(h).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = logo;
+                    // to the picture's folder first, as a user does: for "C:\\" Mono opens the folder last used, else
+                    // ~/Desktop, and refuses Open while the folder it shows is missing
+                    ComboBox name = All(h).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    name.Text = System.IO.Path.GetDirectoryName(logo);
+                    Click(h, "Open");
+                    name.Text = logo;
                     Click(h, "Open");
                 }, () => b.cb_logo.clicked());
                 b.cb_ok.clicked();
