@@ -74,7 +74,10 @@ public class AdapterTests
             bool answer = button == "No";
             Thread asking = new Thread(() => answer = visual.showDialog("Upload the changes?"));
             asking.Start();
-            X11.Click(X11.Find(button));
+            // a click that comes before the dialog takes input (or on the last dialog's button, not yet gone) is lost,
+            // as a user's is: the button is clicked again until the answer comes
+            for (int i = 0; i < 5 && !asking.Join(i == 0 ? 0 : 2000); i++)
+                X11.Click(X11.Find(button));
             Assert.True(asking.Join(10000));
             Assert.Equal(button == "Yes", answer);
         }
