@@ -161,11 +161,10 @@ public partial class CQBHandler : IDisposable
 
                 instance = new CQBHandler();
 
-                // The working thread is started before getQBXMLVersion runs, so it may begin
-                // waiting for requests before the version is known.
+                // The version is read before the working thread starts: both use the one database command.
+                instance.getQBXMLVersion();
                 instance.workingThread = new Thread(new ThreadStart(instance.processRequests));
                 instance.workingThread.Start();
-                instance.getQBXMLVersion();
             }
             generalSemaphore.Release();
         }
