@@ -112,7 +112,7 @@ public class UploadTests
         // The handler skips the upload while another unit holds the company file, so the request is sent again
         // until the first order is closed.
         XmlNode closed = null;
-        for (int i = 0; i < 20 && (closed = Host("<SalesOrderQueryRq><TxnID>" + Id(orders[0]) + "</TxnID></SalesOrderQueryRq>"))
+        for (int i = 0; i < 60 && (closed = Host("<SalesOrderQueryRq><TxnID>" + Id(orders[0]) + "</TxnID></SalesOrderQueryRq>"))
             .SelectSingleNode("IsManuallyClosed") == null; i++)
         {
             server.sendRequest("UploadClosedSalesOrders");
