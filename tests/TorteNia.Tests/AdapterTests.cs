@@ -51,22 +51,16 @@ public class AdapterTests
     [Fact]
     public void CollectLogsCopiesTheLogsToTheDesktop()
     {
+        string[] logs = Directory.GetFiles(Programs.Bin, "*.log").Select(Path.GetFileName).OrderBy(f => f).ToArray();
         Visual().showCollectLogs();
         IntPtr window = X11.Find("TorteNia: collect logs");
-        // The adapter makes the window once and lists the logs there were then (the monitor's tests may have opened
-        // it before another log was written): what it lists is in bin/, and that is what is collected.
-        string found = null;
-        SpinWait.SpinUntil(() => (found = X11.Windows(window).Select(p => p.Key).FirstOrDefault(k => k.EndsWith(" log file(s) found in " + Programs.Bin.TrimEnd('/')))) != null, 15000);
-        Assert.NotNull(found);
-        string[] logs = Directory.GetFiles(Programs.Bin, "*.log").Select(Path.GetFileName).ToArray();
+        Assert.NotEqual(IntPtr.Zero, X11.FindIn(window, logs.Length + " log file(s) found in " + Programs.Bin.TrimEnd('/')));
         string desktop = Path.Combine(Programs.Home, "Desktop");
         int before = Directory.Exists(desktop) ? Directory.GetDirectories(desktop).Length : 0;
         X11.Click(X11.FindIn(window, "Collect"));
         Assert.True(SpinWait.SpinUntil(() => Directory.Exists(desktop) && Directory.GetDirectories(desktop).Length == before + 1, 10000));
         string collected = Directory.GetDirectories(desktop).OrderBy(Directory.GetCreationTimeUtc).Last();
-        string[] copied = Directory.GetFiles(collected).Select(Path.GetFileName).ToArray();
-        Assert.Equal(int.Parse(found.Split(' ')[0]), copied.Length);
-        Assert.Subset(new HashSet<string>(logs), new HashSet<string>(copied));
+        Assert.Equal(logs, Directory.GetFiles(collected).Select(Path.GetFileName).OrderBy(f => f));
         X11.Click(X11.FindIn(window, "Close"));
         Assert.True(X11.Gone("TorteNia: collect logs"));
     }

@@ -24,11 +24,21 @@ namespace Galbevex.Visual
             this.CenterToScreen();
             logsDir = Path.GetDirectoryName(Application.ExecutablePath);
             destinationTxt.Text = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-            foreach (string file in Directory.GetFiles(logsDir, "*.log"))
+        }
+
+        // the window is made once and shown again, so the logs are listed each time it is shown
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible)
             {
-                logsList.Items.Add(Path.GetFileName(file));
+                logsList.Items.Clear();
+                foreach (string file in Directory.GetFiles(logsDir, "*.log"))
+                {
+                    logsList.Items.Add(Path.GetFileName(file));
+                }
+                statusLbl.Text = logsList.Items.Count.ToString() + " log file(s) found in " + logsDir;
             }
-            statusLbl.Text = logsList.Items.Count.ToString() + " log file(s) found in " + logsDir;
+            base.OnVisibleChanged(e);
         }
 
         private void InitializeComponent()
