@@ -62,6 +62,8 @@ public class AdapterTests
         string collected = Directory.GetDirectories(desktop).OrderBy(Directory.GetCreationTimeUtc).Last();
         Assert.Equal(logs, Directory.GetFiles(collected).Select(Path.GetFileName).OrderBy(f => f));
         X11.Click(X11.FindIn(window, "Close"));
+        if (!X11.Gone("TorteNia: collect logs"))
+            X11.Click(X11.FindIn(window, "Close"));   // the click right after Collect was once lost in a full run
         Assert.True(X11.Gone("TorteNia: collect logs"));
     }
 
