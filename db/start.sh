@@ -35,9 +35,12 @@ drv=$(ls /usr/lib/*/odbc/libmaodbc.so /usr/lib*/libmaodbc.so 2>/dev/null | head 
 [ -n "$drv" ] || { echo "MariaDB ODBC driver (libmaodbc.so) not found" >&2; exit 1; }
 dia="$TORTENIA_ROOT/bin/libtortenia_odbc.so"
 [ -f "$dia" ] || dia="$drv"
+# Threading=2: unixODBC takes the calls on one connection one at a time, as the SQL Anywhere driver does;
+# the sync service's threads share one connection, and MariaDB's client breaks when two talk over it at once.
 cat >"$TORTENIA_RUN/odbcinst.ini" <<INI
 [TorteNia SQL Anywhere dialect]
 Driver=$dia
+Threading=2
 INI
 cat >"$TORTENIA_RUN/odbc.ini" <<INI
 [TorteNia]
