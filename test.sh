@@ -18,15 +18,19 @@ trap restore EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 cd bin
 # runs the tests; prints the runner's totals as "total errors failed skipped" into $TORTENIA_RUN/totals
+# (the output goes through a file: a program that the tests started and left running holds a pipe open)
 run() {
-  xvfb-run -a mono "$runner" TorteNia.Tests.dll -parallel none -noshadow "$@" 2>&1 | tee "$TORTENIA_RUN/tests.log"
-  local rc=${PIPESTATUS[0]}
+  : > "$TORTENIA_RUN/tests.log"
+  xvfb-run -a mono "$runner" TorteNia.Tests.dll -parallel none -noshadow "$@" > "$TORTENIA_RUN/tests.log" 2>&1 &
+  local pid=$!
+  tail -n +1 -f --pid="$pid" "$TORTENIA_RUN/tests.log"
+  wait "$pid"; local rc=$?
   sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$TORTENIA_RUN/tests.log" > "$TORTENIA_RUN/totals"
   return "$rc"
 }
 set +e
 run "$@"; rc=$?
-read -r t e f s < "$TORTENIA_RUN/totals" || { t=0; e=0; f=0; s=0; }
+read -r t e f s < "$TORTENIA_RUN/totals" || { echo "tests: the runner ended before its totals"; exit 1; }
 passed=$((t - e - f - s)); failed=$((e + f))
 # The tests drive whole programs on one display, database and set of IPC ports; a class with a failure is run
 # once more on its own, and its second result counts.

@@ -74,13 +74,15 @@ public class AdapterTests
         foreach (string button in new[] { "Yes", "No" })
         {
             bool answer = button == "No";
-            Thread asking = new Thread(() => answer = visual.showDialog("Upload the changes?"));
+            Exception thrown = null;
+            Thread asking = new Thread(() => { try { answer = visual.showDialog("Upload the changes?"); } catch (Exception e) { thrown = e; } });
             asking.Start();
             // a click that comes before the dialog takes input (or on the last dialog's button, not yet gone) is lost,
             // as a user's is: the button is clicked again until the answer comes
             for (int i = 0; i < 5 && !asking.Join(i == 0 ? 0 : 2000); i++)
                 X11.Click(X11.Find(button));
             Assert.True(asking.Join(10000));
+            Assert.Null(thrown);
             Assert.Equal(button == "Yes", answer);
         }
     }

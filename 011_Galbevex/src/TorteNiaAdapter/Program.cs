@@ -19,7 +19,13 @@ namespace TorteNiaAdapter
             Application.EnableVisualStyles();
             ChannelServices.RegisterChannel(new IpcChannel("TorteNiaAdapter"), false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(CVisualComponents), "TorteNiaVisual", WellKnownObjectMode.Singleton);
-            Application.Run();
+            // Mono's X driver hands this loop the expose events of the windows that CVisualComponents runs on their
+            // own threads, and it can throw while one of them paints: the loop goes on
+            while (true)
+            {
+                try { Application.Run(); }
+                catch (Exception) { }
+            }
         }
     }
 }
