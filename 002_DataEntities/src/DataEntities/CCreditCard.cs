@@ -64,15 +64,14 @@ namespace DataEntities
         }
 
         /// <summary>
-        /// creditCardType is lowered with no null check, so calling this before the type is set
-        /// throws NullReferenceException.
+        /// creditCardType is lowered, and is treated as empty when the type has not been set.
         /// </summary>
         public override string ToString()
         {
             if (string.IsNullOrEmpty(this.refNumber))
-                return "credit card " + this.creditCardType.ToLower() + " with no reference number";
+                return "credit card " + (this.creditCardType ?? string.Empty).ToLower() + " with no reference number";
             else
-                return "credit card " + this.creditCardType.ToLower() + " #" + this.refNumber;
+                return "credit card " + (this.creditCardType ?? string.Empty).ToLower() + " #" + this.refNumber;
         }
 
         private string QBListID
