@@ -167,6 +167,8 @@ public abstract partial class CDataEntity
 			    query = null;
 			    return query;
 			}
+			pairs1 += ((pairs1 == "") ? "" : ", ")+"\"" + pinfo.Name + "\"";
+			pairs2 += ((pairs2 == "") ? "" : ", ")+ getStringFieldValue(pinfo);
 		  }  
 		  query = "INSERT INTO \"" + dbUserName + "\".\"" + tableName + "\" (" + pairs1 + ") VALUES (" + pairs2 + ");";
 		  return query;
@@ -258,6 +260,8 @@ public abstract partial class CDataEntity
   public String capitalize() {
     String name = null;
     name = ToString();
+    if (String.IsNullOrEmpty(name))
+        return name;
     String capName = (char)(Char.ToUpper(name[0])) + name.Substring(1);
     return capName;
   }
@@ -290,7 +294,7 @@ public abstract partial class CDataEntity
 	    {
 		return null;
 	    }
-	    pairsPk += (pairsPk == ""  ? "" : " and ") + "\"" + pinfo.Name + "\" LIKE :" + pinfo.Name;
+	    pairsPk += (pairsPk == ""  ? "" : " and ") + "\"" + pinfo.Name + "\" = :" + pinfo.Name;
 	    retVal.Parameters.AddWithValue(pinfo.Name, pinfo.GetValue(this, null));
 	  }
       retVal.CommandText = "DELETE FROM \"" + dbUserName + "\".\"" + tableName + "\" WHERE " + pairsPk + ";";
