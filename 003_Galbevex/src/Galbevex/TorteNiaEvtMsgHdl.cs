@@ -20,7 +20,7 @@ namespace Galbevex
         private bool            bInterruptLogMessagesProcessing; // interrupt messages logging
         private ArrayList       eventLoggersList;             // list of interested handlers
         private static TorteNiaEvtMsgHdl instance = new TorteNiaEvtMsgHdl(); // return singleton instance
-        private static Queue    logMessagesQueue = new Queue();
+        private static Queue    logMessagesQueue = Queue.Synchronized(new Queue());
         /// <summary>
         /// Return singleton instance.
         /// </summary>
@@ -201,7 +201,7 @@ namespace Galbevex
         private TorteNiaEvtMsgHdl()
         {
             loggingSemaphore = new Semaphore(0, 1);
-            exitSemaphore = new Semaphore(1, 1);
+            exitSemaphore = new Semaphore(0, 1);
             loggersListModifySemaphore = new Semaphore(1, 1);
             bInterruptLogMessagesProcessing = false;
             // message queue object
