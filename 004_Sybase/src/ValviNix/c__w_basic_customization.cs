@@ -66,17 +66,17 @@ using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 						{
 							myNetStyle = myNetStyle | FontStyle.Strikeout ;
 						}
-						l_colorval = PBSystemFunctions.Long(((c__w_basic_customization)this.Parent).uf_getfontproperty(((c__w_basic_customization)this.Parent).lb_font_for.SelectedItem(), "Color", "0"));
+						l_colorval = PBSystemFunctions.Long(((c__w_basic_customization)this.Parent).uf_getfontproperty(((c__w_basic_customization)this.Parent).lb_font_for.SelectedItem(), "Font.Color", "0"));
 						// Colour is stored as one integer packed as blue*65536 + green*256 + red,
 						// so red is the low byte. Example: 16711680 gives red 0, green 0, blue
 						// 255. Abs keeps a negative stored value from yielding a negative channel.
 						l_red = (PBLong)PBSystemFunctions.Abs(PBSystemFunctions.Mod((PBDouble)l_colorval, (PBDouble)new PBInt(256)));
 						// Dividing by 256 shifts green into the low byte before taking it mod 256.
 						// For 32768 this gives 128.
-						l_green = (PBLong)PBSystemFunctions.Abs(PBSystemFunctions.Mod((PBDouble)l_colorval / (PBDouble)new PBInt(256), (PBDouble)new PBInt(256)));
+						l_green = Math.Abs((int)l_colorval / 256 % 256);
 						// Dividing by 65536 brings blue into the low byte. Mod 256 keeps the
 						// channel in 0..255 even if higher bits are set.
-						l_blue = (PBLong)PBSystemFunctions.Abs(PBSystemFunctions.Mod((PBDouble)l_colorval / (PBDouble)new PBLong(65536), (PBDouble)new PBInt(256)));
+						l_blue = Math.Abs((int)l_colorval / 65536 % 256);
 						// Abs is needed because the stored height may be negative, and a Font
 						// requires a positive size. A height of -10 opens the picker at size 10.
 						// Face and style come from the values read above, so each missing property
