@@ -42,11 +42,11 @@ public class c__gf_add_missing_objects : PBFunction_Object
                 ls_CobjName = (PBString)(object)((PBArray)lsa_CobjNames)[ll_count];
                 {
                     IPBValue[] lva_into = new IPBValue[] { (IPBValue)ll_total };
-                    // Counts settings whose Name starts with the object name plus a dot, compared
+                    // Counts this report's settings whose Name starts with the object name plus a dot, compared
                     // case-insensitively, so any saved property counts as existing settings.
                     PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis,
-                                 new DBStatement(new DBStatement(new string[] { "select count (\"Name\") from \"ReportSetting\"    where Upper (\"Name\")like Upper (", " +'.%')" }, new IPBValue[] { (IPBValue)ls_CobjName }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
-                                 new IPBValue[] { (IPBValue)ls_CobjName },
+                                 new DBStatement(new DBStatement(new string[] { "select count (\"Name\") from \"ReportSetting\"    where Upper (\"Name\")like Upper (", " +'.%') and \"Report\" = ", "" }, new IPBValue[] { (IPBValue)ls_CobjName, (IPBValue)as_report }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }),
+                                 new IPBValue[] { (IPBValue)ls_CobjName, (IPBValue)as_report },
                                  lva_into,
                                  new PBDataType[] { PBDataType.Long },
                                  (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
