@@ -91,8 +91,8 @@ public class c__gf_get_report_from_database : PBFunction_Object
 			if (c__gf_str2array.gf_str2array(dswork.Describe(new PBString("DataWindow.Objects")), new PBString("\t"), ref lsa_objects) > new PBInt(0))
 			{
 				ls_sql = new PBString("insert into \"Report\" (\"ListID\", \"Name\"");
-				// The Name value is not quote-escaped, unlike the other string columns.
-				ls_sqlwrk = new PBString(") on existing update values ('") + as_report_id + new PBString("', '") + dswork.GetItemString(1, new PBString("Name")) + new PBString("'");
+				// The Name value is quote-escaped like the other string columns.
+				ls_sqlwrk = new PBString(") on existing update values ('") + as_report_id + new PBString("', '") + c__gf_replace.gf_replace(dswork.GetItemString(1, new PBString("Name")), new PBString("'"), new PBString("''")) + new PBString("'");
 				for (ll_count = new PBLong(1); ll_count <= PBSystemFunctions.UpperBound(lsa_objects); ll_count += new PBLong(1)) 
 				{
 					// ListID and Name are already in the column list and the values clause, so
