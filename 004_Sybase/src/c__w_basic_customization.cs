@@ -75,20 +75,23 @@ public partial class c__w_basic_customization : PBWindow
     PBTransaction transaction = (PBTransaction) c__imdesktop.GetCurrentApplication().sqlca;
     PBSQL.Select(rtthis, selectStatement, variables, results, dataTypes, transaction);
     templateName = (PBString) (object) results[0];
-    // On a failed lookup the window is closed with an empty string. The remaining steps still run
-    // after CloseWithReturn in this method, so anything added below must tolerate a template that
-    // was not found.
+    // On a failed lookup the window is closed with an empty string and the remaining steps are
+    // skipped.
     if ((bool) (((PBTransaction) c__imdesktop.GetCurrentApplication().sqlca).SQLCode != (PBLong) new PBInt(0)))
     {
       PBWinFunctions.MessageBox(new PBString("SQL error"), ((PBTransaction) c__imdesktop.GetCurrentApplication().sqlca).SQLErrText);
       PBWinFunctions.CloseWithReturn((PBWindow) this, new PBString(""));
+      return;
     }
     this.st_selected_template.Text = templateName;
     this.uf_prepare_colorscheme();
     // uf_prepare_fields fails on an SQL error, and also when the template has none of the
     // font-bearing object groups. Either way the window closes with an empty string.
     if (!(bool) this.uf_prepare_fields())
+    {
       PBWinFunctions.CloseWithReturn((PBWindow) this, new PBString(""));
+      return;
+    }
     this.uf_set_checkboxes();
     this.uf_arrange();
     this.ue_refresh();
