@@ -52,9 +52,9 @@ public partial class c__w_customization : Sybase.PowerBuilder.Win.PBWindow
         }
         else if ((bool)(as_name == new PBString("title")))
         {
-            // The title is stored wrapped in single quotes; a quote inside the title text itself
-            // is not escaped here.
-            c__imdesktop.GetCurrentApplication().sqlca.setreportparameter(is_report_id, GetName(dwObject, al_row) + new PBString(".text"), new PBString("'") + PBSystemFunctions.String(GetItem(dwObject, "title", al_row)) + new PBString("'"));
+            // The title is stored wrapped in single quotes; tildes and quotes inside the title text
+            // are escaped with a tilde.
+            c__imdesktop.GetCurrentApplication().sqlca.setreportparameter(is_report_id, GetName(dwObject, al_row) + new PBString(".text"), new PBString("'") + new PBString(PBSystemFunctions.String(GetItem(dwObject, "title", al_row)).ToString().Replace("~", "~~").Replace("'", "~'")) + new PBString("'"));
         }
         else if (ordered && (bool)(as_name == new PBString("order")))
         {

@@ -121,10 +121,10 @@ public partial class c__w_customization : PB.Win.PBWindow
                 ((PB.PBDWObject) adw_list.Object)[new PB.PBString("title"), new PB.PBUInt((ushort) 1), new PB.PBUnboundedLongArray(new PB.PBLong[1]
                 {
                     ll_loop
-                })] = (PB.PBAny) c__gf_replace.gf_replace(c__imdesktop.GetCurrentApplication().sqlca.getreportparameter((PB.PBString) this.is_report_id, (PB.PBString) (((PB.PBDWObject) adw_list.Object)[new PB.PBString("name"), new PB.PBUInt((ushort) 1), new PB.PBUnboundedLongArray(new PB.PBLong[1]
+                })] = (PB.PBAny) new PB.PBString(System.Text.RegularExpressions.Regex.Replace(c__imdesktop.GetCurrentApplication().sqlca.getreportparameter((PB.PBString) this.is_report_id, (PB.PBString) (((PB.PBDWObject) adw_list.Object)[new PB.PBString("name"), new PB.PBUInt((ushort) 1), new PB.PBUnboundedLongArray(new PB.PBLong[1]
                 {
                     ll_loop
-                }), PB.PBBoolean.True] + (PB.PBAny) new PB.PBString(".text"))), new PB.PBString("'"), new PB.PBString(""));
+                }), PB.PBBoolean.True] + (PB.PBAny) new PB.PBString(".text"))).ToString(), "~(.)|'", "$1"));
 
                 // The format is not read under the column's own key. It is read under the value
                 // stored in its ".linkedTo" parameter.

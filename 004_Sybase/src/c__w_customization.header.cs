@@ -63,7 +63,7 @@ public partial class c__w_customization : PBWindow
 				continue;
 			}
 			adw_list.SetItem(ll_row, new PBString("protectrow"), (PBAny)new PBInt(0));
-			adw_list.SetItem(ll_row, new PBString("title"), (PBAny)c__gf_replace.gf_replace(lt_sqlca.getreportparameter(this.is_report_id, ls_name + new PBString(".text")), new PBString("'"), new PBString("")));
+			adw_list.SetItem(ll_row, new PBString("title"), (PBAny)new PBString(System.Text.RegularExpressions.Regex.Replace(lt_sqlca.getreportparameter(this.is_report_id, ls_name + new PBString(".text")).ToString(), "~(.)|'", "$1")));
 			ls_link = lt_sqlca.getreportparameter(this.is_report_id, ls_name + new PBString(".linkedTo"));
 			adw_list.SetItem(ll_row, new PBString("hasformat"), (PBAny)(c__gf_empty.gf_empty(lt_sqlca.getreportparameter(this.is_report_id, ls_link + new PBString(".format"))) ? new PBInt(0) : new PBInt(1)));
 		}
