@@ -121,14 +121,14 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			return new PBLong(0);
 		}
 
-		// Row 0 is treated as row 1. The preview is rebuilt only when the ListID changes, and
+		// Row 0 is treated as row 1 when the list has rows. The preview is rebuilt only when the ListID changes, and
 		// never while ib_process_sort is set.
 		public override PBLong rowfocuschanged(PBLong currentrow)
 		{
 			base.rowfocuschanged(currentrow);
 			try
 			{
-				if ((PBBoolean)(currentrow == new PBInt(0)))
+				if ((PBBoolean)(currentrow == new PBInt(0) & this.RowCount() > new PBInt(0)))
 				{
 					currentrow = new PBInt(1);
 				}
@@ -197,6 +197,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 					{
 						((c__w_customize_reports)this.Parent).ib_changed = new PBBoolean(false);
 						((c__w_customize_reports)this.Parent).ue_back();
+						return new PBLong(0);
                     }
 
 					if ((PBBoolean)(ll_cnt != new PBInt(0)))
@@ -216,6 +217,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 					{
 						((c__w_customize_reports)this.Parent).ib_changed = new PBBoolean(false);
 						((c__w_customize_reports)this.Parent).ue_back();
+						return new PBLong(0);
                     }
 
 					((c__w_customize_reports)this.Parent).ib_changed = new PBBoolean(true);
@@ -241,6 +243,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 				{
 					((c__w_customize_reports)this.Parent).ib_changed = new PBBoolean(false);
 					((c__w_customize_reports)this.Parent).ue_back();
+					return new PBLong(0);
                 }
 
 				((c__w_customize_reports)this.Parent).ib_changed = new PBBoolean(true);
