@@ -89,6 +89,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			if (!(PBBoolean)c__imdesktop.GetCurrentApplication().sqlca.uf_begin_trans())
 			{
 				global::Sybase.PowerBuilder.Win.PBSystemFunctions.Close(this);
+				return;
             }
 
 			// Counted only after uf_begin_trans succeeds; if it fails, the window closes before
@@ -97,6 +98,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			if (!(PBBoolean)this.uf_prepare_report_list())
 			{
 				global::Sybase.PowerBuilder.Win.PBSystemFunctions.Close(this);
+				return;
             }
 
 			// Bound after the report types are loaded, so retrieving the templates uses the same
@@ -279,7 +281,9 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			c__imdesktop.GetCurrentApplication().sqlca.deletereport(as_report_id);
 			if ((PBBoolean)(!(PBBoolean)c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0))))
 			{
+				this.ib_changed = new PBBoolean(false);
 				this.ue_back();
+				return;
 			}
 
 			// Moves to the row above the deleted one; deleting row 1 gives row 0.
@@ -344,6 +348,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			{
 				this.ib_changed = new PBBoolean(false);
 				this.ue_back();
+				return;
             }
 
 			c__imdesktop.GetCurrentApplication().sqlca.setreportdefault(ls_newid);
@@ -351,6 +356,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			{
 				this.ib_changed = new PBBoolean(false);
 				this.ue_back();
+				return;
             }
 
 			this.dw_report_list.ScrollToRow(ll_newrow);
@@ -590,6 +596,7 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 			if ((PBBoolean)(ll_row < new PBInt(1) | ll_row > this.dw_report_list.RowCount()))
 			{
 				((PBSessionBase)global::Sybase.PowerBuilder.Win.PBSession.CurrentSession).PostMethod(this.dw_report_list, "rowfocuschanged", new PBArgument[] { new PBArgument(new PBInt(1), ParameterStyle.ByValue, typeof(PBInt)) });
+				return;
 			}
 
 			// If a row is still selected, the list only scrolls to it. Any other case posts
@@ -737,7 +744,10 @@ public partial class c__w_customize_reports : global::Sybase.PowerBuilder.Win.PB
 						new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), 
 						new IPBValue[] { loc_listid }, loc_values, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 				lblb_srd = (PBBlob)loc_values[0];
-				c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0));
+				if ((PBBoolean)(!(PBBoolean)c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0))))
+				{
+					return;
+				}
 				// A non-empty stored SRD means the template was saved before; returning here keeps
 				// it from being overwritten.
 				if ((PBBoolean)(PBSystemFunctions.Len(PBSystemFunctions.String((PBAny)lblb_srd)) > new PBInt(0)))
