@@ -84,11 +84,16 @@ public partial class c__w_basic_customization : PBWindow
 				((c__w_basic_customization)this.Parent).ib_logo,
 				c__imdesktop.GetCurrentApplication().sqlca);
 			
+			if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
+			{
+				PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Could not update logo! SQL Error:\n\n") + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText, new PBIconValue(PBIcon.StopSign));
+				return 0;
+			}
+			
 			((c__w_basic_customization)this.Parent).ib_changed = true;
 			((c__w_basic_customization)this.Parent).uf_preview();
 			
-			// The database result is not checked here, so ib_changed is set and the preview
-			// refreshed even if UPDATEBLOB failed.
+			// ib_changed is set and the preview refreshed only after UPDATEBLOB succeeded.
 			return 0;
 		}
 
@@ -152,9 +157,9 @@ public partial class c__w_basic_customization : PBWindow
 					c__imdesktop.GetCurrentApplication().sqlca);
 			}
 			
-			// When the box is checked no update runs above, so this test sees the SQLCode left by
-			// whatever statement ran last on sqlca.
-			if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
+			// When the box is checked no update runs above, so SQLCode is tested only after the
+			// update has run.
+			if (!((c__w_basic_customization)this.Parent).cbx_logo.Checked && c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
 			{
 				// On failure the work is rolled back, ib_changed is reset and the dialog is
 				// closed, so the caller sees no change.
