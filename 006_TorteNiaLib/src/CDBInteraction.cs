@@ -927,7 +927,7 @@ public class CDBInteraction
         this.cmd.Prepare();
         dbValue = this.cmd.ExecuteScalar();
 
-        return dbValue == null ? true : false;
+        return dbValue != null ? true : false;
     }
 
     // Метод выявляет UoM и UoMSet (идентификатор UoM и ид. UoM set)
@@ -1139,7 +1139,7 @@ public class CDBInteraction
 
         if (dataReader.Read())
         {
-            if (string.IsNullOrEmpty(dataReader[1] as string))
+            if (string.IsNullOrEmpty(dataReader[1] as string) && !dataReader.IsDBNull(2))
             {
                 unitOfMeasure = dataReader.GetString(2);
             }
@@ -1221,10 +1221,10 @@ public class CDBInteraction
     public bool updateDataSet(DataSet dataSet)
     {
         Exception ex = null;
-        Console.WriteLine(adapter.TableMappings[0]);
-
         try
         {
+            Console.WriteLine(adapter.TableMappings[0]);
+
             if (adapter.Update(dataSet) == 0)
             {
                 return false;
