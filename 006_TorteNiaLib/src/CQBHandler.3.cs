@@ -894,7 +894,7 @@ public partial class CQBHandler : IDisposable
                                             {
                                                 customerAddress.addr5 = xmln.ChildNodes[ik].InnerText;
                                             }
-                                            else if (xmlAddressList.ChildNodes[ik].Name == "Name")
+                                            else if (xmln.ChildNodes[ik].Name == "Name")
                                             {
                                                 customerAddress.name = xmln.ChildNodes[ik].InnerText;
                                             }
