@@ -747,10 +747,10 @@ public partial class CQBHandler : IDisposable
                                 queryActions.Add(new CDirectSql(sql));
 
                                 quick_bill_node = customer_ret_node.SelectSingleNode("ShipToAddress");
-                                if (quick_bill_node == null)
+                                insertActions = new ArrayList();
+                                if (quick_bill_node != null)
                                 {
-                                    insertActions = new ArrayList();
-                                    System.Xml.XmlNodeList aux_node_list = xmldoc.GetElementsByTagName("CustomerRet");
+                                    System.Xml.XmlNodeList aux_node_list = customer_ret_node.SelectNodes("ShipToAddress");
                                     foreach (System.Xml.XmlNode aux_node in aux_node_list)
                                         if (aux_node.Name == "ShipToAddress")
                                         {
