@@ -7,6 +7,7 @@ using System.Data;
 using System.Xml;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using Interop.QBFC12;
 using System.Resources;
 using Galbevex;
@@ -163,15 +164,15 @@ public partial class CQBHandler : IDisposable
                     {
                         //получить кол-во по Bin
                         node = itemSite.SelectSingleNode("QuantityOnHand");
-                        Double QuantityOnHand = Convert.ToDouble(node.InnerText);
+                        Double QuantityOnHand = Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture);
 
                         //обновить кол-во в секции запроса
                         node = n.SelectSingleNode("QuantityAdjustment/QuantityDifference");
                         // The request line arrives holding a quantity, and it is replaced by that
                         // quantity minus what is on hand at the same bin. For example, 12 in the
                         // request with 9 on hand becomes 3.
-                        Double QuantityDifference = Convert.ToDouble(node.InnerText) - QuantityOnHand;
-                        node.InnerText = QuantityDifference.ToString();
+                        Double QuantityDifference = Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture) - QuantityOnHand;
+                        node.InnerText = QuantityDifference.ToString(CultureInfo.InvariantCulture);
                         // Only the first site whose bin matches is used. A line with no matching
                         // bin keeps its quantity unchanged.
                         break;
@@ -191,7 +192,7 @@ public partial class CQBHandler : IDisposable
 	} 
 
 	/// <summary>
-	/// With disposing true, only managed resources are released. The finalizer path releases
+	/// With disposing true, managed and unmanaged resources are released. The finalizer path releases
 	/// unmanaged ones.
 	/// </summary>
 	protected virtual void Dispose(bool disposing) 
@@ -199,6 +200,7 @@ public partial class CQBHandler : IDisposable
 		if(disposing) 
 		{ 
 			releaseManagedResources();
+			releaseUnmanagedResources();
 		} 
 		else 
 		{ 
