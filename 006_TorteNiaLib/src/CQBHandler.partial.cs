@@ -74,6 +74,11 @@ public partial class CQBHandler : IDisposable
                         // The item's type decides the request kind and also which Ret interface
                         // the response is read as. The two must agree.
                         qbXMLType = dbWrapper.execScalar("Select ItemType from InventoryDetails where ListID = '" + quoteSql(listId) + "';") as String;
+                        if (!String.IsNullOrEmpty(qbXMLType) && !qbXMLType.Equals("InventoryPart") && !qbXMLType.Equals("InventoryAssembly") && !qbXMLType.Equals("Service") && !qbXMLType.Equals("OtherCharge"))
+                        {
+                            logMessage("Skipped inventory item " + row["FullName"].ToString() + ". Item type " + qbXMLType + " is not supported for upload.", EventLogger.SeverityStatus.Warning);
+                            continue;
+                        }
                         settings = new XmlWriterSettings();
                         settings.NewLineOnAttributes = false;
                         settings.Indent = true;
@@ -89,9 +94,7 @@ public partial class CQBHandler : IDisposable
                         // Each request holds one message, so stopOnError only affects that item.
                         xw.WriteAttributeString("onError", "stopOnError");
                         // A missing ItemType falls back to an inventory part request. An ItemType
-                        // other than the four known ones opens no Mod element. Its ListID and
-                        // EditSequence then go straight under the Rq element, and the Rq element
-                        // is closed as if it were the Mod element.
+                        // other than the four known ones has already been skipped above.
                         if (String.IsNullOrEmpty(qbXMLType))
                         {
                             xw.WriteStartElement("ItemInventoryModRq", null);
