@@ -334,7 +334,7 @@ using Microsoft.Win32;
                     // Module1.bg is evaluated once and then cached. It is true when the
                     // "Generate.Barcode" config point is non-empty. The read runs inside a
                     // transaction that is always rolled back, since it only reads.
-                    if (Module1.bg == false)
+                    if ((Module1.bg == false) && (dbWrapper != null))
                     {
 
                         // To support barcode printing feature (DB may be not connected).
@@ -610,13 +610,17 @@ using Microsoft.Win32;
                                                 {
                                                     // Remove processed request from queue.
                                                     requestsQueue.Dequeue();
+                                                    qbClosingSemaphore.Release(1);
                                                 }
                                                 else
                                                 {
                                                     isDataRecoveryCompleted = false;
                                                     Module1.bf = true;
                                                 }
-                                                qbClosingSemaphore.Release(1);
+                                            }
+                                            else
+                                            {
+                                                requestsQueue.Dequeue();
                                             }
                                         }
                                         else if (Data[1].Trim(new char[] { '|' }) == "Started")
@@ -629,6 +633,14 @@ using Microsoft.Win32;
                                             // Remove processed request from queue.
                                             requestsQueue.Dequeue();
                                         }
+                                        else
+                                        {
+                                            requestsQueue.Dequeue();
+                                        }
+                                    }
+                                    else
+                                    {
+                                        requestsQueue.Dequeue();
                                     }
 
                                 }
@@ -732,7 +744,6 @@ using Microsoft.Win32;
                                                     isDataRecoveryCompleted = false;
                                                     Module1.bf = true;
 
-                                                    qbClosingSemaphore.Release(1);
                                                     unitsSemaphore.Release(1);
 
                                                     continue;
@@ -946,9 +957,21 @@ using Microsoft.Win32;
                                                 // UI extension events are not processed here.
                                                 requestsQueue.Dequeue();
                                             }
+                                            else
+                                            {
+                                                requestsQueue.Dequeue();
+                                            }
+                                        }
+                                        else
+                                        {
+                                            requestsQueue.Dequeue();
                                         }
                                     }
 #endregion
+                                }
+                                else
+                                {
+                                    requestsQueue.Dequeue();
                                 }
 
                                 // Release lock.
@@ -1074,6 +1097,7 @@ using Microsoft.Win32;
                 catch (ThreadAbortException)
                 {
                     // A thread abort ends the loop at once. The cleanup below still runs.
+                    Thread.ResetAbort();
                     break;
                 }
                 catch (System.Exception e)
