@@ -293,10 +293,14 @@ using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 							ls_listid = dw_details.GetItemString(ll_item, new PBString("inventorydetails_listid"));
 							lb_found = new PBBoolean(false);
 							// Rows sharing a QuickBooks item id get one adjustment line only,
-							// taken from the first such row. Later duplicates are still marked
-							// loaded below.
+							// taken from the first such selected row. Later duplicates are still
+							// marked loaded below.
 							for (ll_previtem = (PBLong)new PBInt(1); (bool)(ll_previtem <= ll_item - (PBLong)new PBInt(1)); ll_previtem += (PBLong)new PBInt(1))
 							{
+								if ((bool)(dw_details.GetItemNumber(ll_previtem, new PBString("selected")) == (PBDouble)new PBInt(0)))
+								{
+									continue;
+								}
 								if ((bool)(ls_item_listid == dw_details.GetItemString(ll_previtem, new PBString("inventorydetails_qblistid"))))
 								{
 									lb_found = new PBBoolean(true);
@@ -420,7 +424,10 @@ using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 					// The status code of the first response decides success. 0 means the
 					// adjustment was accepted.
 					ll_result = PBSystemFunctions.Integer(((PBExtObject)(object)uf_ole_invoke(uf_ole_property((PBExtObject)loo_response, "responselist"), "getat", (PBAny)new PBInt(0)).Value)[new PBString("statuscode"), PBBoolean.True]);
-					PBSystemFunctions.MessageBox(new PBString("Warning"), new PBString("Failed to upload ") + ls_itemsname + new PBString(" to QuickBooks.") + new PBString(" Make sure QuickBooks company file is opened in single-user mode and ") + c__imdesktop.GetCurrentApplication().cappname + new PBString(" has permission to connect to company file."), new PBIconValue((PBIcon)2));
+					if ((bool)(ll_result != new PBInt(0)))
+					{
+						PBSystemFunctions.MessageBox(new PBString("Warning"), new PBString("Failed to upload ") + ls_itemsname + new PBString(" to QuickBooks.") + new PBString(" Make sure QuickBooks company file is opened in single-user mode and ") + c__imdesktop.GetCurrentApplication().cappname + new PBString(" has permission to connect to company file."), new PBIconValue((PBIcon)2));
+					}
 				}
 				catch (Exception e)
 				{
@@ -445,6 +452,14 @@ using PBSystemFunctions = Sybase.PowerBuilder.Win.PBSystemFunctions;
 			}
 			catch (PBThrowableE)
 			{
+			}
+			finally
+			{
+				dw_details.Enabled = new PBBoolean(true);
+				dw_header.Enabled = new PBBoolean(true);
+				cb_cancel.Enabled = new PBBoolean(true);
+				cb_save.Enabled = new PBBoolean(true);
+				uo_progressctl.Visible = new PBBoolean(false);
 			}
 			return new PBBoolean(false);
 		}
