@@ -61,6 +61,7 @@
 				if (ls_Setting == new PBString("false")) {
 					// Item 2 is "Don't warn me", which matches a saved "false".
 					this.ddlb_serial_warning.SelectItem(new PBInt(2));
+					this.warn = new PBString("false");
 				} else {
 					this.ddlb_serial_warning.SelectItem(new PBInt(1));
 				}
@@ -72,6 +73,7 @@
 				if (ls_Setting == new PBString("false")) {
 					// Same mapping as the serial branch, for the lot list.
 					this.ddlb_lot_warning.SelectItem(new PBInt(2));
+					this.warn = new PBString("false");
 				} else {
 					this.ddlb_lot_warning.SelectItem(new PBInt(1));
 				}
@@ -80,9 +82,9 @@
 			return new PBLong(0);
 		}
 
-		// Starts as "true" and changes only when the user picks an item. Opening and pressing OK
-		// without touching a list sends "true" even when the saved setting was "false", because
-		// the selections made in open() do not set it.
+		// Starts as "true"; open() sets it to "false" when the saved setting is "false", and
+		// after that it changes only when the user picks an item, so pressing OK without
+		// touching a list sends back the saved setting.
 		[PBVariableAttribute(Sybase.PowerBuilder.VariableTypeKind.INSTANCE, "warn", null, "w_additional_serial_lot_settings", (object)"true", typeof(PBString), Sybase.PowerBuilder.PBModifier.Null, "warn = \"true\"")]
 		public PBString warn = new PBString("true");
 
