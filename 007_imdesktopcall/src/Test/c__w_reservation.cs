@@ -158,6 +158,10 @@ public partial class c__w_reservation : c__uo_window
 			// Update is called with acceptance of pending text but without resetting the update
 			// flags.
 			ll_row = lds_import.Update(true, false);
+			if(ll_row < 0)
+			{
+				return new Sybase.PowerBuilder.PBBoolean(false);
+			}
 		}
 		catch(System.DivideByZeroException)
 		{
@@ -279,6 +283,10 @@ ls_isexported_tohh,
 ls_isexported_tohh}), new Sybase.PowerBuilder.IPBValue[]{ls_linkedlistid,
 ls_isexported_tohh,
 ls_isexported_tohh}, (Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							if((bool)(((Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca).SQLCode < 0))
+							{
+								return new Sybase.PowerBuilder.PBBoolean(false);
+							}
 							// "on existing update" makes this insert replace a row that already
 							// exists for the same Invoice. Both TimeCreated and TimeModified are
 							// then set to the current time.
@@ -287,6 +295,10 @@ ls_isexported_tohh}, (Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentA
 ",CURRENT TIMESTAMP,CURRENT TIMESTAMP)"}, new Sybase.PowerBuilder.IPBValue[]{ls_isexported_tohh,
 ls_descr}), new Sybase.PowerBuilder.IPBValue[]{ls_isexported_tohh,
 ls_descr}, (Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							if((bool)(((Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca).SQLCode < 0))
+							{
+								return new Sybase.PowerBuilder.PBBoolean(false);
+							}
 							// The signature bytes are written by a separate updateblob. It needs
 							// the InvoiceSignature row that the insert above creates, so the two
 							// statements must stay in this order.
@@ -295,6 +307,10 @@ ls_descr}, (Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication
 " "}, new Sybase.PowerBuilder.IPBValue[]{blb_data,
 ls_isexported_tohh}), new Sybase.PowerBuilder.IPBValue[]{blb_data,
 ls_isexported_tohh}, blb_data, (Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							if((bool)(((Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca).SQLCode < 0))
+							{
+								return new Sybase.PowerBuilder.PBBoolean(false);
+							}
 							uo_progressctrl.hpb_progress.StepIt();
 						}
 
