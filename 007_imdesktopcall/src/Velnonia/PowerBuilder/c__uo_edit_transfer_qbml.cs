@@ -260,8 +260,11 @@
                 // ll_row is the current row. Every GetItem below reads from it, so the copied
                 // item, description, unit of measure and conversion ratio always come from the
                 // line that was current when the button was pressed. When no row is current,
-                // GetRow returns 0 and those reads have no row to read from.
+                // GetRow returns 0 and no line is added.
                 ll_row = ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.GetRow();
+                if((PBBoolean)(ll_row < new PBLong(1))) {
+                    return new PBLong(0);
+                }
                 ll_parent = new PBLong(0);
                 // The new bin line goes above the next top-level row (parent empty) that follows
                 // the current row, so the line ends up at the end of the current item's group.
@@ -270,7 +273,7 @@
                 if((PBBoolean)(ll_row < ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.RowCount())) {
                     // Find returns 0 when no later top-level row exists, so the line is appended.
                     // It returns a negative value on a bad expression.
-                    ll_parent = ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.Find(new PBString("parent = ''"), ll_row + new PBLong(1), ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.RowCount());
+                    ll_parent = ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.Find(new PBString("isnull(parent) or parent = ''"), ll_row + new PBLong(1), ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.RowCount());
                 }
                 ll_insert = ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.InsertRow(ll_parent);
                 ((c__uo_edit_transfer_qbml)(this.Parent)).dw_details.SetItem(ll_insert, new PBString("lineid"), Sybase.PowerBuilder.PBSystemFunctions.String(Sybase.PowerBuilder.PBSystemFunctions.Today(), new PBString("mmddyyyyhhmmssffffff")) + Sybase.PowerBuilder.PBSystemFunctions.String(ll_insert));
@@ -374,10 +377,10 @@
                 if((PBBoolean)(Sybase.PowerBuilder.PBSystemFunctions.IsNull(ll_count))) {
                     lb_label_errored = new PBBoolean(true);
                 }
-                // The counter row is created when the select found no row, or when it found a row
-                // whose IncrementValue is null. In the null case a second row with the same key is
-                // inserted, because no existing row is updated or deleted first.
+                // The counter row is created only when the select found no row; a row whose
+                // IncrementValue is null is counted as 0.
                 if((PBBoolean)((c__imdesktop.GetCurrentApplication().sqlca.SQLNRows == new PBLong(0)) | lb_label_errored)) {
+                    if((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLNRows == new PBLong(0))) {
                     Sybase.PowerBuilder.DB.PBSQL.Insert(((Sybase.PowerBuilder.PBSessionBase)(Sybase.PowerBuilder.Win.PBSession.CurrentSession)).rtthis, new Sybase.PowerBuilder.DB.DBStatement(new [] {
                                 "insert into \"TransactionIncrements\" (\"Prefix\",\"TransactionName\",\"IncrementValue\")   values ('M-','TransferOnDesktop',0)"}, ((Sybase.PowerBuilder.IPBValue[])(null))), null, c__imdesktop.GetCurrentApplication().sqlca);
                     // Any non-zero SQLCode counts as a failure of the insert, including 100. On
@@ -386,6 +389,7 @@
                     if((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLCode != new PBLong(0))) {
                         Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Failed to get Transfer No.\r\n") + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
                         return new PBString("");
+                    }
                     }
                     // Resets to zero so the new counter and the null-value case both produce "M-1"
                     // below.
