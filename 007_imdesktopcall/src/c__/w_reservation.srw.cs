@@ -117,10 +117,11 @@
 								lds_prefix.Object["workpointid", 1, new PBUnboundedLongArray(new PBLong[] { ll_rows1 })] = lds_devices_sales.GetItemString(ll_counter, "ListID");
 								li_startrow = ll_rows1;
 							}
-							// If the file's prefix is already held by any prefix row, including
+							// If the file's prefix is already held by any other prefix row than
 							// the one just created or reused for this device, a new prefix is
 							// fetched from the server for "Main" instead, so prefixes stay unique.
 							ls_find = new PBString("TransPrefix = '") + PBSystemFunctions.String(lds_devices_sales.Object["prefix", 1, new PBUnboundedLongArray(new PBLong[] { ll_counter }), PBBoolean.True]) + (PBString)("'");
+							ls_find = ls_find + (PBString)(" and GetRow() <> ") + PBSystemFunctions.String(li_startrow);
 							ll_rows = lds_prefix.Find(ls_find, 1, lds_prefix.RowCount());
 							if ((bool)(ll_rows > 0))
 							{
