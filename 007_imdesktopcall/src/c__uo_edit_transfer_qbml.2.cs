@@ -270,10 +270,9 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
             while (li_row <= li_count)
             {
                 ldwis_status = GetItemStatus(li_row, 0, new PBDWBufferValue(PBDWBuffer.Primary));
-                // Only statuses other than NotModified and DataModified count as a change. In a
-                // loaded header that was only edited, the result stays false; rows whose status is
-                // New or NewModified make it true.
-                if (ldwis_status != new PBDWItemStatusValue(PBDWItemStatus.NotModified) && ldwis_status != new PBDWItemStatusValue(PBDWItemStatus.DataModified))
+                // Any status other than NotModified counts as a change. Rows whose status is
+                // DataModified, New or NewModified make it true.
+                if (ldwis_status != new PBDWItemStatusValue(PBDWItemStatus.NotModified))
                 {
                     return true;
                 }
