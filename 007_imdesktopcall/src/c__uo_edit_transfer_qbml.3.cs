@@ -141,7 +141,7 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
             // Filtering needs the unit-of-measure child held by the parent object; -1 is returned
             // when it is not valid or holds no rows.
             if (PBSystemFunctions.IsValid(((c__uo_edit_transfer_qbml)(this.Parent)).idwc_um) == false) return new PBInt(-1);
-            if (((c__uo_edit_transfer_qbml)(this.Parent)).idwc_um.RowCount() <= 0) return new PBInt(-1);
+            if (((c__uo_edit_transfer_qbml)(this.Parent)).idwc_um.RowCount() + ((c__uo_edit_transfer_qbml)(this.Parent)).idwc_um.FilteredCount() <= 0) return new PBInt(-1);
             // An empty set gives a filter that is always true, so every unit is shown again.
             if (as_unitofmeasureset == "")
             {
@@ -183,9 +183,10 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
                 new string[] { "select \"Inventory\".\"QuantityOnHand\"     from \"Inventory\"    WHERE \"Inventory\".\"LocationID\" = ", " and \"Inventory\".\"InventoryItem\" = ", " " },
                 ((c__uo_edit_transfer_qbml)(this.Parent)).il_location_id_source, as_inventory_item_id
             );
+            if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode == 100) ld_qoh = new PBDecimal(0m, 4);
             // Each query is checked right after it runs, because the shared transaction's SQLCode
             // is overwritten by the next statement; on error nothing is written to the row.
-            if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
+            if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode < 0)
             {
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox("Error", "Can not receive QOH. SQL Error:\n\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText, new PBIconValue(PBIcon.StopSign));
                 return new PBInt(-1);
@@ -200,7 +201,8 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
                     new string[] { "select \"Inventory\".\"QuantityOnHand\"     from \"Inventory\"    WHERE \"Inventory\".\"LocationID\" = ", " and \"Inventory\".\"InventoryItem\" = ", " " },
                     al_receive_location_id, as_inventory_item_id
                 );
-                if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
+                if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode == 100) ld_qty = new PBDecimal(0m, 4);
+                if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode < 0)
                 {
                     Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox("Error", "Can not receive QOH. SQL Error:\n\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText, new PBIconValue(PBIcon.StopSign));
                     return new PBInt(-1);
@@ -213,7 +215,8 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
                     new string[] { "select \"transferitem\".\"fillquantity\"     from \"transferitem\"    join \"transfer\" on \"transfer\".\"listid\" = \"transferitem\".\"transferid\"    where \"transfer\".\"listid\" = ", "    and \"transferitem\".\"inventoryitem\" = ", " " },
                     ((c__uo_edit_transfer_qbml)(this.Parent)).is_transfer_id, as_inventory_item_id
                 );
-                if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
+                if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode == 100) ld_qty = new PBDecimal(0m, 4);
+                if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode < 0)
                 {
                     Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox("Error", "Can not get fill Qty. SQL Error:\n\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText, new PBIconValue(PBIcon.StopSign));
                     return new PBInt(-1);
