@@ -161,7 +161,7 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
 		if (ocount < RowCount()) 
 		{
 			// The next parent row after the current row marks where this block ends.
-			j = Find(new PBString("parent = ''"), ll_row + (PBLong)new PBInt(1), RowCount());
+			j = Find(new PBString("isnull(parent) or parent = ''"), ll_row + (PBLong)new PBInt(1), RowCount());
 			// With no later parent, the block runs to the last row, so the end marker is set one
 			// past RowCount.
 			if (j == (PBLong)new PBInt(0)) 
