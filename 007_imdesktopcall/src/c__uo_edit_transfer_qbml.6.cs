@@ -31,7 +31,7 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
 					ll_found = ((c__uo_edit_transfer_qbml)Parent).idwc_items.Find((PBString)"listid = '" + data + (PBString)"'", (PBLong)(PBInt)1, ll_rows);
 					// No hit means the user typed a full name, so the database is asked to resolve
 					// it to a list id among active inventory parts and assemblies.
-					if ((bool)((PBLong)ll_found == (PBInt)0))
+					if ((bool)((PBLong)ll_found <= (PBInt)0))
 					{
 						IPBValue[] lv_outputs = new IPBValue[1] { ls_listid };
 						DBStatement lst_select = new DBStatement(
