@@ -53,6 +53,7 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
 					PBSystemFunctions.MessageBox("Error", "Cannot record a blank transaction", new PBIconValue(PBIcon.StopSign));
 					return new PBBoolean(false);
 				}
+				ll_row_count = RowCount();
 
 			}
 
@@ -190,7 +191,8 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
 			if (DeleteRow(0) != 1) return -1;
 
 			if (!((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).ib_read_only) {
-				((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).cb_delete_bin.Enabled = !c__gf_empty.gf_empty(
+				((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).cb_delete_bin.Enabled = false;
+				if (GetRow() > 0) ((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).cb_delete_bin.Enabled = !c__gf_empty.gf_empty(
 					GetItemString(GetRow(), "parent"));
 				((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).cb_add_bin.Enabled = true;
 			}
@@ -300,11 +302,12 @@ public partial class c__uo_edit_transfer_qbml : PBUserObject
 			if (PBSystemFunctions.IsValid(((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).idwc_um) == 
 				false) return ld_ratio;
 
+			((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).idwc_um.SetFilter("");
+			((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).idwc_um.Filter();
 			ll_umlist_count = ((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).idwc_um.RowCount();
 			if (ll_umlist_count <= 0) return ld_ratio;
-			// The search covers only the rows idwc_um currently shows, which may be limited by a
-			// filter left from an earlier base unit lookup. For example, if the last lookup was
-			// for set A, a unit from set B is not found and the ratio is 1.0.
+			// The search covers all rows of idwc_um, since any filter left from an earlier base
+			// unit lookup is cleared first.
 			ll_found = ((c__uo_edit_transfer_qbml) (object) ( this.Parent ) ).idwc_um.Find(
 				"unitofmeasureset = '" + as_unitofmeasureset + "' and unitofmeasure_listid" +
 				" = '" + as_unitofmeasure + "'", 1, ll_umlist_count);
