@@ -57,6 +57,8 @@ using Sybase.PowerBuilder.DB;
 	 // The return value is never set, so every event handler in this file returns the default
 	 // PBLong.
 	 PBLong li_rtn = new PBLong();
+if ((bool)(row < (PBLong)1)){
+return li_rtn;}
 // Moving the highlight first keeps the list's current row in step with the row the user clicked.
 rowfocuschanged(row);
 ((c__uo_inventory_adjustement_settings)Parent).is_defaultadjustmentaccountid = (PBString)(object)((c__uo_inventory_adjustement_settings)Parent).dw_acct_list.Object["listid", (PBUInt)1, new PBUnboundedLongArray(new PBLong[]{row}), PBBoolean.True];
@@ -389,10 +391,10 @@ is_defaultadjustmentaccountname = (PBString)lv_accountname[0];
 // This uses the same rule as uf_save, where only the exact text "false" unchecks the box, so a
 // save with no changes writes nothing.
 cbx_managerapprovaladj.Checked = new PBString("false") != is_managerapprovalrequired;
-// The name is added after the empty item set up in _init and selected at position 1. The empty
-// item therefore stays selected, and the list holds two entries until the first pick in the
+// The name is inserted ahead of the empty item set up in _init and selected at position 1. The
+// list holds two entries until the first pick in the
 // clicked event.
-ddlb_acct_list.AddItem(is_defaultadjustmentaccountname);
+ddlb_acct_list.InsertItem(is_defaultadjustmentaccountname, (PBInt)1);
 ddlb_acct_list.SelectItem((PBInt)1);
 return li_rtn;	}	 
 	
