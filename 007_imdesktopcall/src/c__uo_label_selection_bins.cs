@@ -221,10 +221,14 @@ public  partial  class c__uo_label_selection_bins : Sybase.PowerBuilder.Win.PBUs
                 }
             }
         }
-        // Only the result of the last PrintDataWindow call decides whether the job is closed here.
+        // Only the result of the last PrintDataWindow call decides whether the job is closed or cancelled here.
         if (ll_ret > new PBInt(0))
         {
             PBSystemFunctions.PrintClose(ll_job_handle);
+        }
+        else
+        {
+            PBSystemFunctions.PrintCancel(ll_job_handle);
         }
         ((Sybase.PowerBuilder.IPBSession)Sybase.PowerBuilder.Win.PBSession.CurrentSession).DestroyObject(lds_label);
     }

@@ -233,5 +233,11 @@ namespace Sybase.PowerBuilder
             }
             catch (Exception) { return new PBInt(-1); }
         }
+
+        /// <summary>Cancels a print job: what was added to it is dropped and nothing is printed; -1 for an unknown job.</summary>
+        public static PBInt PrintCancel(PBLong job)
+        {
+            lock (jobs) return new PBInt(jobs.Remove(job.v) ? 1 : -1);
+        }
     }
 }
