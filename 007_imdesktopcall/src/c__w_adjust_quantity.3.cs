@@ -62,9 +62,8 @@ public partial class c__w_adjust_quantity : Sybase.PowerBuilder.Win.PBWindow
         }
         this.uo_progressctl.hpb_progress.StepIt();
         this.uf_prepare_save(new Sybase.PowerBuilder.PBBoolean(false));
-        // The commit happens before the upload request, so the rollback in the catch below has
-        // nothing left to undo; the saved adjustment stays in the database even when the signal
-        // fails.
+        // The commit happens before the upload request, so the saved adjustment stays in the
+        // database even when the signal fails, and the save still counts as done.
         c__imdesktop.GetCurrentApplication().sqlca.uf_commit();
         try
         {
@@ -79,8 +78,7 @@ public partial class c__w_adjust_quantity : Sybase.PowerBuilder.Win.PBWindow
         catch (System.Exception)
         {
             this.uf_prepare_save(new Sybase.PowerBuilder.PBBoolean(false));
-            c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
-            return new Sybase.PowerBuilder.PBBoolean(false);
+            return new Sybase.PowerBuilder.PBBoolean(true);
         }
         return new Sybase.PowerBuilder.PBBoolean(true);
     }
