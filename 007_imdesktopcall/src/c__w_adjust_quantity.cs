@@ -50,11 +50,11 @@ public partial class c__w_adjust_quantity : Sybase.PowerBuilder.Win.PBWindow {
             return;
         }
         this.dw_list.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
-        // If the retrieve finds no rows or fails, the window is closed. Execution still continues
-        // into the item query below.
+        // If the retrieve finds no rows or fails, the window is closed and the event stops there.
         if (this.dw_list.Retrieve(this.is_item_listid) < 1) {
             Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Error"), new Sybase.PowerBuilder.PBString("Cannot find information about inventory item"), new Sybase.PowerBuilder.PBIconValue(PBIcon.StopSign));
             Sybase.PowerBuilder.Win.PBSystemFunctions.Close(this);
+            return;
         }
         ;
         nint rtthis = ((PBSessionBase)Sybase.PowerBuilder.Win.PBSession.CurrentSession).rtthis;
@@ -236,6 +236,7 @@ public partial class c__w_adjust_quantity : Sybase.PowerBuilder.Win.PBWindow {
         ;
         Sybase.PowerBuilder.PBDecimal ldc_currentqty = new Sybase.PowerBuilder.PBDecimal(0);
         Sybase.PowerBuilder.PBDecimal ldc_requestqty = new Sybase.PowerBuilder.PBDecimal(0);
+        Sybase.PowerBuilder.PBBoolean lb_gapapplied = new Sybase.PowerBuilder.PBBoolean(false);
         Sybase.PowerBuilder.PBLong ll_adjustmentrow = Sybase.PowerBuilder.PBLong.DefaultValue;
         ;
         Sybase.PowerBuilder.PBLong ll_totalitems = Sybase.PowerBuilder.PBLong.DefaultValue;
@@ -338,14 +339,15 @@ public partial class c__w_adjust_quantity : Sybase.PowerBuilder.Win.PBWindow {
                 lds_inventoryadjustmentitem.SetItem(ll_adjustmentrow, new Sybase.PowerBuilder.PBString("InventoryAdjustmentItem_LineID"), ls_orderautoid);
                 lds_inventoryadjustmentitem.SetItem(ll_adjustmentrow, new Sybase.PowerBuilder.PBString("InventoryAdjustmentItem_InventoryItem"), this.is_item_listid);
                 lds_inventoryadjustmentitem.SetItem(ll_adjustmentrow, new Sybase.PowerBuilder.PBString("InventoryAdjustmentItem_UnitOfMeasure"), ls_um);
-                // Only the first row absorbs the gap between this database's total and the
+                // Only the first line written absorbs the gap between this database's total and the
                 // accounting package's total, so that gap is counted once and not once per
                 // location. Example: the local total is 120 and the package reports 100, giving
-                // totalinitialdifference = 20. The first row's old quantity of 50 is then recorded
-                // as 30, and every other row keeps its own figure. When multi-location mode is on,
+                // totalinitialdifference = 20. The first line's old quantity of 50 is then recorded
+                // as 30, and every other line keeps its own figure. When multi-location mode is on,
                 // the gap was never computed and nothing is subtracted.
-                if ((ll_itemrow == 1 && !this.ib_isquickbooksmlenabled)) {
+                if ((!lb_gapapplied && !this.ib_isquickbooksmlenabled)) {
                     ldc_currentqty.AssignFrom(((Sybase.PowerBuilder.PBDecimal)(((Sybase.PowerBuilder.PBDouble)(ldc_currentqty)) - this.totalinitialdifference)));
+                    lb_gapapplied = true;
                 }
                 lds_inventoryadjustmentitem.SetItem(ll_adjustmentrow, new Sybase.PowerBuilder.PBString("InventoryAdjustmentItem_OldQuantityInBaseUnit"), ldc_currentqty);
                 // The new quantity is stored exactly as typed. The difference from the old
