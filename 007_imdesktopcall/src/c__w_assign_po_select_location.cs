@@ -391,13 +391,14 @@ public partial class c__w_assign_po_select_location : PBWindow
 		}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 		ls_refnumber = (PBString)outputs[0];
 		ls_locationid = (PBString)outputs[1];
-		// On failure the window stays open with OK still enabled, and the list of sites is never
+		// On failure the window stays open with OK disabled, and the list of sites is never
 		// loaded.
 		if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)
 		{
 			PBSystemFunctions.MessageBox(new PBString("SQL error"), c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
-			// ids_locations is still null at this point, so pressing OK would fail on the
-			// GetItemNumber call.
+			// ids_locations is still null at this point, so OK is disabled to keep the
+			// GetItemNumber call from running.
+			cb_ok.Enabled = new PBBoolean(false);
 			return new PBLong(0);
 		}
 
@@ -408,6 +409,7 @@ public partial class c__w_assign_po_select_location : PBWindow
 		if (ids_locations.Retrieve() < 0)
 		{
 			PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Fail to retrieve sites"), new PBIconValue(PBIcon.StopSign));
+			cb_ok.Enabled = new PBBoolean(false);
 			return new PBLong(0);
 		}
 
