@@ -68,6 +68,11 @@ public partial class c__w_barcode_list : c__uo_window
 			else if ((bool)(MessageBox_arg0==new PBInt(2)))
 			{
 				uf_set_changed(new PBBoolean(false));
+				if ((bool)ib_is_row_and_beans_enable)
+				{
+					tab_items_bins.tabpage_items.ib_change=new PBBoolean(false);
+					tab_items_bins.tabpage_bins.ib_change=new PBBoolean(false);
+				}
 			}
 			else if ((bool)(MessageBox_arg0==new PBInt(3)))
 			{
@@ -367,6 +372,19 @@ public partial class c__w_barcode_list : c__uo_window
 			return;
 		}
 		tab_items_bins.tabpage_bins.ib_change=value;
+	}
+
+	private PBBoolean uf_is_current_changed()
+	{
+		if ((bool)!ib_is_row_and_beans_enable)
+		{
+			return uo_items.ib_change;
+		}
+		if ((bool)(current_tab_index==new PBInt(1)))
+		{
+			return tab_items_bins.tabpage_items.ib_change;
+		}
+		return tab_items_bins.tabpage_bins.ib_change;
 	}
 
 	[PBFunction("uf_is_inactive",new string[] {},PBModifier.Public,PBFunctionType.User)]
@@ -765,7 +783,15 @@ public partial class c__w_barcode_list : c__uo_window
 				// abandoned. No goes ahead with the data as it is on screen.
 				if ((bool)(MessageBox_arg0==new PBInt(1)))
 				{
-					((c__w_barcode_list)Parent).uf_save();
+					if ((bool)!((c__w_barcode_list)Parent).ib_is_row_and_beans_enable)
+					{
+						((c__w_barcode_list)Parent).uf_save();
+					}
+					else
+					{
+						((c__w_barcode_list)Parent).tab_items_bins.tabpage_items.uf_save();
+						((c__w_barcode_list)Parent).tab_items_bins.tabpage_bins.uf_save();
+					}
 					if ((bool)((c__w_barcode_list)Parent).uf_is_changed())
 					{
 						return new PBLong(0);
@@ -825,7 +851,15 @@ public partial class c__w_barcode_list : c__uo_window
 				// skipped.
 				if ((bool)(MessageBox_arg0==new PBInt(1)))
 				{
-					((c__w_barcode_list)Parent).uf_save();
+					if ((bool)!((c__w_barcode_list)Parent).ib_is_row_and_beans_enable)
+					{
+						((c__w_barcode_list)Parent).uf_save();
+					}
+					else
+					{
+						((c__w_barcode_list)Parent).tab_items_bins.tabpage_items.uf_save();
+						((c__w_barcode_list)Parent).tab_items_bins.tabpage_bins.uf_save();
+					}
 					if ((bool)((c__w_barcode_list)Parent).uf_is_changed())
 					{
 						return new PBLong(0);
@@ -920,6 +954,10 @@ public partial class c__w_barcode_list : c__uo_window
 				if ((bool)(MessageBox_arg0==new PBInt(1)))
 				{
 					((c__w_barcode_list)Parent).uf_save();
+					if ((bool)((c__w_barcode_list)Parent).uf_is_current_changed())
+					{
+						return new PBLong(0);
+					}
 					((c__w_barcode_list)Parent).uf_set_changed(new PBBoolean(false));
 					((c__w_barcode_list)Parent).uf_open_label_selection(li_currentrow);
 				}
