@@ -334,7 +334,7 @@ public partial class c__w_counting_application_preview : PBWindow
             if (currentrow > 0)
             {
                 ((c__w_counting_application_preview)(object)Parent).is_location_name = (PBString)((PBExtObject)((c__w_counting_application_preview)(object)Parent).dw_details.Object)[new PBString("location_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] { currentrow }), PBBoolean.True];
-                ((c__w_counting_application_preview)(object)Parent).il_location_id = (PBLong)((PBExtObject)((c__w_counting_application_preview)(object)Parent).dw_details.Object)[new PBString("location_name"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] { currentrow }), PBBoolean.True];
+                ((c__w_counting_application_preview)(object)Parent).il_location_id = (PBLong)((c__w_counting_application_preview)(object)Parent).dw_details.GetItemNumber(currentrow, new PBString("inventoryadjustment_LocationID"));
             }
             return new PBInt(0);
         }
