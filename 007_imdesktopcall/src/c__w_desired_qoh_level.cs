@@ -897,6 +897,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 				ll_current_row = ((c__w_desired_qoh_level)Parent).dw_list.GetRow();
 				ls_id = ((c__w_desired_qoh_level)Parent).dw_list.GetItemString(ll_current_row, "list_id");
 			}
+			((c__w_desired_qoh_level)Parent).is_window_filter = (PBString)"1=1";
 			((c__w_desired_qoh_level)Parent).dw_list.SetRedraw((PBBoolean)false);
 			((c__w_desired_qoh_level)Parent).dw_list.SetFilter((PBString)"");
 			((c__w_desired_qoh_level)Parent).dw_list.Filter();
@@ -966,6 +967,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			if ((PBBoolean)(ls_filter == (PBString)"")) {
 				return (PBLong)(PBInt)0;
 			}
+			ls_filter = (PBString)Regex.Replace(ls_filter.ToString(), "'", "~'");
 			ls_filter_column = ((c__w_desired_qoh_level)Parent).ddlb_filter.Text;
 			if ((PBBoolean)(ls_filter_column == (PBString)"All fields")) {
 				// "All fields" joins the text columns with spaces and matches the term anywhere in
@@ -992,7 +994,7 @@ public partial class c__w_desired_qoh_level : PBWindow {
 				lds_uom.SetTransObject((PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 				// This uses the drop-down's current Text instead of the stored index used
 				// elsewhere.
-				lds_uom.Retrieve(((c__w_desired_qoh_level)Parent).uf_get_location_id(((c__w_desired_qoh_level)Parent).ddlb_location.Text), ls_filter);
+				lds_uom.Retrieve(((c__w_desired_qoh_level)Parent).uf_get_location_id(((c__w_desired_qoh_level)Parent).ddlb_location.Text), PBSystemFunctions.Upper(PBSystemFunctions.Trim(((c__w_desired_qoh_level)Parent).sle_look_for.Text)));
 				li_row_count = (PBInt)lds_uom.RowCount();
 				li_index = (PBInt)1;
 				while((PBBoolean)(li_index <= li_row_count)) {
@@ -1135,12 +1137,17 @@ public partial class c__w_desired_qoh_level : PBWindow {
 			
 			if ((PBBoolean)(((c__w_desired_qoh_level)Parent).ib_change == (PBBoolean)true)) {
 				li_return_code = PBSystemFunctions.MessageBox((PBString)"Confirmation", (PBString)"Do you want to save  changes?", PBIcon.Question, PBButton.YesNoCancel);
-				// After Yes, the list is re-read even if saving failed, and ib_change is cleared
-				// just below.
+				// After Yes, a failed save keeps the old location and the edits; otherwise
+				// ib_change is cleared just below.
 				if (li_return_code == (PBInt)1) {
 					((c__w_desired_qoh_level)Parent).ue_save();
+					if ((PBBoolean)((c__w_desired_qoh_level)Parent).ib_change) {
+						SelectItem(((c__w_desired_qoh_level)Parent).ii_current_location_index);
+						return (PBLong)(PBInt)0;
+					}
 				}
 				else if (li_return_code == (PBInt)3) {
+					SelectItem(((c__w_desired_qoh_level)Parent).ii_current_location_index);
 					return (PBLong)(PBInt)0;
 				}
 			}
