@@ -446,7 +446,7 @@ public partial class c__w_edit_receive_transfer_ml : Sybase.PowerBuilder.Win.PBW
 	public virtual void ue_header_retrieve()
 	{
 		// PowerBuilder code start
-		uo_transfer.dw_header.SetTrans((Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+		uo_transfer.dw_header.SetTransObject((Sybase.PowerBuilder.PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 		uo_transfer.dw_header.Retrieve((Sybase.PowerBuilder.PBAny)uo_transfer.is_transfer_id, new Sybase.PowerBuilder.PBAny[0]);
 	}
 
@@ -903,6 +903,10 @@ public partial class c__w_edit_receive_transfer_ml : Sybase.PowerBuilder.Win.PBW
 				{
 					ls_temp_ril_location = ((Sybase.PowerBuilder.PBDataStore)lds_ril_info).GetItemString(new Sybase.PowerBuilder.PBLong(1), new Sybase.PowerBuilder.PBString("bin"));
 					ld_temp_ril_quantity = ((Sybase.PowerBuilder.PBDataStore)lds_ril_info).GetItemNumber(new Sybase.PowerBuilder.PBLong(1), new Sybase.PowerBuilder.PBString("remain_quantity"));
+					if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ld_temp_ril_quantity))
+					{
+						ld_temp_ril_quantity = (Sybase.PowerBuilder.PBDouble)new Sybase.PowerBuilder.PBInt(0);
+					}
 				}
 				else
 				{
@@ -913,6 +917,10 @@ public partial class c__w_edit_receive_transfer_ml : Sybase.PowerBuilder.Win.PBW
 				{
 					ls_temp_recv_location = ((Sybase.PowerBuilder.PBDataStore)lds_recv_location_info).GetItemString(new Sybase.PowerBuilder.PBLong(1), new Sybase.PowerBuilder.PBString("bin"));
 					ld_temp_recv_location_quantity = ((Sybase.PowerBuilder.PBDataStore)lds_recv_location_info).GetItemNumber(new Sybase.PowerBuilder.PBLong(1), new Sybase.PowerBuilder.PBString("remain_quantity"));
+					if ((bool)Sybase.PowerBuilder.PBSystemFunctions.IsNull((Sybase.PowerBuilder.PBAny)ld_temp_recv_location_quantity))
+					{
+						ld_temp_recv_location_quantity = (Sybase.PowerBuilder.PBDouble)new Sybase.PowerBuilder.PBInt(0);
+					}
 				}
 				else
 				{
