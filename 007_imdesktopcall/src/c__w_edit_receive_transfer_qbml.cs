@@ -93,6 +93,7 @@ public partial class c__w_edit_receive_transfer_qbml : PBWindow
 				uo_transfer.ib_close_it = new PBBoolean(true);
 				PBSystemFunctions.MessageBox("Information", "The list of items at source(target) location is not available at target(source) location. Transfer cannot be created.");
 				PBSystemFunctions.Close(this);
+				return ;
 			}
 		}
 		uo_transfer.dw_details.SetRedraw(false);
@@ -279,7 +280,7 @@ public partial class c__w_edit_receive_transfer_qbml : PBWindow
 	[Sybase.PowerBuilder.PBEvent("ue_header_retrieve")]
 	public virtual void ue_header_retrieve()
 	{
-		uo_transfer.dw_header.SetTrans(c__imdesktop.GetCurrentApplication().sqlca);
+		uo_transfer.dw_header.SetTransObject(c__imdesktop.GetCurrentApplication().sqlca);
 		uo_transfer.dw_header.Retrieve(uo_transfer.is_transfer_id);
 	}
 
@@ -588,6 +589,7 @@ public partial class c__w_edit_receive_transfer_qbml : PBWindow
 				if (lds_target.RowCount() > new PBInt(0)) {
 					ls_rcv_bin = lds_target.GetItemString(new PBInt(1), "bin");
 					ld_rcv_quantity = lds_target.GetItemNumber(new PBInt(1), "remain_quantity");
+					if (PBSystemFunctions.IsNull(ld_rcv_quantity)) ld_rcv_quantity = new PBInt(0);
 				}
 				else {
 					// -1 marks "no more target rows". A real remaining quantity of exactly -1
@@ -597,6 +599,7 @@ public partial class c__w_edit_receive_transfer_qbml : PBWindow
 				if (lds_source.RowCount() > new PBInt(0)) {
 					ls_from_bin = lds_source.GetItemString(new PBInt(1), "bin");
 					ld_fill_quantity = lds_source.GetItemNumber(new PBInt(1), "remain_quantity");
+					if (PBSystemFunctions.IsNull(ld_fill_quantity)) ld_fill_quantity = new PBInt(0);
 				}
 				else {
 					ld_fill_quantity = new PBInt(-1);
