@@ -157,15 +157,16 @@ public partial class c__w_edit_transfer : PBWindow
             ((c__w_edit_transfer)Parent).idwc_um.SetFilter(new PBString("unitofmeasureset = '") + as_unitofmeasureset + new PBString("'"));
             ((c__w_edit_transfer)Parent).idwc_um.Filter();
             ll_rows = ((c__w_edit_transfer)Parent).idwc_um.RowCount();
+            ((c__w_edit_transfer)Parent).idwc_um.SetFilter(new PBString(""));
+            ((c__w_edit_transfer)Parent).idwc_um.Filter();
             if (ll_rows <= new PBInt(0))
             {
                 return ls_return;
             }
 
-            // SetFilter/Filter above leave the filter on idwc_um after this event returns, so
-            // later Find calls only see rows of this set until the filter is replaced. The set is
-            // repeated in the Find expression as well.
-            ll_find = ((c__w_edit_transfer)Parent).idwc_um.Find(new PBString("baseunit = 1 and unitofmeasureset = '") + as_unitofmeasureset + new PBString("'"), new PBInt(1), ll_rows);
+            // The filter above is only used to count rows of this set and is cleared again, so
+            // later Find calls see all rows. The set is repeated in the Find expression instead.
+            ll_find = ((c__w_edit_transfer)Parent).idwc_um.Find(new PBString("baseunit = 1 and unitofmeasureset = '") + as_unitofmeasureset + new PBString("'"), new PBInt(1), ((c__w_edit_transfer)Parent).idwc_um.RowCount());
             if (ll_find <= new PBInt(0))
             {
                 // Not found
@@ -218,6 +219,8 @@ public partial class c__w_edit_transfer : PBWindow
                 return ldec_return;
             }
 
+            ((c__w_edit_transfer)Parent).idwc_um.SetFilter(new PBString(""));
+            ((c__w_edit_transfer)Parent).idwc_um.Filter();
             ll_rows = ((c__w_edit_transfer)Parent).idwc_um.RowCount();
 
             if (ll_rows <= new PBInt(0))
@@ -310,6 +313,8 @@ public partial class c__w_edit_transfer : PBWindow
                 return new PBInt(-1);
             }
 
+            ((c__w_edit_transfer)Parent).idwc_um.SetFilter(new PBString(""));
+            ((c__w_edit_transfer)Parent).idwc_um.Filter();
             ll_rows = ((c__w_edit_transfer)Parent).idwc_um.RowCount();
             if (ll_rows <= new PBInt(0))
             {
