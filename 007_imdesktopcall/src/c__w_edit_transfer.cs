@@ -67,7 +67,7 @@ public partial class c__w_edit_transfer : PBWindow
 			// For an existing transfer the locations are read back from the header, and which
 			// column feeds which field depends on the stored type. This keeps il_location_id as
 			// the site this window acts for.
-			if((bool)(this.dw_header.GetItemString(new PBInt(1),new PBString("type"),new PBDWBufferValue(PBDWBuffer.Primary),new PBBoolean(false))==new PBString("fill")))
+			if((bool)(this.dw_header.GetItemString(new PBInt(1),new PBString("type"),new PBDWBufferValue(PBDWBuffer.Primary),new PBBoolean(false))==new PBString("Fill")))
 			{
 				this.il_location_id=(PBLong)(this.dw_header.GetItemNumber(new PBInt(1),new PBString("recvlocationid"),new PBDWBufferValue(PBDWBuffer.Primary),new PBBoolean(false)));
 				this.il_location_id_source=(PBLong)(this.dw_header.GetItemNumber(new PBInt(1),new PBString("filllocationid"),new PBDWBufferValue(PBDWBuffer.Primary),new PBBoolean(false)));
