@@ -19,6 +19,15 @@ public partial class c__w_generate_po : c__uo_window
 		return new Sybase.PowerBuilder.PBString(as_value.Value.Replace("'", "''"));
 	}
 	
+	/// <summary>
+	/// Drops both temp tables used by ue_retrieve. Either may be missing, so errors are not reported.
+	/// </summary>
+	private void of_drop_temp_tables()
+	{
+		Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, "DROP TABLE TMP_INVENTORYITEM", c__imdesktop.GetCurrentApplication().sqlca);
+		Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, "DROP TABLE TMP_DATE", c__imdesktop.GetCurrentApplication().sqlca);
+	}
+	
 	[global::Sybase.PowerBuilder.PBEvent("ue_retrieve")]
 	public virtual void ue_retrieve()
 	{
@@ -211,6 +220,7 @@ public partial class c__w_generate_po : c__uo_window
 			Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, ls_sql.Value, c__imdesktop.GetCurrentApplication().sqlca);
 			if ((bool)!c__gf_checksql.gf_checksql(new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBInt(0)))
 			{
+				of_drop_temp_tables();
 				dw_list.Reset();
 				return;
 			}
@@ -227,6 +237,7 @@ public partial class c__w_generate_po : c__uo_window
 				Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, ls_sql.Value, c__imdesktop.GetCurrentApplication().sqlca);
 				if ((bool)!c__gf_checksql.gf_checksql(new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBInt(0)))
 				{
+					of_drop_temp_tables();
 					dw_list.Reset();
 					return;
 				}
@@ -239,6 +250,7 @@ public partial class c__w_generate_po : c__uo_window
 				Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, ls_sql.Value, c__imdesktop.GetCurrentApplication().sqlca);
 				if ((bool)!c__gf_checksql.gf_checksql(new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBInt(0)))
 				{
+					of_drop_temp_tables();
 					dw_list.Reset();
 					return;
 				}
@@ -254,6 +266,7 @@ public partial class c__w_generate_po : c__uo_window
 			lds_inventory_exclude.Retrieve(ls_warehouseid);
 			if ((bool)!c__gf_checksql.gf_checksql(new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBInt(0)))
 			{
+				of_drop_temp_tables();
 				dw_list.Reset();
 				return;
 			}
@@ -291,6 +304,7 @@ public partial class c__w_generate_po : c__uo_window
 			Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, ls_sql.Value, c__imdesktop.GetCurrentApplication().sqlca);
 			if ((bool)!c__gf_checksql.gf_checksql(new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBInt(0)))
 			{
+				of_drop_temp_tables();
 				dw_list.Reset();
 				return;
 			}
@@ -298,6 +312,7 @@ public partial class c__w_generate_po : c__uo_window
 			Sybase.PowerBuilder.DB.PBSQL.ExecuteDynamically1(Sybase.PowerBuilder.Win.PBSession.CurrentSession.rtthis, ls_sql.Value, c__imdesktop.GetCurrentApplication().sqlca);
 			if ((bool)!c__gf_checksql.gf_checksql(new Sybase.PowerBuilder.PBString(""), new Sybase.PowerBuilder.PBInt(0)))
 			{
+				of_drop_temp_tables();
 				dw_list.Reset();
 				return;
 			}
