@@ -260,7 +260,12 @@ public partial class c__w_generate_po : c__uo_window
 			// gives Find = 3, so li_row = 2, items 1 to 2 go on this order, and the next pass
 			// starts at row 3. Rows must therefore be grouped by vendor, or one vendor gets
 			// several orders.
-			li_incrementvalue = (PBInt)((PBInt)(ids_dw_list.Find(new PBString("vendor<>'") + PBSystemFunctions.String((PBAny)(ls_vendorid)) + new PBString("'"),(PBLong)li_row,ids_dw_list.RowCount())));
+			if ((PBBoolean)(PBSystemFunctions.IsNull((PBAny)ls_vendorid))){
+				li_incrementvalue = (PBInt)((PBInt)(ids_dw_list.Find(new PBString("not isnull(vendor) and vendor<>''"),(PBLong)li_row,ids_dw_list.RowCount())));
+			}
+			else {
+				li_incrementvalue = (PBInt)((PBInt)(ids_dw_list.Find(new PBString("vendor<>'") + PBSystemFunctions.String((PBAny)(ls_vendorid)) + new PBString("'"),(PBLong)li_row,ids_dw_list.RowCount())));
+			}
 			if ((PBBoolean)(li_incrementvalue > (PBInt)(new PBInt(0)))){
 				li_row = (PBInt)((PBLong)(li_incrementvalue) - (PBLong)(new PBInt(1)));
 			}
