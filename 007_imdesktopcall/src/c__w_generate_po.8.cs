@@ -128,9 +128,12 @@ public virtual Sybase.PowerBuilder.PBInt uf_get_file_name (ref Sybase.PowerBuild
 			li_response = Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Warning"), new Sybase.PowerBuilder.PBString("The file ") + as_default_filename + new Sybase.PowerBuilder.PBString(" already exists.\nWould you like to overwrite it?"), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation), new Sybase.PowerBuilder.PBButtonValue(Sybase.PowerBuilder.PBButton.YesNoCancel), new Sybase.PowerBuilder.PBInt(2));
 			if ((bool)(li_response == new Sybase.PowerBuilder.PBInt(2))){
 				// The middle button of Yes/No/Cancel means No, so the save dialog opens again,
-				// starting from the name the user just picked. Any answer other than No returns 1,
-				// so Cancel also goes on to the export and overwrites the file.
+				// starting from the name the user just picked. Yes returns 1, and Cancel returns 0
+				// so that the export stops.
 				return uf_get_file_name(ref as_path_name, ref as_default_filename);
+			}
+			if ((bool)(li_response == new Sybase.PowerBuilder.PBInt(3))){
+				return new Sybase.PowerBuilder.PBInt(0);
 			}
 		}
 	}
