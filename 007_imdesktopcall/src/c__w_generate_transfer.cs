@@ -348,10 +348,10 @@ public partial class c__w_generate_transfer : c__uo_window
                 // set "InventoryBin"."QuantityOnHand" = "InventoryBin"."QuantityOnHand" - "TransferItem"."ReceiveQuantity"
                 // from "TransferItem"
                 // where "InventoryBin"."InventoryItem" = "TransferItem"."InventoryItem"
-                // and "InventoryBin"."Bin" = "TransferItem"."FillLocatorID"
+                // and "InventoryBin"."Bin" = "TransferItem"."ReceiveLocatorID"
                 // and "TransferItem"."TransferID" = :ls_list_id 
                 // ;
-                PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update \"InventoryBin\"" + "    set \"InventoryBin\".\"QuantityOnHand\" = \"InventoryBin\".\"QuantityOnHand\" - \"TransferItem\".\"ReceiveQuantity\"" + "    from \"TransferItem\"" + "    where \"InventoryBin\".\"InventoryItem\" = \"TransferItem\".\"InventoryItem\"" + "    and \"InventoryBin\".\"Bin\" = \"TransferItem\".\"FillLocatorID\"" + "    and \"TransferItem\".\"TransferID\" = ", " " }, new IPBValue[] { ls_list_id }), new IPBValue[] { ls_list_id }, c__imdesktop.GetCurrentApplication().sqlca);
+                PBSQL.Update(((PBSessionBase) PBSession.CurrentSession).rtthis, new DBStatement(new string[] { "update \"InventoryBin\"" + "    set \"InventoryBin\".\"QuantityOnHand\" = \"InventoryBin\".\"QuantityOnHand\" - \"TransferItem\".\"ReceiveQuantity\"" + "    from \"TransferItem\"" + "    where \"InventoryBin\".\"InventoryItem\" = \"TransferItem\".\"InventoryItem\"" + "    and \"InventoryBin\".\"Bin\" = \"TransferItem\".\"ReceiveLocatorID\"" + "    and \"TransferItem\".\"TransferID\" = ", " " }, new IPBValue[] { ls_list_id }), new IPBValue[] { ls_list_id }, c__imdesktop.GetCurrentApplication().sqlca);
 
                 // If Not gf_checksql("", 1) Then
                 if ((bool) !c__gf_checksql.gf_checksql("", 1)) {
@@ -1239,8 +1239,8 @@ public partial class c__w_generate_transfer : c__uo_window
         {
             // If dwo.name = "str_val" And row > 0 Then 
             if ((bool) ((PBString) ((PBExtObject) dwo)[new PBString("name"), PBBoolean.True] == "str_val" & row > 0)) {
-                // parent.dw_transfer.ue_set_filter()
-                ((c__w_generate_transfer) Parent).dw_transfer.ue_set_filter();
+                // parent.dw_transfer.Post ue_set_filter()
+                PBSession.CurrentSession.PostMethod(((c__w_generate_transfer) Parent).dw_transfer, "ue_set_filter", new PBArgument[0]);
                 
             // End If
             }
