@@ -71,6 +71,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		if ((bool)!Sybase.PowerBuilder.Win.PBSystemFunctions.FileExists(is_filename))
 		{
 			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Warning"), new Sybase.PowerBuilder.PBString("File ") + is_filename + new Sybase.PowerBuilder.PBString(" not exists"), new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)2));
+			((Sybase.PowerBuilder.Win.PBCommandButton)pb_close).Enabled = new Sybase.PowerBuilder.PBBoolean(true);
 			return (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		}
 
@@ -85,6 +86,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		if ((bool)(rc <= (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 		{
 			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Error!"), new Sybase.PowerBuilder.PBString("Cannot get information about barcodes!"), new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)2));
+			((Sybase.PowerBuilder.Win.PBCommandButton)pb_close).Enabled = new Sybase.PowerBuilder.PBBoolean(true);
 			return (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
 		}
 
@@ -108,6 +110,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 			{
 				((IPBSession)Sybase.PowerBuilder.Win.PBSession.CurrentSession).DestroyObject(oleworkbook);
 				((Sybase.PowerBuilder.Win.PBDragObject)dw_barcodes).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
+				((Sybase.PowerBuilder.Win.PBCommandButton)pb_close).Enabled = new Sybase.PowerBuilder.PBBoolean(true);
 
 				Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Warning"), new Sybase.PowerBuilder.PBString("Cannot load Excel file '") + is_filename + new Sybase.PowerBuilder.PBString("'"), new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)2));
 				return (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0);
@@ -340,16 +343,21 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Warning"), c__imdesktop.GetCurrentApplication().sqlca.SQLErrText, new Sybase.PowerBuilder.PBIconValue((Sybase.PowerBuilder.PBIcon)2));
 
 			c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
+			((IPBSession)Sybase.PowerBuilder.Win.PBSession.CurrentSession).DestroyObject(ds_reservation);
+			dw_barcodes.SetFilter(new Sybase.PowerBuilder.PBString(""));
+			dw_barcodes.Filter();
+			((Sybase.PowerBuilder.Win.PBDragObject)dw_barcodes).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
 			return new Sybase.PowerBuilder.PBBoolean(false);
 		}
 		else
 		{
 			c__imdesktop.GetCurrentApplication().sqlca.uf_commit();
 			((IPBSession)Sybase.PowerBuilder.Win.PBSession.CurrentSession).DestroyObject(ds_reservation);
-			// is_mode becomes "import" so the Close button reports a completed import to the
-			// caller. Before this it stays at its default of "close".
+			// is_mode becomes "import" and is returned to the caller as a completed import.
+			// Before this it stays at its default of "close".
 			is_mode = new Sybase.PowerBuilder.PBString("import");
-			Sybase.PowerBuilder.Win.PBSystemFunctions.Close((Sybase.PowerBuilder.Win.PBWindow)this);
+			st_mess.mode = is_mode;
+			Sybase.PowerBuilder.Win.PBSystemFunctions.CloseWithReturn((Sybase.PowerBuilder.Win.PBWindow)this, (PBPowerObject)(c__st_param)(object)PBSystemFunctions.PBClone((PBPowerObject)st_mess));
 
 			return new Sybase.PowerBuilder.PBBoolean(true);
 		}
@@ -428,7 +436,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		// for a different item or unit?
 		if ((bool)!ib_return & (bool)(ll_type == new Sybase.PowerBuilder.PBDecimal(new decimal(0))))
 		{
-			ll_row = ((Sybase.PowerBuilder.PBDataStore)ids_barcodes).Find(new Sybase.PowerBuilder.PBString("(Upper(barcode) = Upper('") + as_barcode + new Sybase.PowerBuilder.PBString("'))") + new Sybase.PowerBuilder.PBString(" and (fullname <> '") + ls_fullname + new Sybase.PowerBuilder.PBString("' OR") + new Sybase.PowerBuilder.PBString(" unitofmeasure <> '") + ls_um + new Sybase.PowerBuilder.PBString("')"), (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1), ((Sybase.PowerBuilder.PBDataStore)ids_barcodes).RowCount());
+			ll_row = ((Sybase.PowerBuilder.PBDataStore)ids_barcodes).Find(new Sybase.PowerBuilder.PBString("(Upper(barcode) = Upper('") + as_barcode + new Sybase.PowerBuilder.PBString("'))") + new Sybase.PowerBuilder.PBString(" and (fullname <> '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_fullname) + new Sybase.PowerBuilder.PBString("' OR") + new Sybase.PowerBuilder.PBString(" unitofmeasure <> '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_um) + new Sybase.PowerBuilder.PBString("')"), (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1), ((Sybase.PowerBuilder.PBDataStore)ids_barcodes).RowCount());
 			if ((bool)(ll_row > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 			{
 				ls_fullname = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBDataStore)ids_barcodes).GetItemString(ll_row, new Sybase.PowerBuilder.PBString("fullname"));
@@ -436,7 +444,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 				// If the item that owns the barcode in the database is also selected in the grid,
 				// it counts as a conflict only when its grid barcode is still the same one. A
 				// different barcode there means the barcode is being moved off that item.
-				ll_row = dw_barcodes.Find(new Sybase.PowerBuilder.PBString("name_xls = '") + ls_fullname + new Sybase.PowerBuilder.PBString("'") + new Sybase.PowerBuilder.PBString(" and um_xls = '") + ls_um + new Sybase.PowerBuilder.PBString("'") + new Sybase.PowerBuilder.PBString(" and is_select = 1"), (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0), dw_barcodes.RowCount());
+				ll_row = dw_barcodes.Find(new Sybase.PowerBuilder.PBString("name_xls = '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_fullname) + new Sybase.PowerBuilder.PBString("'") + new Sybase.PowerBuilder.PBString(" and um_xls = '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_um) + new Sybase.PowerBuilder.PBString("'") + new Sybase.PowerBuilder.PBString(" and is_select = 1"), (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0), dw_barcodes.RowCount());
 				if ((bool)(ll_row > (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(0)))
 				{
 					if ((bool)((Sybase.PowerBuilder.PBString)(dw_barcodes.GetItemString(ll_row, new Sybase.PowerBuilder.PBString("barcode_xls"))) == as_barcode))
@@ -488,7 +496,7 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 			dw_barcodes.SetItem(ll_row, new Sybase.PowerBuilder.PBString("is_select"), (Sybase.PowerBuilder.PBAny)new Sybase.PowerBuilder.PBInt(0));
 			dw_barcodes.SetItem(ll_row, new Sybase.PowerBuilder.PBString("highlight"), (Sybase.PowerBuilder.PBAny)new Sybase.PowerBuilder.PBInt(1));
 
-			ll_row = dw_barcodes.Find(new Sybase.PowerBuilder.PBString("isnull(barcode_xls)"), ll_row + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1), dw_barcodes.RowCount());
+			ll_row = (bool)(ll_row < dw_barcodes.RowCount()) ? dw_barcodes.Find(new Sybase.PowerBuilder.PBString("isnull(barcode_xls)"), ll_row + (Sybase.PowerBuilder.PBLong)new Sybase.PowerBuilder.PBInt(1), dw_barcodes.RowCount()) : new Sybase.PowerBuilder.PBLong(0);
 			lb_return = new Sybase.PowerBuilder.PBBoolean(true);
 		}
 
@@ -803,16 +811,17 @@ public partial class c__w_import_barcodes : Sybase.PowerBuilder.Win.PBWindow
 		{
 			((c__w_import_barcodes)(object)Parent).ib_notuniquebarcode = new Sybase.PowerBuilder.PBBoolean(false);
 			
-			// Only barcode edits on matched rows are checked again. AcceptText runs first so that
+			// Only barcode edits on matched rows are checked again. SetItem runs first so that
 			// the new value is in the buffer before the full uniqueness pass reads it.
 			if ((bool)((Sybase.PowerBuilder.PBString)(((PBExtObject)dwo)[new Sybase.PowerBuilder.PBString("name"), PBBoolean.True]) == new Sybase.PowerBuilder.PBString("barcode_xls")) && (bool)(GetItemNumber(row, new Sybase.PowerBuilder.PBString("type")) == (Sybase.PowerBuilder.PBDouble)new Sybase.PowerBuilder.PBInt(0)))
 			{
-				AcceptText();
+				SetItem(row, new Sybase.PowerBuilder.PBString("barcode_xls"), (Sybase.PowerBuilder.PBAny)data);
 				// A barcode cleared by the user only deselects the row. No duplicate check is
 				// needed for an empty value.
 				if ((bool)!c__gf_empty.gf_empty(data))
 				{
 					((c__w_import_barcodes)(object)Parent).uf_checkuniquebarcodes();
+					((c__w_import_barcodes)(object)Parent).uf_checkemptybarcodes();
 				}
 				else
 				{
