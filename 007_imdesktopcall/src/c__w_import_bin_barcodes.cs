@@ -262,7 +262,7 @@ public partial class c__w_import_bin_barcodes : PBWindow
 		{
 			// A barcode already stored for a different bin or site is a conflict, unless the grid
 			// reassigns that other bin to a new barcode in the block below.
-			ll_found = ids_barcodes.Find(new PBString("(Upper(barcode) = Upper('") + as_barcode + new PBString("'))") + new PBString(" and (bin_name <> '") + ls_bin + new PBString("' OR") + new PBString(" site_name <> '") + ls_site + new PBString("')"), new PBLong(1), ids_barcodes.RowCount());
+			ll_found = ids_barcodes.Find(new PBString("(Upper(barcode) = Upper('") + as_barcode + new PBString("'))") + new PBString(" and (bin_name <> '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_bin) + new PBString("' OR") + new PBString(" site_name <> '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_site) + new PBString("')"), new PBLong(1), ids_barcodes.RowCount());
 			if (ll_found > new PBLong(0))
 			{
 				ls_bin = ids_barcodes.GetItemString(ll_found, new PBString("bin_name"));
@@ -270,7 +270,7 @@ public partial class c__w_import_bin_barcodes : PBWindow
 				// If the bin that owns the stored barcode is also selected in the grid, its
 				// barcode will be replaced on import, so the clash only stands when that row keeps
 				// the same barcode.
-				ll_found = dw_barcodes.Find(new PBString("bin_xls = '") + ls_bin + new PBString("'") + new PBString(" and site_xls = '") + ls_site + new PBString("'") + new PBString(" and is_select = 1"), new PBLong(0), dw_barcodes.RowCount());
+				ll_found = dw_barcodes.Find(new PBString("bin_xls = '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_bin) + new PBString("'") + new PBString(" and site_xls = '") + c__gf_preparestringforsearching.gf_preparestringforsearching(ls_site) + new PBString("'") + new PBString(" and is_select = 1"), new PBLong(0), dw_barcodes.RowCount());
 				if (ll_found > new PBLong(0))
 				{
 					if (dw_barcodes.GetItemString(ll_found, new PBString("barcode_xls")) == as_barcode)
@@ -294,6 +294,10 @@ public partial class c__w_import_bin_barcodes : PBWindow
 			{
 				WinSystemFunctions.MessageBox(new PBString("Import Barcodes"), new PBString("You are enter a not unique barcode."), new PBIconValue(PBIcon.StopSign), new PBButtonValue(PBButton.Ok));
 			}
+		}
+		else
+		{
+			dw_barcodes.SetItem(al_row, new PBString("highlight"), new PBAny(new PBInt(0)));
 		}
 		return lb_notunique;
 	}
@@ -326,6 +330,7 @@ public partial class c__w_import_bin_barcodes : PBWindow
 	public virtual void uf_checkuniquebarcodes()
 	{
 		PBLong ll_row = PBLong.DefaultValue;
+		ib_notuniquebarcode = new PBBoolean(value: false);
 		PBString ls_barcode = PBString.DefaultValue;
 		ll_row = new PBLong(1);
 		while (ll_row <= dw_barcodes.RowCount())
@@ -333,18 +338,16 @@ public partial class c__w_import_bin_barcodes : PBWindow
 			ls_barcode = c__gf_preparestringforsearching.gf_preparestringforsearching(dw_barcodes.GetItemString(ll_row, new PBString("barcode_xls")));
 			if (!c__gf_empty.gf_empty(ls_barcode))
 			{
-				// The flag is OR-ed and never reset here, so once a duplicate is found the loop
-				// stops at the first message; itemchanged clears it before calling again.
+				// The flag is reset at the start of each scan and OR-ed over every row.
 				ib_notuniquebarcode |= uf_checkbarcode(ls_barcode, ll_row, new PBBoolean(value: false));
 			}
-			// Only one message is shown per scan, and rows after the first duplicate are not
-			// checked in that pass.
-			if (ib_notuniquebarcode)
-			{
-				WinSystemFunctions.MessageBox(new PBString("Import Barcodes"), new PBString("Some barcodes are not unique."), new PBIconValue(PBIcon.StopSign), new PBButtonValue(PBButton.Ok));
-				return;
-			}
 			ll_row = ll_row + new PBLong(1);
+		}
+		// Only one message is shown per scan, after every row has been checked.
+		if (ib_notuniquebarcode)
+		{
+			WinSystemFunctions.MessageBox(new PBString("Import Barcodes"), new PBString("Some barcodes are not unique."), new PBIconValue(PBIcon.StopSign), new PBButtonValue(PBButton.Ok));
+			return;
 		}
 	}
 
@@ -737,11 +740,11 @@ public partial class c__w_import_bin_barcodes : PBWindow
 		public override PBLong itemchanged(PBLong row, PBDWObject dwo, PBString data)
 		{
 			((c__w_import_bin_barcodes)Parent).ib_notuniquebarcode = new PBBoolean(value: false);
-			// Only barcode edits on matched rows are checked; AcceptText first puts the typed
+			// Only barcode edits on matched rows are checked; SetItem first puts the typed
 			// value into the row before the scan reads it.
 			if ((PBString)((PBExtObject)dwo)[new PBString("name"), PBBoolean.True] == new PBString("barcode_xls") && GetItemNumber(row, new PBString("type")) == new PBDouble(0))
 			{
-				AcceptText();
+				SetItem(row, new PBString("barcode_xls"), new PBAny(data));
 				if (!c__gf_empty.gf_empty(data))
 				{
 					((c__w_import_bin_barcodes)Parent).uf_checkuniquebarcodes();
