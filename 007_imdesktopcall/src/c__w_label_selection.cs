@@ -116,7 +116,7 @@ public partial class c__w_label_selection : PBWindow
 
 		lstr_csv_path = this.uf_get_barcodes_ida_path_csv();
 		ll_rows = PBSystemFunctions.FileLength64(lstr_csv_path);
-		li_handle = PBSystemFunctions.FileOpen(lstr_csv_path);
+		li_handle = PBSystemFunctions.FileOpen(lstr_csv_path, PBFileMode.TextMode);
 		if ((li_handle == -1))
 		{
 			return false;
@@ -141,7 +141,7 @@ public partial class c__w_label_selection : PBWindow
 		}
 
 		ls_formatted_string = PBSystemFunctions.Replace(lstr_csv, ll_position, PBSystemFunctions.Len(is_csv_file_spec), ls_new_line);
-		li_handle = PBSystemFunctions.FileOpen(lstr_csv_path, PBFileMode.LineMode, PBFileAccess.Write, PBFileLock.LockWrite, PBWriteMode.Replace);
+		li_handle = PBSystemFunctions.FileOpen(lstr_csv_path, PBFileMode.TextMode, PBFileAccess.Write, PBFileLock.LockWrite, PBWriteMode.Replace);
 		if ((li_handle == -1))
 		{
 			return false;
