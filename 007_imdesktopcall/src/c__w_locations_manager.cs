@@ -216,11 +216,12 @@ public partial class c__w_locations_manager : c__uo_window
         {
             return false;
         }
-        // A failed save only shows a message and does not return, so the list is still re-read and
-        // the device-clearing update below still runs.
+        // A failed save shows a message and returns, so the list is not re-read and the
+        // device-clearing update below does not run.
         if (this.dw_locations_list.Update() != 1)
         {
             PBWinFunctions.MessageBox("Error", "Deletion is failed.", PBIcon.Information);
+            return false;
         }
         ll_rows = this.dw_locations_list.Retrieve();
         if (ll_rows == 0)
