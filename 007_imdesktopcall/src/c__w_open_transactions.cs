@@ -253,7 +253,7 @@ public partial class c__w_open_transactions : c__uo_window {
 		Sybase.PowerBuilder.PBLong ll_rows = Sybase.PowerBuilder.PBLong.DefaultValue;
 		ll_rows = dw_list.RowCount();
 		for (ll_row = new Sybase.PowerBuilder.PBLong(1); (bool)(ll_row <= ll_rows); ll_row++) {
-			dw_list.SetItem(ll_row, new Sybase.PowerBuilder.PBString("checked"), (Sybase.PowerBuilder.PBAny)ab_value);
+			dw_list.SetItem(ll_row, new Sybase.PowerBuilder.PBString("checked"), (Sybase.PowerBuilder.PBAny)new Sybase.PowerBuilder.PBInt((bool)ab_value ? 1 : 0));
 		}
 	}
 
@@ -278,8 +278,8 @@ public partial class c__w_open_transactions : c__uo_window {
 		if ((bool)(ls_filter_type == new Sybase.PowerBuilder.PBString("SO"))) {
 			Sybase.PowerBuilder.PBInt li_so_status = ai_status;
 			// In the SO view, every status choice rebuilds dw_list from ids_full_so_list instead
-			// of only filtering. Choices 3 and 4 select by salesorder_status through the copy, and
-			// then the filter from the previous call is applied again by Filter below.
+			// of only filtering. Choices 3 and 4 clear the filter and select by salesorder_status
+			// through the copy.
 			if ((bool)(li_so_status == new Sybase.PowerBuilder.PBInt(1))) {
 				dw_list.Reset();
 				uf_copy_unique_so_to_window(new Sybase.PowerBuilder.PBString(""));
@@ -298,9 +298,11 @@ public partial class c__w_open_transactions : c__uo_window {
 				}
 			} else if ((bool)(li_so_status == new Sybase.PowerBuilder.PBInt(3))) {
 				dw_list.Reset();
+				dw_list.SetFilter(new Sybase.PowerBuilder.PBString(""));
 				uf_copy_unique_so_to_window(new Sybase.PowerBuilder.PBString("PICKED"));
 			} else if ((bool)(li_so_status == new Sybase.PowerBuilder.PBInt(4))) {
 				dw_list.Reset();
+				dw_list.SetFilter(new Sybase.PowerBuilder.PBString(""));
 				uf_copy_unique_so_to_window(new Sybase.PowerBuilder.PBString("PARTINV"));
 			} else {
 				((Sybase.PowerBuilder.Win.PBDragObject)dw_list).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
