@@ -114,6 +114,11 @@ public partial class @c__w_reservation : c__uo_window
 		}
 
 		@ll_rc = (Sybase.PowerBuilder.PBLong)@ldw_user__users_to_create.Update(new Sybase.PowerBuilder.PBBoolean(true), new Sybase.PowerBuilder.PBBoolean(false));
+		if ((bool)(@ll_rc < (Sybase.PowerBuilder.PBLong)0))
+		{
+			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Could not import"), new Sybase.PowerBuilder.PBString("Failed to save users data. \r\nErrorCode: ") + Sybase.PowerBuilder.PBSystemFunctions.String(@ll_rc), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.StopSign));
+			return new Sybase.PowerBuilder.PBBoolean(false);
+		}
 
 		//------------------------------------
 		// Import settings
@@ -174,7 +179,12 @@ public partial class @c__w_reservation : c__uo_window
 			}
 		}
 
-		@ldw_user_settings.Update(new Sybase.PowerBuilder.PBBoolean(true), new Sybase.PowerBuilder.PBBoolean(false));
+		@ll_rc = (Sybase.PowerBuilder.PBLong)@ldw_user_settings.Update(new Sybase.PowerBuilder.PBBoolean(true), new Sybase.PowerBuilder.PBBoolean(false));
+		if ((bool)(@ll_rc < (Sybase.PowerBuilder.PBLong)0))
+		{
+			Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Could not import"), new Sybase.PowerBuilder.PBString("Failed to save user settings data. \r\nErrorCode: ") + Sybase.PowerBuilder.PBSystemFunctions.String(@ll_rc), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.StopSign));
+			return new Sybase.PowerBuilder.PBBoolean(false);
+		}
 		uo_progressctrl.hpb_progress.StepIt();
 		}
 		catch (System.DivideByZeroException pbexception)
