@@ -20,7 +20,7 @@ public partial class c__w_reservation : c__uo_window
 		public override PBLong clicked()
 		{
 			PBString methodresult = PBString.DefaultValue;
-			PBInt ll_batch_id = PBInt.DefaultValue;
+			PBLong ll_batch_id = PBLong.DefaultValue;
 			PBBoolean lb_import_ok = new PBBoolean(true);
 			// Find returns the first row matching the expression, or zero or less when no row is
 			// checked or on error, so at least one list must be checked before anything else
@@ -115,8 +115,8 @@ public partial class c__w_reservation : c__uo_window
 					// inserted Location rows but not the identity counter, so the counter is reset
 					// to the current highest LocationID. The counter is only touched when the
 					// devices list was part of this import.
-					PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select max (LocationID) from Location " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_outputs, new PBDataType[] { PBDataType.Int }, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
-					ll_batch_id = (PBInt)lv_outputs[0];
+					PBSQL.Select(((PBSessionBase)((PBSession)PBSession.CurrentSession)).rtthis, new DBStatement(new DBStatement(new string[] { "select max (LocationID) from Location " }, (IPBValue[])null), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), (IPBValue[])null, lv_outputs, new PBDataType[] { PBDataType.Long }, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+					ll_batch_id = (PBLong)lv_outputs[0];
 					// The statement text is built by concatenation, so the value must be the
 					// number just read, for example a max of 57 yields CALL
 					// sa_reset_identity('Location', 'dba', 57).
