@@ -40,7 +40,10 @@ public partial class c__w_reservation : c__uo_window
                 {
                     lxn_node = lxnl_nodelist.Item((System.Int32)(ll_index));
                     lxn_subnode = lxn_node.SelectSingleNode(new Sybase.PowerBuilder.PBString("reportfooter"));
-                    lxn_node.RemoveChild(lxn_subnode);
+                    if ((bool)(Sybase.PowerBuilder.PBSystemFunctions.IsValid((System.Object)(lxn_subnode))))
+                    {
+                        lxn_node.RemoveChild(lxn_subnode);
+                    }
                     // Each of these logo, path and version elements is optional. It is removed
                     // only when it is present, so rows that already lack it pass through as they
                     // are.
