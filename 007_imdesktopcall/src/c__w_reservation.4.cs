@@ -161,8 +161,11 @@ public partial class c__w_reservation : c__uo_window {
 				}
 
 				// The second argument leaves the row status flags unreset after the save. The
-				// return code is kept in ll_rc but not checked before reporting success.
+				// return code is kept in ll_rc, and a failed save returns false.
 				ll_rc = (PBLong)((Sybase.PowerBuilder.PBDataStore)lds_reservation).Update(new PBBoolean(true), new PBBoolean(false));
+				if ((bool)(ll_rc < (PBLong)new PBInt(1))) {
+					return new PBBoolean(false);
+				}
 				return new PBBoolean(true);
 			}
 
