@@ -100,6 +100,7 @@ public partial class c__w_reservation : c__uo_window
                             if ((PBBoolean)(ll_imp_row <= 0))
                             {
                                 ls_user = luo_targetds.GetItemString(i, new PBString("systemuser"));
+                                ls_params = new PBString("");
                                 into_values = new IPBValue[] { ls_params };
                                 nint session_handle = ((PBSessionBase)PBSession.CurrentSession).rtthis;
                                 // The user from the file is looked up in SystemUser. If no match
