@@ -138,9 +138,9 @@ public partial class c__w_reservation : c__uo_window
 					}
 				}
 				// Update is called with reset flag false, so row statuses are kept after saving.
-				// The method returns true here whatever Update returns.
+				// The method returns true here only when Update succeeds.
 				ll_result = (PBLong)lds_barcodes.Update(new PBBoolean(true), new PBBoolean(false));
-				return new PBBoolean(true);
+				return ll_result > new PBInt(0);
 			}
 			// These ImportFile results are reported as a corrupted file (-1, a list exported with no
 			// rows, is imported above as nothing). Any other negative result gets the generic message.
@@ -261,8 +261,7 @@ public partial class c__w_reservation : c__uo_window
 					}
 				}
 				ll_result = (PBLong)lds_qoh.Update(new PBBoolean(true), new PBBoolean(false));
-				// Success here depends on Update, unlike the barcode import, which always reports
-				// true after the loop.
+				// Success here depends on Update, as in the barcode import.
 				return ll_result > new PBInt(0);
 			}
 			PBSystemFunctions.MessageBox(new PBString("Could not import"), new PBString("Failed to import Quantity on Hand data, an internal error occured. \r\nErrorCode: ") + PBCoreFunctions.String(ll_result), new PBIconValue(PBIcon.Exclamation));
