@@ -46,7 +46,7 @@ public partial class c__w_reservation : c__uo_window
         if ((bool)!c__gf_empty.gf_empty(ls_ret))
         {
             Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Could not import"), ls_ret, PBIconValue.StopSign);
-            return new PBBoolean(true);
+            return new PBBoolean(false);
         }
         // Both datastores use the same data object: ids_orig holds the rows from the database and
         // ids_import holds the rows from the XML file, so columns line up by name.
