@@ -114,7 +114,7 @@ public partial class c__w_reservation : c__uo_window {
 							// A site whose locationid already exists in the database is not
 							// merged. It is reported and skipped, and the loop goes on with the
 							// next row.
-							if ((bool)(syslocation.Find((PBString)"locationid = '" + ln_location.GetItemString(row, "locationid") + "'", (PBLong)1, li_find) > (PBLong)0)) 
+							if ((bool)(syslocation.Find((PBString)"locationid = " + PBSystemFunctions.String(ln_location.GetItemNumber(row, "locationid")), (PBLong)1, li_find) > (PBLong)0)) 
 							{
 								PBWinFunctions.MessageBox((PBString)"Warning", (PBString)"Could not import site because its locationid already exists in the system.", new PBIconValue(PBIcon.StopSign));
 							}
@@ -199,6 +199,7 @@ public partial class c__w_reservation : c__uo_window {
 			{
 				fileref = PBWinFunctions.FileOpen(is_path_for_import + "\\" + c__imdesktop.GetCurrentApplication().gs_devicexml, new PBFileModeValue(PBFileMode.TextMode));
 				PBWinFunctions.FileReadEx(fileref, ref contents);
+				PBWinFunctions.FileClose(fileref);
 				count = (PBLong)ln_location.ImportString(new PBSaveAsTypeValue(PBSaveAsType.XML), (PBString)(object)this.uf_prepare_old_devices(contents), new PBAny[]{(PBAny)(PBInt)0});
 			}
 			// -1: the list was exported with no rows, so there is nothing to merge.
@@ -330,9 +331,9 @@ public partial class c__w_reservation : c__uo_window {
 						if ((bool)(count > (PBLong)0)) 
 						{
 							// When the workpoint already has a prefix row, it is updated only if
-							// the incoming prefix is not used by any row. Otherwise it is reported
+							// the incoming prefix is not used by any other row. Otherwise it is reported
 							// and left unchanged.
-							if ((bool)(syslocation.Find((PBString)"TransPrefix = '" + ln_location.GetItemString(row, "TransPrefix") + "'", (PBLong)1, li_find) > (PBLong)0)) 
+							if ((bool)(syslocation.Find((PBString)"TransPrefix = '" + ln_location.GetItemString(row, "TransPrefix") + "' and GetRow() <> " + PBSystemFunctions.String(count), (PBLong)1, li_find) > (PBLong)0)) 
 							{
 								PBWinFunctions.MessageBox((PBString)"Error", (PBString)"Could not import device because it contains transaction prefix which already exists in the system.", new PBIconValue(PBIcon.StopSign));
 							}
@@ -353,11 +354,12 @@ public partial class c__w_reservation : c__uo_window {
 							{
 								// If the same prefix already exists at the same LocationID, that
 								// row is reattached to the workpoint instead of adding a new row.
-								ls_find = ls_find + " and LocationID = " + ln_location.GetItemString(row, "LocationID");
+								ls_find = ls_find + " and LocationID = " + PBSystemFunctions.String(ln_location.GetItemNumber(row, "LocationID"));
 								count = (PBLong)syslocation.Find(ls_find, (PBLong)1, li_find);
 								if ((bool)(count > (PBLong)0)) 
 								{
 									ls_listid = ln_location.GetItemString(row, "WorkPointID");
+									ls_name.SetNull();
 									la_output = new IPBValue[]{ls_name};
 									// Verifies that the workpoint listid exists in the workpoint
 									// table. A missing or empty result becomes null, so the row is
@@ -401,6 +403,7 @@ public partial class c__w_reservation : c__uo_window {
 									li_insert = (PBLong)syslocation.InsertRow((PBLong)0);
 									syslocation.Object["locationid", (PBUInt)1, (PBUnboundedLongArray)new PBUnboundedLongArray(new PBLong[]{li_insert})] = (PBAny)ln_location.GetItemNumber(row, "LocationID");
 									ls_listid = ln_location.GetItemString(row, "WorkPointID");
+									ls_name.SetNull();
 									la_output = new IPBValue[]{ls_name};
 									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select listid  from workpoint where listid = ", " "}, new IPBValue[]{ls_listid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_listid}, la_output, new PBDataType[]{PBDataType.String}, c__imdesktop.GetCurrentApplication().sqlca);
 									ls_name = (PBString)la_output[0];
@@ -422,6 +425,7 @@ public partial class c__w_reservation : c__uo_window {
 								// WorkPointID skips the lookup and stores null.
 								if ((bool)!c__gf_empty.gf_empty(ls_listid)) 
 								{
+									ls_name.SetNull();
 									la_output = new IPBValue[]{ls_name};
 									PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[]{"select listid  from workpoint where listid = ", " "}, new IPBValue[]{ls_listid}), new DBOutputVarInfo[]{new DBOutputVarInfo(false)}), new IPBValue[]{ls_listid}, la_output, new PBDataType[]{PBDataType.String}, c__imdesktop.GetCurrentApplication().sqlca);
 									ls_name = (PBString)la_output[0];
