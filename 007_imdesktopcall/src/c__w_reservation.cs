@@ -31,6 +31,7 @@ public partial class c__w_reservation : c__uo_window {
     {
 
         PBLong ll_counter = default(PBLong);
+        PBLong ll_row = default(PBLong);
         PBInt li_upperbound = default(PBInt);
         PBUnboundedStringArray ls_list = new PBUnboundedStringArray();
         PBString ls_configvalue = default(PBString);
@@ -93,16 +94,16 @@ public partial class c__w_reservation : c__uo_window {
         // Rows are filled from this list, so its order sets the order of the entries shown in the
         // list.
         li_upperbound = (PBInt)PBSystemFunctions.UpperBound((PBAny)(PBArray)ls_list);
-        ll_counter = (PBLong)new PBInt(0);
+        ll_counter = (PBLong)new PBInt(1);
 
         for (; (bool)(ll_counter <= (PBLong)li_upperbound); ll_counter += (PBLong)1)
         {
-            ll_counter = dw_list.InsertRow(ll_counter + (PBLong)new PBInt(1));
+            ll_row = dw_list.InsertRow((PBLong)new PBInt(0));
 
             // Every entry starts unticked. The "checked" column holds 0 or 1, and uf_ischecked
             // compares it against 1.
-            dw_list.SetItem(ll_counter, new PBString("checked"), (PBAny)new PBInt(0));
-            dw_list.SetItem(ll_counter, new PBString("name"), (PBString)(object)((PBArray)ls_list)[ll_counter]);
+            dw_list.SetItem(ll_row, new PBString("checked"), (PBAny)new PBInt(0));
+            dw_list.SetItem(ll_row, new PBString("name"), (PBString)(object)((PBArray)ls_list)[ll_counter]);
         }
     }
 
