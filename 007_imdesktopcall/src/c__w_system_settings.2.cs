@@ -384,6 +384,7 @@ public partial class c__w_system_settings : c__uo_window {
 			// so it is what makes the later Purchase/Sales/Both mapping complete.
 			if (!(tab_settings.tabpage_advanced.cbx_purchase_desc.Checked || tab_settings.tabpage_advanced.cbx_sales_desc.Checked)) {
 				Win.PBSystemFunctions.MessageBox(new PBString("Settings"),new PBString("Description on transactions is not selected."),new PBIconValue(PBIcon.Exclamation));
+				c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
 				return false;
 			}
 			// With the RetryCancel buttons, 1 is Retry and means proceed. Any other answer rolls
@@ -441,10 +442,11 @@ public partial class c__w_system_settings : c__uo_window {
                              if (PBSystemFunctions.IsNull(ls_backup_time)) {
 								ls_backup_time = new PBString("");
 						} 
-						// This return does not roll back. The writes made so far stay uncommitted
-						// until the next commit or rollback on sqlca.
+						// This return rolls back the writes made so far, which are still
+						// uncommitted.
 						if (PBSystemFunctions.IsTime(ls_backup_time) == false) {
 							Win.PBSystemFunctions.MessageBox(new PBString("Error"),new PBString("Please enter valid time"),new PBIconValue(PBIcon.Exclamation));
+							c__imdesktop.GetCurrentApplication().sqlca.uf_rollback();
 							return false;
 						}
 						// The backup settings are saved inside the same uncommitted unit. A false
