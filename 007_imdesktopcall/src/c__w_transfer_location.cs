@@ -87,13 +87,13 @@ public partial class c__w_transfer_location : PBWindow
         this.dw_fill_transfer_for.Visible = new PBBoolean(true);
         PBString ls_mode = this.is_mode;
         // Only "fill" gets a window title. In "receive" mode the title stays as designed and the
-        // label switches to "Unknown Mode", because lstr_title is replaced only in the else
-        // branch.
+        // label keeps the source-site prompt. Any other mode switches the label to
+        // "Unknown Mode".
         if ((ls_mode == new PBString("fill")).Value)
         {
             base.Title = new PBString("Fill Transfer - Select sites");
         }
-        else
+        else if ((ls_mode != new PBString("receive")).Value)
         {
             lstr_title = new PBString("Unknown Mode");
         }
