@@ -156,7 +156,7 @@
 					ll_is_select = (PBLong) (new PBInt(0));
 				}
 				//ll_found = lds_object.Find("location = '" + ls_loc + "'", 1, ll_rows_locs)
-				ll_found = (PBLong) (lds_object.Find(new PBString("location = '") + ls_loc + (new PBString("'")), (PBLong) (new PBInt(1)), ll_rows_locs));
+				ll_found = (PBLong) (lds_object.Find(new PBString("location = '") + (PBString) (c__gf_replace.gf_replace(ls_loc, new PBString("'"), new PBString("~'"))) + (new PBString("'")), (PBLong) (new PBInt(1)), ll_rows_locs));
 				//IF ll_found < 1 THEN
 				if ((bool) (ll_found < new PBLong(1))) {
 					//ll_addrow = 2
@@ -169,7 +169,7 @@
 					ll_loc = (PBLong) ((PBExtObject) lds_object.Object)[new PBString("locationid"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {ll_found}), PBBoolean.True];
 				}
 				//ll_found = ldsListItemLocation.Find("fullname = '" + ls_item + "' and locationid = " + String(ll_loc), 1, ll_rows_list)
-				ll_found = (PBLong) (ldsListItemLocation.Find(new PBString("fullname = '") + ls_item + (new PBString("' and locationid = ")) + PBFunctions.String((PBAny) (ll_loc)), (PBLong) (new PBInt(1)), ll_rows_list));
+				ll_found = (PBLong) (ldsListItemLocation.Find(new PBString("fullname = '") + (PBString) (c__gf_replace.gf_replace(ls_item, new PBString("'"), new PBString("~'"))) + (new PBString("' and locationid = ")) + PBFunctions.String((PBAny) (ll_loc)), (PBLong) (new PBInt(1)), ll_rows_list));
 				//IF ll_found < 1 THEN
 				if ((bool) (ll_found < new PBLong(1))) {
 					//ll_addrow = 2
@@ -315,7 +315,7 @@
 					ll_is_select = (PBInt) (new PBInt(0));
 				}
 				//ll_found = ldsItemLocations.Find("location = '" + ls_loc + "'", 1, ll_rows_locs)
-				ll_found = (PBInt) (ldsItemLocations.Find(new PBString("location = '") + ls_loc + (new PBString("'")), (PBLong) (new PBInt(1)), ll_rows_locs));
+				ll_found = (PBInt) (ldsItemLocations.Find(new PBString("location = '") + (PBString) (c__gf_replace.gf_replace(ls_loc, new PBString("'"), new PBString("~'"))) + (new PBString("'")), (PBLong) (new PBInt(1)), ll_rows_locs));
 				//IF ll_found < 1 THEN
 				if ((bool) ((PBLong) ll_found < new PBLong(1))) {
 					//li_addrow = 2
@@ -733,9 +733,8 @@
 
 			// Checks an edited desired quantity. A negative value, or one above 99999.99, restores
 			// the original buffer value and returns 2 to reject the entry. The warning message
-			// states a larger limit than the check actually uses. A valid value resets row_type to
-			// 0, which marks the row valid even if its site or item lookup failed, so such a row
-			// can then be selected and imported with locationid 0 or an empty inventoryitem. An
+			// states a larger limit than the check actually uses. A valid value resets row_type
+			// from 1 to 0; a row whose site or item lookup failed keeps row_type 2. An
 			// empty entry is not checked at all.
 			[PBEvent("itemchanged"), PBEventToken(PBEventTokens.pbm_dwnitemchange)]
 			public override PBLong itemchanged(PBLong row, PBDWObject dwo, PBString data) {
@@ -773,7 +772,8 @@
 							//SetItem(ROW, "desiredqoh_xls", ld_desiredqoh)
 							this.SetItem(row, new PBString("desiredqoh_xls"), (PBAny) ld_desiredqoh);
 							//SetItem(row, "row_type", 0)
-							this.SetItem(row, new PBString("row_type"), (PBAny) new PBInt(0));
+							if ((bool) ((PBInt) ((PBExtObject) this.Object)[new PBString("row_type"), new PBUInt(1), new PBUnboundedLongArray(new PBLong[] {row}), PBBoolean.True] == new PBInt(1)))
+								this.SetItem(row, new PBString("row_type"), (PBAny) new PBInt(0));
 							//AcceptText()
 							this.AcceptText();
 							//Post rowfocuschanged(Row)
