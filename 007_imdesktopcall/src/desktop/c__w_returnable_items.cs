@@ -63,9 +63,11 @@ public partial class c__w_returnable_items : Sybase.PowerBuilder.Win.PBWindow
                         // closes the window without saving.
                         if(pbl_answer == 1)
                         {
-                                // The result of uf_save is not checked, so the window closes even
-                                // when saving fails and the changes are rolled back.
-                                uf_save();
+                                // A failed save leaves the window open so the changes are kept.
+                                if(!uf_save())
+                                {
+                                        return;
+                                }
                         }
 			else if(pbl_answer == 3)
 			{
@@ -307,7 +309,7 @@ public partial class c__w_returnable_items : Sybase.PowerBuilder.Win.PBWindow
 			pbl_row = Sybase.PowerBuilder.PBLong.DefaultValue;
 
 			// This reads the chosen item from row 1 of the selection DataWindow. The final True
-			// argument asks for the original buffer value rather than the current one.
+			// argument asks for the current buffer value (the flag marks current values).
 			ls_item = (Sybase.PowerBuilder.PBString)((Sybase.PowerBuilder.PBExtObject)((c__w_returnable_items)this.Parent).dw_filter.Object)["listid", (ushort)1, new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { 1 }), Sybase.PowerBuilder.PBBoolean.True];
 			// Clicking Add with nothing chosen does nothing and returns 0.
 			if(c__gf_empty.gf_empty(ls_item ))
