@@ -146,9 +146,8 @@ public class c__dw_details : PBDataWindow {
 		if ((PBBoolean)(PBSystemFunctions.IsValid((PBPowerObject)((c__uo_edit_transfer_ml)this.Parent).idwc_um) == false)) {
 			return new PBInt(-1);
 		}
-		// Returns -1 when the unit list holds no rows, so a list that is empty under its current
-		// filter is left filtered.
-		if ((PBBoolean)(((c__uo_edit_transfer_ml)this.Parent).idwc_um.RowCount() <= 0)) {
+		// Returns -1 when the unit list holds no rows, counting rows hidden by its current filter.
+		if ((PBBoolean)(((c__uo_edit_transfer_ml)this.Parent).idwc_um.RowCount() + ((c__uo_edit_transfer_ml)this.Parent).idwc_um.FilteredCount() <= 0)) {
 			return new PBInt(-1);
 		}
 		if ((PBBoolean)(as_unitofmeasureset == "")) {
@@ -203,7 +202,10 @@ public class c__dw_details : PBDataWindow {
 			lpv_output = new IPBValue[] { ld_qoh_receive };
 			PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select \"Inventory\".\"QuantityOnHand\"     from \"Inventory\"    WHERE \"Inventory\".\"LocationID\" = ", " and \"Inventory\".\"InventoryItem\" = ", " " }, new IPBValue[] { al_receive_location_id, as_inventory_item_id }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { al_receive_location_id, as_inventory_item_id }, lpv_output, new PBDataType[] { PBDataType.PBDecimal }, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 			ld_qoh_receive = (PBDecimal)lpv_output[0];
-			if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)) {
+			if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLCode == 100)) {
+				ld_qoh_receive = new PBDecimal(new decimal(0), 4);
+			}
+			if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLCode < 0)) {
 				PBSystemFunctions.MessageBox("Error", "Can not receive QOH. SQL Error:\n\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText, PBIcon.Information);
 				return new PBInt(-1);
 			}
@@ -420,9 +422,8 @@ public class c__dw_details : PBDataWindow {
 			return false;
 		}
 		if ((PBBoolean)(PBSystemFunctions.Lower(((c__uo_edit_transfer_ml)this.Parent).is_type) == "receive")) {
-			// For receive, ll_rows is overwritten with the result of a Find. After these checks it
-			// holds the first row with a positive quantity, so the loop below only looks at rows
-			// up to that one.
+			// For receive, ll_rows is overwritten with the result of a Find and set back to the
+			// row count after these checks.
 			ll_rows = ((c__uo_edit_transfer_ml)this.Parent).dw_details.Find("orderquantity < 0", 1, this.RowCount());
 			if ((PBBoolean)(ll_rows > 0)) {
 				this.rowfocuschanged(ll_rows);
@@ -434,6 +435,7 @@ public class c__dw_details : PBDataWindow {
 				PBSystemFunctions.MessageBox("Error", "Cannot record a blank transaction", PBIcon.Information);
 				return false;
 			}
+			ll_rows = this.RowCount();
 		}
 		for (ll_counter = 1; ll_counter <= ll_rows; ll_counter += 1){
 			ls_inventoryitem = this.GetItemString(ll_counter, "inventoryitem");
@@ -755,7 +757,7 @@ public class c__dw_details : PBDataWindow {
 		if ((PBBoolean)(ll_next_parent < this.RowCount())) {
 			// The block ends just before the next top-level row, or at the end of the list when
 			// there is none.
-			ll_last_row = this.Find("parent = ''", ll_current_row + 1, this.RowCount());
+			ll_last_row = this.Find("isnull(parent) or parent = ''", ll_current_row + 1, this.RowCount());
 			if ((PBBoolean)(ll_last_row == 0)) {
 				if ((PBBoolean)(ll_next_parent < this.RowCount())) {
 					ll_last_row = this.RowCount() + 1;
@@ -899,7 +901,7 @@ public class c__dw_details : PBDataWindow {
 			ll_rows = ((c__uo_edit_transfer_ml)this.Parent).idwc_items.RowCount();
 			if ((PBBoolean)(ll_rows > 0)) {
 				ll_find_result = ((c__uo_edit_transfer_ml)this.Parent).idwc_items.Find("listid = '" + data + "'", 1, ll_rows);
-				if ((PBBoolean)(ll_find_result == 0)) {
+				if ((PBBoolean)(ll_find_result <= 0)) {
 					lpv_output = new IPBValue[] { ls_inventoryitem };
 					PBSQL.Select(PBSession.CurrentSession.rtthis, new DBStatement(new DBStatement(new string[] { "select isnull (ListID,'') from InventoryDetails where IsActive = 1 and (ItemType ='InventoryPart' or ItemType ='InventoryAssembly')and FullName = ", " " }, new IPBValue[] { data }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) }), new IPBValue[] { data }, lpv_output, new PBDataType[] { PBDataType.PBString }, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 					ls_inventoryitem = (PBString)lpv_output[0];
