@@ -48,12 +48,15 @@ public class c__dw_header : PBDataWindow {
 		if ((PBBoolean)PBSystemFunctions.IsNull(ll_seed)) {
 			lb_null = true;
 		}
-		// A missing or null counter row is created at 0, so the first number issued is "M-1".
+		// A missing counter row is created at 0 and a null counter counts as 0, so the first number
+		// issued is "M-1".
 		if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLNRows == 0 | lb_null)) {
-			PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert into \"TransactionIncrements\" (\"Prefix\",\"TransactionName\",\"IncrementValue\")   values ('M-','TransferOnDesktop',0)" }, null), null, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
-			if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)) {
-				PBSystemFunctions.MessageBox("Error", "Failed to get Transfer No.\r\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
-				return "";
+			if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLNRows == 0)) {
+				PBSQL.Insert(PBSession.CurrentSession.rtthis, new DBStatement(new string[] { "insert into \"TransactionIncrements\" (\"Prefix\",\"TransactionName\",\"IncrementValue\")   values ('M-','TransferOnDesktop',0)" }, null), null, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+				if ((PBBoolean)(c__imdesktop.GetCurrentApplication().sqlca.SQLCode != 0)) {
+					PBSystemFunctions.MessageBox("Error", "Failed to get Transfer No.\r\n" + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
+					return "";
+				}
 			}
 			ll_seed = 0;
 		}
