@@ -23,8 +23,11 @@ namespace imdesktop_call {
                 PBInt ltxnrow = PBInt.DefaultValue;  // Declare ltxnrow as PBInt
 
                 // GetRow is the current row, which can differ from the highlighted row. It is 0
-                // when no rows exist, and the listid and type are then read from row 0.
+                // when no rows exist, and no report is then opened.
                 ltxnrow = (PBInt)(PBAny)(((c__w_search_by_itemnumber)Parent).dw_txns.GetRow());  // Assignment
+                if (ltxnrow.Value < 1) {
+                    return new PBLong(0);
+                }
                 // The report is chosen by the transaction's listid together with its type, so both
                 // columns must be present in d_search_by_itemnumber.
                 c__gf_view_transaction_report.gf_view_transaction_report(((c__w_search_by_itemnumber)Parent).dw_txns.GetItemString(ltxnrow.Value, new PBString("listid")), ((c__w_search_by_itemnumber)Parent).dw_txns.GetItemString(ltxnrow.Value, new PBString("type")));  // Function Call
