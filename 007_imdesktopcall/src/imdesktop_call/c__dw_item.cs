@@ -43,7 +43,7 @@ namespace imdesktop_call {
                         // not-found case shows a message.
                         if (find_row.Value == 0) {  // If
                             IPBValue[] selected = new IPBValue[] { usr_input };
-                            DBStatement statement = new DBStatement(new DBStatement(new string[] { "select isnull (ListID,'')    from InventoryDetails    where (ItemType ='InventoryPart' or ItemType ='InventoryAssembly')and FullName like ", " " }, new IPBValue[] { searchtemplate }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
+                            DBStatement statement = new DBStatement(new DBStatement(new string[] { "select first isnull (ListID,'')    from InventoryDetails    where (ItemType ='InventoryPart' or ItemType ='InventoryAssembly')and FullName like ", " " }, new IPBValue[] { searchtemplate }), new DBOutputVarInfo[] { new DBOutputVarInfo(false) });
                             PBSQL.Select(((PBSessionBase)PBSession.CurrentSession).rtthis, statement, new IPBValue[] { searchtemplate }, selected, new PBDataType[] { PBDataType.String }, c__imdesktop.GetCurrentApplication().sqlca);  // Select
                             usr_input = (PBString)selected[0];  // Assignment
                             if (c__gf_empty.gf_empty(usr_input).Value) {  // If
