@@ -513,8 +513,8 @@ namespace ValviNix
             StringBuilder lblob_parsed = new StringBuilder("");
 
             as_srd = as_srd.Alltrim();
-            // Processing continues only while a newline remains in the input.
-            while (as_srd.Pos("\n") > 0)
+            // Processing continues while any input remains, including a final line with no newline.
+            while (!as_srd.Empty())
             {
                 if (as_srd.Empty())
                     break;
@@ -849,6 +849,8 @@ namespace ValviNix
                     as_srd = as_srd.Mid(li_curr_pos + ls_token.Length);
                 }
             }
+            if (!(ls_table_element.Empty()))
+                lblob_parsed.Append(Parse_SRD_Element(ls_table_element));
             return lblob_parsed.ToString();
         }
 
