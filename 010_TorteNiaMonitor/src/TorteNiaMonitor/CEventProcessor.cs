@@ -49,7 +49,7 @@ namespace TorteNiaMonitor
 
     public bool setMainServiceState(ServiceControllerStatus st)
     {
-      bool bRet = false;
+      bool bRet = true;
       Exception ex = null;
 
       CSystemLogViewer wnd = null;
