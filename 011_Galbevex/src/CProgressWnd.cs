@@ -235,7 +235,7 @@ public class CProgressWnd : System.Windows.Forms.Form
         }
         this.progressBar.Minimum = min;
         this.progressBar.Maximum = max;
-        this.progressBar.Value = 0;
+        this.progressBar.Value = min;
     }
     public void setProgress(int step)
     {
