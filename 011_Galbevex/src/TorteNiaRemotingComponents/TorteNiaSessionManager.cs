@@ -258,6 +258,14 @@ namespace TorteNiaRemotingComponents
                                     {
                                     }
 
+                                    try
+                                    {
+                                        connectionSemaphore.Release();
+                                    }
+                                    catch (System.Threading.SemaphoreFullException)
+                                    {
+                                    }
+                                    return ex.ErrorCode;
                                 }
                                 else
                                 {
@@ -374,7 +382,10 @@ namespace TorteNiaRemotingComponents
                                 }
                                 catch (System.Exception ex)
                                 {
-                                    MessageBox.Show(ex.Message + ex.StackTrace + ex.Source, "Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    if (false == quiet)
+                                    {
+                                        MessageBox.Show(ex.Message + ex.StackTrace + ex.Source, "Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
                                     returnValue = 0;
                                     break;
                                 }
