@@ -259,11 +259,15 @@ public partial class c__uo_label_selection_items : PBUserObject
                     }
                 }
             }
-            // The job is closed only when the last print call returned a positive value. If no
-            // copies were printed, num5 keeps its default value and PrintClose is not called.
+            // The job is closed when the last print call returned a positive value, otherwise it
+            // is cancelled.
             if (num5 > new PBInt(0))
             {
                 PBSystemFunctions.PrintClose(printJobNumber);
+            }
+            else
+            {
+                PBSystemFunctions.PrintCancel(printJobNumber);
             }
             ((IPBSession)PBSession.CurrentSession).DestroyObject(cuodatastore);
         }
