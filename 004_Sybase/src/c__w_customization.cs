@@ -61,6 +61,7 @@ public partial class c__w_customization : PBWindow
     public virtual void ue_postopen() {
         if (!c__imdesktop.GetCurrentApplication().sqlca.uf_begin_trans()) {
             PBSystemFunctions.Close(this);
+            return;
         }
         
         // Counts the transaction opened above. ue_save decrements it after a commit and never lets
