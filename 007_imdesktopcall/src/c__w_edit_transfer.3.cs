@@ -248,7 +248,7 @@ public partial class c__w_edit_transfer : PBWindow
 			{
 				return new PBInt(-1);
 			}
-			if ((bool)(((c__w_edit_transfer)this.Parent).idwc_um.RowCount() <= new PBInt(0)))
+			if ((bool)(((c__w_edit_transfer)this.Parent).idwc_um.RowCount() + ((c__w_edit_transfer)this.Parent).idwc_um.FilteredCount() <= new PBInt(0)))
 			{
 				return new PBInt(-1);
 			}
