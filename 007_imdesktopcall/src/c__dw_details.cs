@@ -42,7 +42,7 @@ public partial class c__w_edit_transfer
 						ll_rows);
 					// Returning 2 rejects the entry but lets focus leave the column, so an unknown
 					// item is not kept.
-					if ((bool)(ll_find_row == new PBLong(0))) // Not found
+					if ((bool)(ll_find_row <= new PBLong(0))) // Not found
 					{
 						Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Item ") + data + new PBString(" is not found"));
 						return new PBLong(2);
