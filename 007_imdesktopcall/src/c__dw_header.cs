@@ -70,6 +70,8 @@ public partial class c__w_edit_transfer
 			// advanced.
 			if ((bool)(c__imdesktop.GetCurrentApplication().sqlca.SQLNRows == new PBLong(0) | lb_new))
 			{
+				if ((bool)(c__imdesktop.GetCurrentApplication().sqlca.SQLNRows == new PBLong(0)))
+				{
 				IntPtr lp_insert_session = ((PBSessionBase)PBSession.CurrentSession).rtthis;
 				PBSQL.Insert(lp_insert_session,
 					new DBStatement(new string[] { "insert into \"TransactionIncrements\" (\"Prefix\",\"TransactionName\",\"IncrementValue\")   values ('M-','TransferOnDesktop',0)" }, (IPBValue[])null),
@@ -79,6 +81,7 @@ public partial class c__w_edit_transfer
 				{
 					Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new PBString("Error"), new PBString("Failed to get Transfer No.\r\n") + c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
 					return new PBString("");
+				}
 				}
 				// Reset explicitly because a null read must not reach the +1 below.
 				ll_id = new PBLong(0);
