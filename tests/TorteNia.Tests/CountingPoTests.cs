@@ -339,7 +339,8 @@ public class CountingPoTests : IDisposable
         }
     }
 
-    // Generate PO: an item below its desired quantity is listed and ordered from its vendor for the site picked
+    // Generate PO: an item below its desired quantity is listed and ordered from its vendor for the site picked; an item
+    // with no vendor, listed before it, goes on an order of its own
     [Fact]
     public void AnOrderIsGeneratedForTheMissingQuantityAtThePickedSite()
     {
@@ -350,6 +351,8 @@ public class CountingPoTests : IDisposable
         TestDb.Sql("insert into Vendor(ListID, Name, IsActive) values (?, ?, 1)", s + "V", s + " vendor");
         TestDb.Sql("insert into InventoryDetails(ListID, Name, FullName, IsActive, ItemType, PurchaseCost, PrefVendor) values (?, ?, ?, 1, 'InventoryPart', 2, ?)", s + "I1", s, s, s + "V");
         TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand, DesiredQOH, QuantityOnOrder) values (?, 1, 3, 10, 0)", s + "I1");
+        TestDb.Sql("insert into InventoryDetails(ListID, Name, FullName, IsActive, ItemType, PurchaseCost) values (?, ?, ?, 1, 'InventoryPart', 2)", s + "I2", s + "n", s + "n");
+        TestDb.Sql("insert into Inventory(InventoryItem, LocationID, QuantityOnHand, DesiredQOH, QuantityOnOrder) values (?, 1, 0, 1, 0)", s + "I2");
         try
         {
             PBSystemFunctions.Open(ref app.w_generate_po);   // by its global variable, as the program opens it
@@ -361,6 +364,7 @@ public class CountingPoTests : IDisposable
             Assert.True((long)row > 0);
             Assert.Equal(7m, (decimal)w.dw_list.GetItemDecimal(row, new PBString("replenish")));
             w.dw_list.SetItem(row, new PBString("cbx"), new PBLong(1));
+            w.dw_list.SetItem(w.dw_list.Find(new PBString("item_id = '" + s + "I2'"), new PBLong(1), w.dw_list.RowCount()), new PBString("cbx"), new PBLong(1));
             Task pick = InWindow("Generate P.O. - Select Site", () =>
             {
                 c__w_generate_po_select_location l = app.w_generate_po_select_location;
@@ -372,6 +376,7 @@ public class CountingPoTests : IDisposable
             ok.Wait();
             Assert.Equal(1, Convert.ToInt32(TestDb.Sql("select LocationID from PurchaseOrder where Vendor = ?", s + "V")));
             Assert.Equal(7.0, Convert.ToDouble(TestDb.Sql("select i.Quantity from PurchaseOrderItem i join PurchaseOrder o on o.ListID = i.PurchaseOrder where o.Vendor = ?", s + "V")));
+            Assert.Equal("1", TestDb.Sql("select count(*) from PurchaseOrderItem i join PurchaseOrder o on o.ListID = i.PurchaseOrder where o.Vendor is null and i.InventoryItem = ?", s + "I2").ToString());
             Assert.Equal(7.0, Convert.ToDouble(TestDb.Sql("select QuantityOnOrder from Inventory where InventoryItem = ?", s + "I1")));
             PBSystemFunctions.Close(w);
             Desktop.Pump();
@@ -379,10 +384,13 @@ public class CountingPoTests : IDisposable
         finally
         {
             TestDb.Sql("delete from Address where ListID in (select concat('vend_', ListID) from PurchaseOrder where Vendor = ?) or ListID in (select concat('ship_', ListID) from PurchaseOrder where Vendor = ?)", s + "V", s + "V");
+            TestDb.Sql("delete from Address where ListID in (select concat('ship_', PurchaseOrder) from PurchaseOrderItem where InventoryItem = ?)", s + "I2");
+            TestDb.Sql("delete from PurchaseOrder where ListID in (select PurchaseOrder from PurchaseOrderItem where InventoryItem = ?)", s + "I2");
+            TestDb.Sql("delete from PurchaseOrderItem where InventoryItem = ?", s + "I2");
             TestDb.Sql("delete from PurchaseOrderItem where PurchaseOrder in (select ListID from PurchaseOrder where Vendor = ?)", s + "V");
             TestDb.Sql("delete from PurchaseOrder where Vendor = ?", s + "V");
-            TestDb.Sql("delete from Inventory where InventoryItem = ?", s + "I1");
-            TestDb.Sql("delete from InventoryDetails where ListID = ?", s + "I1");
+            TestDb.Sql("delete from Inventory where InventoryItem in (?, ?)", s + "I1", s + "I2");
+            TestDb.Sql("delete from InventoryDetails where ListID in (?, ?)", s + "I1", s + "I2");
             TestDb.Sql("delete from Vendor where ListID = ?", s + "V");
             if (multi)
                 TestDb.Sql("delete from Config where Name like 'QB.Multi.Location.%'");

@@ -349,6 +349,50 @@ public class TransfersTests : IDisposable
         Assert.Equal("On hand: 10.00; Available: 7.00", shown);
     }
 
+    // Transfer center (qbml): voiding an applied receipt takes it back from the receiving bin, not the filling one
+    [Fact]
+    public void VoidingAnAppliedQbmlReceiptTakesItFromTheReceivingBin()
+    {
+        Seed(id, "Receive", "Applied", 3);
+        TestDb.Sql("update TransferItem set FillLocatorID = ?, ReceiveLocatorID = ? where TransferID = ?", id + "BF", id + "BT", id);
+        Qbml(() =>
+        {
+            TestDb.Sql("insert into InventoryBin (InventoryItem, Bin, QuantityOnHand) values (?, ?, 3)", id + "I", id + "BT");
+            PBSystemFunctions.Open(ref app.w_generate_transfer);
+            Desktop.Pump();
+            c__w_generate_transfer w = app.w_generate_transfer;
+            w.ddlb_status.SelectItem(new PBString("Closed"), new PBInt(0));   // an applied receipt is listed among the closed
+            w.dw_transfer.ue_set_filter();
+            w.dw_transfer.SetRow(w.dw_transfer.Find(new PBString("transfer_listid = '" + id + "'"), new PBLong(1), w.dw_transfer.RowCount()));
+            Answer("Yes", () => w.ue_void());
+            Desktop.Pump();
+            Assert.Equal("10 0", Text("select concat(f.QuantityOnHand, ' ', t.QuantityOnHand) from InventoryBin f join InventoryBin t on t.InventoryItem = f.InventoryItem " +
+                "where f.InventoryItem = ? and f.Bin = ? and t.Bin = ?", id + "I", id + "BF", id + "BT"));
+        });
+    }
+
+    // Fill transfer (qbml): reducing to what is available removes a line of nothing and keeps the lines after it
+    [Fact]
+    public void TransferAvailableRemovesTheEmptyLineOnly()
+    {
+        Seed(id, "Fill", "Saved", 0);
+        TestDb.Sql("insert into TransferItem (TransferID, QBLineID, LineID, InventoryItem, UnitOfMeasureSet, UnitOfMeasure, OrderQuantity, FillQuantity, ReceiveQuantity, ConversionRatio) " +
+            "values (?, ?, ?, ?, ?, ?, 0, 0, 0, 1)", id, id + "A", id + "A", id + "I", id + "S", id + "U");
+        TestDb.Sql("update TransferItem set FillLocatorID = ? where TransferID = ?", id + "BF", id);
+        long lines = 0;
+        Qbml(() =>
+        {
+            c__w_generate_transfer w = Center(id);
+            Modal(() => app.w_edit_fill_transfer_qbml, () => { w.ue_edit(); Desktop.Pump(); }, fill =>
+            {
+                Assert.Equal(2L, (long)fill.uo_transfer.dw_details.RowCount());
+                Answer("OK", () => fill.uo_transfer.cb_available.clicked());
+                lines = (long)fill.uo_transfer.dw_details.RowCount();
+            });
+        });
+        Assert.Equal(1L, lines);
+    }
+
     // Transfer discrepancy (qbml): voiding a received transfer takes the receipt back from the receiving site and bin
     [Fact]
     public void VoidingADiscrepantReceiptRevertsItToItsFill()
