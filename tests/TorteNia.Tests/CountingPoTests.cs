@@ -6,7 +6,7 @@ using Sybase.PowerBuilder;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using Xunit;
 
-// The jobs of IMDesktop.exe CountingSessions, GeneratePO and AssignPO (issue 17) through the windows' own functions
+// The jobs of IMDesktop.exe CountingSessions, GeneratePO and AssignPO through the windows' own functions
 // and events, on the application's sqlca as the program connects it. Each test seeds rows with its own ids and
 // removes them after the windows have closed.
 public class CountingPoTests : IDisposable

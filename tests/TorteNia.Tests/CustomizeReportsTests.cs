@@ -8,7 +8,7 @@ using Sybase.PowerBuilder.DB;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using Xunit;
 
-// The jobs of IMDesktop.exe CustomizeReports (issue 16) through the window's own functions and events, on the
+// The jobs of IMDesktop.exe CustomizeReports through the window's own functions and events, on the
 // application's sqlca as the program connects it. The window keeps its work in one transaction; each test
 // closes it without saving, so the database stays as it was.
 public class CustomizeReportsTests : IDisposable

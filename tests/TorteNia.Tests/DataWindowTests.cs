@@ -70,7 +70,7 @@ public class DataWindowTests
         return (long)t.SQLCode == 100 ? null : (object)(string)(PBString)into[0];
     }
 
-    // Issue 14: retrieve, filter, sort, find and update through d_qoh_reservation_desiredqoh (w_reservation's
+    // retrieve, filter, sort, find and update through d_qoh_reservation_desiredqoh (w_reservation's
     // quantities per item and site), on rows of its own that are rolled back at the end.
     [Fact]
     public void RetrieveFilterSortFindAndUpdateThroughAnImDesktopObject()

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using Xunit;
 
-// The manager jobs of IMDesktop.exe (DeviceManager, MLManager, UserManager, Settings; issue 17) through the
+// The manager jobs of IMDesktop.exe (DeviceManager, MLManager, UserManager, Settings) through the
 // windows' own functions and events, on the application's sqlca as the program connects it. Each test seeds
 // rows of its own and removes them.
 public class ManagersTests : IDisposable

@@ -7,7 +7,7 @@ using Sybase.PowerBuilder;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using Xunit;
 
-// The jobs of IMDesktop.exe QOHViewer (issue 17) through the windows' own functions and events, on the application's
+// The jobs of IMDesktop.exe QOHViewer through the windows' own functions and events, on the application's
 // sqlca as the program connects it: the QOH viewer, item details, desired QOH and its import, adjust quantity. Each
 // test has an item of its own, carried at Main (5 on hand) and at a site of its own (7), and removes them at the end.
 public class QohViewerTests : IDisposable

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Report customization (004, issue 16): a saved template's layout is stored normalised by ValviNix (008), as
+// Report customization (004): a saved template's layout is stored normalised by ValviNix (008), as
 // the customization windows call it (ValviNix.Parse_SRD on the layout's source), so that layouts compare equal
 // whatever order or release wrote them.
 public class ReportsTests

@@ -6,7 +6,7 @@ using WF = System.Windows.Forms;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using Xunit;
 
-// The transaction jobs of IMDesktop.exe (issue 17) through the windows' own functions and events: inventory
+// The transaction jobs of IMDesktop.exe through the windows' own functions and events: inventory
 // transactions with their running quantity and the view of a transaction, handheld invoices, search by
 // serial/lot number, returnable items and open transactions. Each test seeds its own item, site and documents
 // and removes them at the end.

@@ -6,7 +6,7 @@ using Sybase.PowerBuilder.Win;
 using PBSystemFunctions = Sybase.PowerBuilder.PBSystemFunctions;
 using Xunit;
 
-// The jobs of IMDesktop.exe TransferCenter and TransferDiscrepancy (issue 17) through the windows' own functions and
+// The jobs of IMDesktop.exe TransferCenter and TransferDiscrepancy through the windows' own functions and
 // events. Each test seeds its own sites (ids 17xx), items and transfers and removes them at the end.
 public class TransfersTests : IDisposable
 {
