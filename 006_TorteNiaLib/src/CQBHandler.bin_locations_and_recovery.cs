@@ -334,9 +334,9 @@ public partial class CQBHandler : IDisposable
         DateTime recoveryTimeElement = DateTime.Now;
         DateTime dwnldTimeElement = DateTime.Now;
         requestsQueue.Clear();
+        // On a time-out the semaphore is not held, so nothing is released.
         if (!(qbClosingSemaphore.WaitOne(20000, false)))
         {
-            qbClosingSemaphore.Release(1);
             return false;
         }
 
@@ -917,6 +917,9 @@ public partial class CQBHandler : IDisposable
                 instance.timerThread.Abort();
                 instance.RecoveryTimer.Enabled = false;
                 instance.RecoveryTimer.Close();
+                // A later StartTimer makes a new timer and activation thread.
+                instance.RecoveryTimer = null;
+                instance.timerThread = null;
             }
         }
         //-------------------------------------

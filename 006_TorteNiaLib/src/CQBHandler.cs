@@ -359,8 +359,8 @@ public partial class CQBHandler : IDisposable
                 {
                     // In multi-user mode the recovery timer is stopped during loading so it cannot
                     // start another check while units and price levels are read, then restarted
-                    // below.
-                    if (bIsMultiUserMode)
+                    // below. After a Close there is no timer until StartTimer makes one.
+                    if (bIsMultiUserMode && null != RecoveryTimer)
                     {
                         RecoveryTimer.Enabled = false;
                     }

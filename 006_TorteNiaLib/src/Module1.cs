@@ -376,7 +376,9 @@ internal partial class Module1
 
 		regKeyPermissions.SetOwner(System.Security.Principal.WindowsIdentity.GetCurrent().User);
 		regKeyPermissions.SetAccessRuleProtection(true, false);
-		regKeyPermissions.ResetAccessRule(rkPermissionFullControl);
+		// The uninstall entry is read by everyone and written only by the service's own account.
+		regKeyPermissions.ResetAccessRule(rkPermissionAll);
+		regKeyPermissions.AddAccessRule(rkPermissionUserFullControl);
 
 		try
 		{

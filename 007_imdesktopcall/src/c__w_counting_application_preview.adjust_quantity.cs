@@ -31,9 +31,12 @@ public partial class c__w_counting_application_preview : Sybase.PowerBuilder.Win
         ldw_adjitems.SetTransObject((Sybase.PowerBuilder.PBTransaction) c__imdesktop.GetCurrentApplication().sqlca);
         ldw_adjitems.Retrieve();
         // With no adjustment lines, nothing can be recorded or deleted, so the run stops before
-        // any inventory is changed. This path leaves the filter applied and redraw off.
+        // any inventory is changed. Like every failure below, it restores the filter and redraw.
         if (ldw_adjitems.RowCount() <= new Sybase.PowerBuilder.PBInt(0)) {
             Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("Error"), new Sybase.PowerBuilder.PBString("Failed to apply Inventory Adjustments"), new Sybase.PowerBuilder.PBIconValue(Sybase.PowerBuilder.PBIcon.Exclamation));
+            dw_details.SetFilter(new Sybase.PowerBuilder.PBString(""));
+            this.dw_details.Filter();
+            ((Sybase.PowerBuilder.Win.PBDragObject) this.dw_details).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
             return new Sybase.PowerBuilder.PBBoolean(false);
         }
         ldw_list = ((c__uo_datastore) (this.CreateInstance(typeof(c__uo_datastore))));
@@ -61,12 +64,14 @@ public partial class c__w_counting_application_preview : Sybase.PowerBuilder.Win
                 ((Sybase.PowerBuilder.PBDataStore) ldw_qoh).Object["quantityonsalesorder", new Sybase.PowerBuilder.PBUInt((ushort) 1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_newrow })] = new Sybase.PowerBuilder.PBDecimal(0.00m);
                 ((Sybase.PowerBuilder.PBDataStore) ldw_qoh).Object["qbloaded", new Sybase.PowerBuilder.PBUInt((ushort) 1), new Sybase.PowerBuilder.PBUnboundedLongArray(new Sybase.PowerBuilder.PBLong[] { ll_newrow })] = new Sybase.PowerBuilder.PBString("Y");
             }
-            // The quantity on hand is saved once per detail row, so rows processed earlier stay
-            // written if a later row fails. The early returns do not undo them and do not restore
-            // the filter or redraw.
+            // The quantity on hand is saved once per detail row. A later failure returns false, and
+            // uf_save rolls back the rows written before it.
             li_updated = ldw_qoh.Update(new Sybase.PowerBuilder.PBBoolean(true), new Sybase.PowerBuilder.PBBoolean(false));
             if (li_updated == new Sybase.PowerBuilder.PBInt(-1)) {
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("SQL error"), c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
+                dw_details.SetFilter(new Sybase.PowerBuilder.PBString(""));
+                this.dw_details.Filter();
+                ((Sybase.PowerBuilder.Win.PBDragObject) this.dw_details).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
                 return new Sybase.PowerBuilder.PBBoolean(false);
             }
             ll_row = ldw_adjitems.Find((((new Sybase.PowerBuilder.PBString("locationid = ") + Sybase.PowerBuilder.PBSystemFunctions.String(li_location)) + new Sybase.PowerBuilder.PBString(" and inventoryitem = '")) + ls_item) + new Sybase.PowerBuilder.PBString("'"), new Sybase.PowerBuilder.PBInt(1), ldw_adjitems.RowCount());
@@ -110,6 +115,9 @@ public partial class c__w_counting_application_preview : Sybase.PowerBuilder.Win
             // when no inventoryDetails row matches, ends the run here.
             if (c__imdesktop.GetCurrentApplication().sqlca.SQLCode != new Sybase.PowerBuilder.PBInt(0)) {
                 Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("SQL error"), c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
+                dw_details.SetFilter(new Sybase.PowerBuilder.PBString(""));
+                this.dw_details.Filter();
+                ((Sybase.PowerBuilder.Win.PBDragObject) this.dw_details).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
                 return new Sybase.PowerBuilder.PBBoolean(false);
             }
         }
@@ -148,6 +156,9 @@ public partial class c__w_counting_application_preview : Sybase.PowerBuilder.Win
         li_updated = ldw_adjitems.Update(new Sybase.PowerBuilder.PBBoolean(true), new Sybase.PowerBuilder.PBBoolean(false));
         if (li_updated == new Sybase.PowerBuilder.PBInt(-1)) {
             Sybase.PowerBuilder.Win.PBSystemFunctions.MessageBox(new Sybase.PowerBuilder.PBString("SQL error"), c__imdesktop.GetCurrentApplication().sqlca.SQLErrText);
+            dw_details.SetFilter(new Sybase.PowerBuilder.PBString(""));
+            this.dw_details.Filter();
+            ((Sybase.PowerBuilder.Win.PBDragObject) this.dw_details).SetRedraw(new Sybase.PowerBuilder.PBBoolean(true));
             return new Sybase.PowerBuilder.PBBoolean(false);
         }
         ((Sybase.PowerBuilder.IPBSession) Sybase.PowerBuilder.Win.PBSession.CurrentSession).DestroyObject(((object) (ldw_qoh)));

@@ -472,7 +472,7 @@ public partial class c__w_label_selection : PBWindow
 			PBLong ll_rtn = PBLong.DefaultValue;
 
 
-			if ((!((c__w_label_selection)Parent).uo_items.uf_is_any_checked()))
+			if ((!(((c__w_label_selection)Parent).ls_print_label_mode == "bins_list" ? ((c__w_label_selection)Parent).uo_bins.uf_is_any_checked() : ((c__w_label_selection)Parent).uo_items.uf_is_any_checked())))
 			{
 				PBSystemFunctions.MessageBox("Warning!", "Please, select items to print.", PBIcon.Information);
 				return 0;

@@ -74,6 +74,8 @@ public partial class c__w_returnable_items : Sybase.PowerBuilder.Win.PBWindow
 				// Cancel returns here before Close, which leaves the window open.
 				return;
 			}
+			// The changes are saved or given up, so closequery lets the window close.
+			dw_list.ResetUpdate();
 		}
 
 		Sybase.PowerBuilder.Win.PBSystemFunctions.Close(this);
@@ -189,13 +191,18 @@ public partial class c__w_returnable_items : Sybase.PowerBuilder.Win.PBWindow
 		return (Sybase.PowerBuilder.PBLong)0;
 	}
 
-	[Sybase.PowerBuilder.PBEvent("close")]
-	[Sybase.PowerBuilder.PBEventToken((Sybase.PowerBuilder.PBEventTokens)70)]
-	public override Sybase.PowerBuilder.PBLong close()
+	// With changes in the list the window stays open and ue_close asks about saving them.
+	[Sybase.PowerBuilder.PBEvent("closequery")]
+	[Sybase.PowerBuilder.PBEventToken(Sybase.PowerBuilder.PBEventTokens.PBEVT_CLOSEQUERY)]
+	public override Sybase.PowerBuilder.PBLong closequery()
 	{
+		if(!uf_ischangesoccured())
+		{
+			return (Sybase.PowerBuilder.PBLong)0;
+		}
                 ((Sybase.PowerBuilder.PBSessionBase)Sybase.PowerBuilder.Win.PBSession.CurrentSession).PostMethod(this, "ue_close");
 
-		return (Sybase.PowerBuilder.PBLong)0;
+		return (Sybase.PowerBuilder.PBLong)1;
 	}
 	[Sybase.PowerBuilder.PBFieldInfoCollection(new object[] {"X", 59, typeof(Sybase.PowerBuilder.PBInt), "Y", 32, typeof(Sybase.PowerBuilder.PBInt), "Width", 1714, typeof(Sybase.PowerBuilder.PBInt), "Height", 64, typeof(Sybase.PowerBuilder.PBInt), "TextSize", -10, typeof(Sybase.PowerBuilder.PBInt), "Weight", 400, typeof(Sybase.PowerBuilder.PBInt), "FaceName", "Tahoma", typeof(Sybase.PowerBuilder.PBString), "TextColor", 33554432, typeof(Sybase.PowerBuilder.PBLong), "BackColor", 67108864, typeof(Sybase.PowerBuilder.PBLong), "Text", "Choose items that should be tracked as returnable", typeof(Sybase.PowerBuilder.PBString), "FocusRectangle", false, typeof(Sybase.PowerBuilder.PBBoolean)})]
 	public class c__st_1 : Sybase.PowerBuilder.Win.PBStaticText

@@ -188,6 +188,14 @@ public partial class c__w_system_settings : c__uo_window {
             ((Sybase.PowerBuilder.Win.PBGraphicObject)uo_progressctl).Visible = new Sybase.PowerBuilder.PBBoolean(false);
             result = new Sybase.PowerBuilder.PBBoolean(true);
         } catch (System.Runtime.InteropServices.COMException comError) {
+            // A rejected request leaves the session and connection open; they are closed here.
+            try {
+                if ((bool)(ticket != new Sybase.PowerBuilder.PBString(""))) {
+                    processor.EndSession((string)ticket);
+                }
+                processor.CloseConnection();
+            } catch (System.Exception) {
+            }
             errorCode = new Sybase.PowerBuilder.PBLong(comError.ErrorCode);
             // Known connection error codes from the request processor map to specific guidance for
             // the user. Any other code falls through to a generic message that shows the raw

@@ -1085,15 +1085,15 @@ public partial class c__w_transfer_discrepancy_qbml : PBWindow
 							return;
 						}
 						ls_id = dw_list.GetItemString(i, "transfer_listid");
-						// This update is keyed only by TransferID, so it writes every TransferItem
-						// row of the transfer, not only the row at i.
+						// Each update writes the TransferItem line of the row at i only.
 						if ((bool)lb_iq_item)
 						{
 							PBSQL.Update(((PBSessionBase)PBSession.CurrentSession).rtthis, new DBStatement(new[] {"update TransferItem set  " + 
 							"  ReceiveQuantity = FillQuantity  " + 
 							"  where  " + 
 							"  TransferID = ", 
-							" "}, new IPBValue[] { ls_id}), new IPBValue[] { ls_id}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							"    and LineID = ", 
+							" "}, new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}), new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 							if ((bool)!c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0)))
 							{
 								lb_error = (PBBoolean)true;
@@ -1106,7 +1106,8 @@ public partial class c__w_transfer_discrepancy_qbml : PBWindow
 							"  FillQuantity = ReceiveQuantity  " + 
 							"  where  " + 
 							"  TransferID = ", 
-							" "}, new IPBValue[] { ls_id}), new IPBValue[] { ls_id}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							"    and LineID = ", 
+							" "}, new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}), new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 							if ((bool)!c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0)))
 							{
 								lb_error = (PBBoolean)true;

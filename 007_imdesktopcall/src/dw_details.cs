@@ -715,10 +715,8 @@ public class c__dw_details : PBDataWindow {
 		if ((PBBoolean)(ls_unitofmeasure_abbreviation == "NONE")) {
 			ls_unitofmeasure_abbreviation = "";
 		}
-		// Converts base-unit stock to the row's unit, e.g. 120 on hand, 24 on order, ratio 12: 10
-		// - 2 = 8 available.
-		ld_qoh.AssignFrom(ld_qoh / ld_conversionratio);
-		ld_quantityonorder.AssignFrom(ld_quantityonorder / ld_conversionratio);
+		// The stock is already in the row's unit (uf_set_qoh and a unit change rescale it), e.g.
+		// 10 on hand, 2 on order: 8 available.
 		if ((PBBoolean)(ld_qoh - ld_quantityonorder < ld_as_qoh)) {
 			PBSystemFunctions.MessageBox("Warning", "There is not sufficient quantity available to transfer the item " + ls_inventoryitem + ":\n" + "Quantity on hand " + PBSystemFunctions.String(ld_qoh, "####,##0.00") + " " + ls_unitofmeasure_abbreviation + "\n" + "Quantity on Sales Orders " + PBSystemFunctions.String(ld_quantityonorder, "####,##0.00") + " " + ls_unitofmeasure_abbreviation + "\n" + "------------------------------------------------\n" + "Quantity available " + PBSystemFunctions.String(ld_qoh - ld_quantityonorder, "####,##0.00") + " " + ls_unitofmeasure_abbreviation, PBIcon.Exclamation);
 			this.SetColumn("orderquantity");

@@ -34,11 +34,10 @@ public partial class c__w_system_settings : c__uo_window {
           if ((bool)(@ll_pos > 0)) {
             @ls_dir = Sybase.PowerBuilder.PBSystemFunctions.Left(@ls_paths, @ll_pos - 1);
           }
-          while((bool)(Sybase.PowerBuilder.Win.PBSystemFunctions.GetFileOpenName(c__imdesktop.GetCurrentApplication().@cappname + ": " + "Select QuickBooks company file", ref @ls_paths, ref @ls_filename, "*.QBW;*.QBA", "QuickBooks Files (*.QBW;*.QBA),*.QBW;*.QBA", @ls_dir, 2 + 8 + 16 + 512 + 32768) != 1)) ;
+          if ((bool)(Sybase.PowerBuilder.Win.PBSystemFunctions.GetFileOpenName(c__imdesktop.GetCurrentApplication().@cappname + ": " + "Select QuickBooks company file", ref @ls_paths, ref @ls_filename, "*.QBW;*.QBA", "QuickBooks Files (*.QBW;*.QBA),*.QBW;*.QBA", @ls_dir, 2 + 8 + 16 + 512 + 32768) != 1)) return 0;
           ((c__w_system_settings)this.Parent.Parent.Parent).@tab_settings.@tabpage_general.@sle_qbfile.Text = @ls_paths;
-          // The box is only written after a file has been picked, because the loop above exits
-          // only when GetFileOpenName returns 1. Any other result, such as 0 for cancel, opens the
-          // dialog again.
+          // The box is only written after a file has been picked (GetFileOpenName returns 1). Any
+          // other result, such as 0 for cancel, leaves it as it was.
           return 0;
         }
 

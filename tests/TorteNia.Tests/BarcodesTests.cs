@@ -120,6 +120,14 @@ public class BarcodesTests : IDisposable
     [Fact]
     public void ABinBarcodeTypedOnTheBinsTabIsSaved()
     {
+        c__w_barcode_list w = OpenBins();
+        EditAndSave(w, "BB-" + id, "B" + id);
+        Assert.Equal("B" + id, TestDb.Sql("select Barcode from Bin where ListID = ?", "BB-" + id));
+    }
+
+    // the list in bin tracking mode, on the bins tab with the test's site picked
+    private c__w_barcode_list OpenBins()
+    {
         c__w_barcode_list w = OpenList(true);
         c__w_barcode_list.c__tab_items_bins.c__tabpage_bins bins = w.tab_items_bins.tabpage_bins;
         w.tab_items_bins.SelectTab(new PBInt(2));
@@ -128,8 +136,18 @@ public class BarcodesTests : IDisposable
         Assert.True((int)site > 0);
         bins.ddlb_sites.SelectItem(site);
         bins.ddlb_sites.selectionchanged(site);
-        EditAndSave(w, "BB-" + id, "B" + id);
-        Assert.Equal("B" + id, TestDb.Sql("select Barcode from Bin where ListID = ?", "BB-" + id));
+        return w;
+    }
+
+    // the label window that Print Label opens for the list's row, checked with the copies
+    private c__w_label_selection Labels(c__w_barcode_list w, string listid, int copies)
+    {
+        PBLong row = Row(w.dw_list, "listid = '" + listid + "'");
+        w.dw_list.SetItem(row, new PBString("checked"), new PBInt(1));
+        w.dw_list.SetItem(row, new PBString("copynumber"), new PBInt(copies));
+        w.uf_open_label_selection((PBInt)row);
+        Desktop.Pump();
+        return app.w_label_selection;
     }
 
     // Barcodes (bin tracking): Generate clicked before any tab is gives the Items tab's items without one a barcode
@@ -156,13 +174,7 @@ public class BarcodesTests : IDisposable
     {
         TestDb.Sql("insert into InventoryBarcode(Barcode, InventoryItem, UnitOfMeasure) values (?, ?, 'NONE')", "L" + id, "BI-" + id);
         object size = TestDb.Sql("select Value from Config where Name = 'Item.Label.Size'");
-        c__w_barcode_list w = OpenList(false);
-        PBLong row = Row(w.dw_list, "listid = 'BI-" + id + "'");
-        w.dw_list.SetItem(row, new PBString("checked"), new PBInt(1));
-        w.dw_list.SetItem(row, new PBString("copynumber"), new PBInt(2));
-        w.uf_open_label_selection((PBInt)row);
-        Desktop.Pump();
-        c__w_label_selection labels = app.w_label_selection;
+        c__w_label_selection labels = Labels(OpenList(false), "BI-" + id, 2);
         Assert.Equal(1L, (long)labels.ids_param.RowCount());
         Assert.Equal("L" + id, labels.ids_param.GetItemString(new PBLong(1), new PBString("barcode")).Value);
         try
@@ -177,6 +189,22 @@ public class BarcodesTests : IDisposable
             if (size != null)
                 TestDb.Sql("insert into Config(Name, Value) values ('Item.Label.Size', ?)", size);
         }
+    }
+
+    // Label selection (bins): Print with none of the bin label's fields ticked warns and prints nothing
+    [Fact]
+    public void PrintingBinLabelsWithNoFieldTickedWarns()
+    {
+        TestDb.Sql("update Bin set Barcode = ? where ListID = ?", "B" + id, "BB-" + id);
+        c__w_label_selection labels = Labels(OpenBins(), "BB-" + id, 1);
+        Assert.Equal("bins_list", labels.ls_print_label_mode.Value);
+        foreach (PBCheckBox box in new PBCheckBox[] { labels.uo_bins.cbx_company, labels.uo_bins.cbx_site, labels.uo_bins.cbx_bin_desc, labels.uo_bins.cbx_bin_name })
+            box.Checked = new PBBoolean(false);
+        System.Threading.Tasks.Task<bool> warned = System.Threading.Tasks.Task.Run(() => { IntPtr box = X11.Find("Warning!"); if (box != IntPtr.Zero) X11.Click(X11.FindIn(box, "OK")); return box != IntPtr.Zero; });
+        labels.cb_print.clicked();
+        while (!warned.IsCompleted) Desktop.Pump();
+        Assert.True(warned.Result);
+        Assert.True((bool)Sybase.PowerBuilder.Win.PBSystemFunctions.IsValid(labels));
     }
 
     // Barcode import: the Export/Import window hands a CSV file found in the folder to the import window (titled and

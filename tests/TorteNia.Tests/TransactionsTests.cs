@@ -175,8 +175,15 @@ public class TransactionsTests : IDisposable
         w.cb_delete.clicked();
         w.cb_save.clicked();
         Assert.Null(TestDb.Sql("select InventoryItem from ReturnableItem where InventoryItem = ?", id));
-        w.cb_close.clicked();
+
+        // added again and the window closed from its title bar: it asks, and Yes saves the item
+        w.cb_add.clicked();
+        Task yes = Task.Run(() => X11.Click(X11.FindIn(X11.Find("Confirmation"), "Yes")));
+        WF.Application.OpenForms.Cast<WF.Form>().First(f => f.Controls.Count > 0 && f.Controls[0] == w).Close();
+        while (!yes.IsCompleted) Desktop.Pump();
         Desktop.Pump();
+        Assert.Equal(id, TestDb.Sql("select InventoryItem from ReturnableItem where InventoryItem = ?", id));
+        Assert.False((bool)PBSystemFunctions.IsValid(w));
     }
 
     // OpenTransactions: an open sales order is listed, closed and its reserved quantity released

@@ -406,15 +406,20 @@ public class TransfersTests : IDisposable
         Assert.Equal("0 -1", Text("select concat(t.ReceiveQuantity, ' ', i.QuantityOnHand) from TransferItem t join Inventory i on i.InventoryItem = t.InventoryItem and i.LocationID = ? where t.TransferID = ?", to, id));
     }
 
-    // Transfer discrepancy (qbml): uploading a transfer with its received quantity picked makes that the filled one
+    // Transfer discrepancy (qbml): uploading a transfer with its received quantity picked makes that the filled one;
+    // a second line of the transfer, with its filled quantity picked, keeps its own
     [Fact]
     public void UploadingADiscrepancyTakesTheQuantityPicked()
     {
+        TestDb.Sql("insert into TransferItem (TransferID, QBLineID, LineID, InventoryItem, UnitOfMeasureSet, UnitOfMeasure, OrderQuantity, FillQuantity, ReceiveQuantity, ConversionRatio) " +
+            "values (?, ?, ?, ?, ?, ?, 5, 5, 2, 1)", id, id + "M", id + "M", id + "I", id + "S", id + "U");
         DiscrepancyQbml((w, row) =>
         {
-            w.dw_list.SetItem(row, new PBString("cb_recv_item"), new PBLong(1));
+            w.dw_list.SetItem(w.dw_list.Find(new PBString("transferitem_lineid = '" + id + "L'"), new PBLong(1), w.dw_list.RowCount()), new PBString("cb_recv_item"), new PBLong(1));
+            w.dw_list.SetItem(w.dw_list.Find(new PBString("transferitem_lineid = '" + id + "M'"), new PBLong(1), w.dw_list.RowCount()), new PBString("cb_item"), new PBLong(1));
             Answer("OK", w.uf_upload_transfer);
         });
-        Assert.Equal("3 3", Text("select concat(FillQuantity, ' ', ReceiveQuantity) from TransferItem where TransferID = ?", id));
+        Assert.Equal("3 3", Text("select concat(FillQuantity, ' ', ReceiveQuantity) from TransferItem where LineID = ?", id + "L"));
+        Assert.Equal("5 5", Text("select concat(FillQuantity, ' ', ReceiveQuantity) from TransferItem where LineID = ?", id + "M"));
     }
 }

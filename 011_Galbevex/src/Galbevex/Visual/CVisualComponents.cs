@@ -286,7 +286,17 @@ namespace Galbevex.Visual
 
         public void bringToFrontProgressWnd()
         {
-            progressWnd.BringToFront();
+            if (null != progressWnd && !progressWnd.IsDisposed)
+            {
+                if (progressWnd.InvokeRequired)
+                {
+                    progressWnd.Invoke(new MethodInvoker(progressWnd.BringToFront));
+                }
+                else
+                {
+                    progressWnd.BringToFront();
+                }
+            }
         }
 
         public static bool findProgressWnd()
@@ -312,8 +322,16 @@ namespace Galbevex.Visual
             if (null != downloadProgressWindow)
             {
                 DownloadProgress.loadingStatus = DownloadProgress.Status.done;
-                downloadProgressWindow.Hide();
-                downloadProgressWindow.Close();
+                if (downloadProgressWindow.InvokeRequired)
+                {
+                    downloadProgressWindow.Invoke(new MethodInvoker(downloadProgressWindow.Hide));
+                    downloadProgressWindow.Invoke(new MethodInvoker(downloadProgressWindow.Close));
+                }
+                else
+                {
+                    downloadProgressWindow.Hide();
+                    downloadProgressWindow.Close();
+                }
                 returnValue = true;
             }
             return returnValue;
