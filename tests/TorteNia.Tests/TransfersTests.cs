@@ -254,6 +254,51 @@ public class TransfersTests : IDisposable
         Assert.Equal("4", Text("select FillQuantity from TransferItem where TransferID = ? and InventoryItem = ?", saved, id + "I"));
     }
 
+    // Transfer center: the stock check of a new fill's line, its unit changed to boxes of 6, compares boxes (10 on hand
+    // are 1.67 boxes)
+    [Fact]
+    public void TheStockCheckOfALineInBoxesComparesBoxes()
+    {
+        TestDb.Sql("insert into UnitOfMeasure (ListID, Name, Abbreviation) values (?, 'Box', 'bx')", id + "B");
+        TestDb.Sql("insert into UnitOfMeasureSetItem (UnitOfMeasureSet, UnitOfMeasure, BaseUnit, ConversionRatio) values (?, ?, 0, 6)", id + "S", id + "B");
+        // a second item at the sites: the check looks the unit up within as many rows as the item list has
+        TestDb.Sql("insert into InventoryDetails (QBListID, ListID, Name, FullName, IsActive, ItemType, UnitOfMeasureSet) values (?, ?, ?, ?, 1, 'InventoryPart', ?)",
+            id + "J", id + "J", id + " Other", id + " Other", id + "S");
+        TestDb.Sql("insert into Inventory (InventoryItem, LocationID, QuantityOnHand) values (?, ?, 1), (?, ?, 1)", id + "J", from, id + "J", to);
+        PBInt checkedBoxes = new PBInt(0);
+        Task<bool> warned = null;
+        try
+        {
+            PBSystemFunctions.Open(ref app.w_generate_transfer);
+            Desktop.Pump();
+            Modal(() => app.w_transfer_location, () => app.w_generate_transfer.ue_create(new PBString("fill")), sites =>
+            {
+                sites.dw_locations.SetItem(new PBLong(1), new PBString("str_val"), new PBLong(from));
+                sites.dw_fill_transfer_for.SetItem(new PBLong(1), new PBString("str_val"), new PBLong(to));
+                sites.ue_next();
+            });
+            Modal(() => app.w_edit_fill_transfer_ml, Desktop.Pump, fill =>
+            {
+                c__uo_edit_transfer_ml.c__dw_details lines = fill.uo_transfer.dw_details;
+                lines.ue_set_item(new PBLong(1), new PBString(id + "I"));
+                PBDWObject unit = lines.Object.unitofmeasure;
+                lines.itemchanged(new PBLong(1), unit, new PBString(id + "B"));
+                lines.SetItem(new PBLong(1), new PBString("unitofmeasure"), new PBString(id + "B"));
+                warned = Task.Run(() => { IntPtr box = X11.Find("Warning"); if (box != IntPtr.Zero) X11.Click(X11.FindIn(box, "OK")); return box != IntPtr.Zero; });
+                checkedBoxes = lines.ue_check_transfer_qoh(new PBLong(1), new PBString("1"));
+                while (!warned.IsCompleted) Desktop.Pump();
+            });
+        }
+        finally
+        {
+            TestDb.Sql("delete from UnitOfMeasure where ListID = ?", id + "B");
+            TestDb.Sql("delete from Inventory where InventoryItem = ?", id + "J");
+            TestDb.Sql("delete from InventoryDetails where ListID = ?", id + "J");
+        }
+        Assert.False(warned.Result);
+        Assert.Equal(1, (int)checkedBoxes);
+    }
+
     // Transfer center: receiving an applied fill stores the quantity received on the line
     [Fact]
     public void AReceiptOfAnAppliedFillStoresTheQuantityReceived()
