@@ -1024,6 +1024,7 @@ public partial class c__w_transfer_discrepancy_qbml : PBWindow
 			PBBoolean lb_rq_item = (PBBoolean)false;
 			PBBoolean lb_error = (PBBoolean)false;
 			PBString ls_id = PBString.DefaultValue;
+			PBString ls_lineid = PBString.DefaultValue;
 			PBLong ll_cnt = PBLong.DefaultValue;
 			PBLong ll_start = PBLong.DefaultValue;
 			PBLong ll_row = PBLong.DefaultValue;
@@ -1085,6 +1086,7 @@ public partial class c__w_transfer_discrepancy_qbml : PBWindow
 							return;
 						}
 						ls_id = dw_list.GetItemString(i, "transfer_listid");
+						ls_lineid = dw_list.GetItemString(i, "transferitem_lineid");
 						// Each update writes the TransferItem line of the row at i only.
 						if ((bool)lb_iq_item)
 						{
@@ -1093,7 +1095,7 @@ public partial class c__w_transfer_discrepancy_qbml : PBWindow
 							"  where  " + 
 							"  TransferID = ", 
 							"    and LineID = ", 
-							" "}, new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}), new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							" "}, new IPBValue[] { ls_id, ls_lineid}), new IPBValue[] { ls_id, ls_lineid}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 							if ((bool)!c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0)))
 							{
 								lb_error = (PBBoolean)true;
@@ -1107,7 +1109,7 @@ public partial class c__w_transfer_discrepancy_qbml : PBWindow
 							"  where  " + 
 							"  TransferID = ", 
 							"    and LineID = ", 
-							" "}, new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}), new IPBValue[] { ls_id, dw_list.GetItemString(i, "transferitem_lineid")}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
+							" "}, new IPBValue[] { ls_id, ls_lineid}), new IPBValue[] { ls_id, ls_lineid}, (PBTransaction)c__imdesktop.GetCurrentApplication().sqlca);
 							if ((bool)!c__gf_checksql.gf_checksql(new PBString(""), new PBInt(0)))
 							{
 								lb_error = (PBBoolean)true;
